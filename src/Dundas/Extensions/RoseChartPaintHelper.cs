@@ -1,0 +1,9 @@
+namespace Dundas.Extensions
+{
+    /// <summary>
+    /// Helper class for painting rose charts.
+    /// </summary>
+    public class RoseChartPaintHelper : RadarChartPaintHelper
+    {
+    }
+}
