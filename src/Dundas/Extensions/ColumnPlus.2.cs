@@ -20,7 +20,7 @@ namespace Dundas.Extensions {
     /// into ser.Points. Both paths are built and disposed on every call, so nothing is kept between
     /// points.
     /// </summary>
-    private void DrawBarShape(ChartGraphics graph, RectangleF barRect, Series ser, int pointIndex, Chart chart) {
+    private void DrawColumnShape(ChartGraphics graph, RectangleF barRect, Series ser, int pointIndex, Chart chart) {
       GraphicsPath pathFrame = new GraphicsPath();
 
       // Winding fills every point the outline winds around a nonzero number of times, while

@@ -14,7 +14,7 @@ namespace Dundas.Extensions
         /// none is set. index must address an existing point in series.Points. The path, both
         /// brushes and the matrix are created and disposed within this one call.
         /// </summary>
-        private void PaintGradientColumn(ChartGraphics graphics, RectangleF pos, Series series, int index, Chart chart)
+        private void DrawAlternateColumn(ChartGraphics graphics, RectangleF pos, Series series, int index, Chart chart)
         {
             // Create "Route" chart type image into graphics path
             GraphicsPath pathImages = new GraphicsPath(FillMode.Alternate);

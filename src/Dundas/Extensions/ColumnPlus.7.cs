@@ -121,7 +121,7 @@ namespace Dundas.Extensions
                     colPath.GetBounds(),
                     series.Points[pointIndex].Color,
                     AdjustColorContrast(series.Points[pointIndex].Color, 25),
-                    0
+                    0f
                     );
 
 

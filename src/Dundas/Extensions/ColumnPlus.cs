@@ -34,7 +34,6 @@ namespace Dundas.Extensions
         #endregion
 
         private System.Random random;
-        private Boolean attributeMissing;
 
         public Image GetImage(ChartTypeRegistry registry)
         {
