@@ -214,23 +214,23 @@ namespace Dundas.Extensions
             float top;
             if (rect.Height > 0)
             {
-                // Both branches use the series maximum, so for every bar the stripe pattern is
-                // scaled to the tallest value's height rather than to the bar's own height.
+                // Positive bars scale the stripe pattern to the series maximum, negative bars to
+                // the series minimum, rather than to the bar's own height.
                 top = (float)graph.GetPositionFromAxis(chart.ChartAreas[series.ChartArea].Name, AxisName.Y, series.Points.FindMaxValue("Y").YValues[0]);
             }
             else
             {
-                top = (float)graph.GetPositionFromAxis(chart.ChartAreas[series.ChartArea].Name, AxisName.Y, series.Points.FindMaxValue("Y").YValues[0]);
+                top = (float)graph.GetPositionFromAxis(chart.ChartAreas[series.ChartArea].Name, AxisName.Y, series.Points.FindMinValue("Y").YValues[0]);
             }
 
             // This is the pixel position of the axis value 0, the column baseline.
             float bottom = (float)graph.GetPositionFromAxis(chart.ChartAreas[series.ChartArea].Name, AxisName.Y, 0);
 
-            // The axis positions are packed into a PointF only to convert both through
-            // GetAbsolutePoint in one call. X holds the baseline and Y holds the maximum, so
-            // point2.X - point2.Y is the absolute pixel height of the maximum.
+            // X holds the baseline and Y the extreme value; both are vertical positions, so each
+            // is converted as a Y coordinate, and point2.X - point2.Y is the absolute pixel height
+            // of the maximum (point2.Y - point2.X that of the minimum).
             PointF point1 = new PointF(bottom, top);
-            PointF point2 = graph.GetAbsolutePoint(point1);
+            PointF point2 = new PointF(graph.GetAbsolutePoint(new PointF(0, point1.X)).Y, graph.GetAbsolutePoint(new PointF(0, point1.Y)).Y);
 
 
             RectangleF pathBounds;
@@ -241,7 +241,7 @@ namespace Dundas.Extensions
                 // Positive values
                 pathBounds = colPath.GetBounds();
                 // The one-pixel side and two-pixel top insets keep the stripes inside the rounded
-                // backing shape. Height comes from the series maximum, so stripes run past shorter
+                // backing shape. Height comes from the series extreme, so stripes run past shorter
                 // bars and are cut off by the clip set below.
                 PointF[] ltrb = {
 					new PointF( rect.X+1, rect.Y+2 ),
@@ -265,7 +265,7 @@ namespace Dundas.Extensions
                 PointF[] ltrb = {
 					new PointF( rect.X, rect.Y ),
 					new PointF( rect.X + rect.Width, rect.Y ),
-					new PointF( rect.X, rect.Y + point2.Y )};
+					new PointF( rect.X, rect.Y + point2.Y - point2.X )};
 
                 matrix = new Matrix(pathBounds, ltrb);
             }
@@ -286,7 +286,7 @@ namespace Dundas.Extensions
             matrix.Dispose();
 
             // The clip is the bar rectangle intersected with the chart area. It trims stripes
-            // scaled to the series maximum back to this bar and keeps drawing inside the plot
+            // scaled to the series extreme back to this bar and keeps drawing inside the plot
             // area. It is released by ResetClip at the end.
             graph.SetClip(RectangleF.Intersect(rect, GetChartArea(chart.ChartAreas[series.ChartArea], graph)));
             // Apply series palette color

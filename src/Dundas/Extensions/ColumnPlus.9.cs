@@ -289,9 +289,8 @@ namespace Dundas.Extensions
 
 				int ax = (x == Dundas.Charting.WinControl.AxisName.X2 ? 1 : 0);
 
-				// The value range is taken from the first chart area's X axis even when the series
-				// is in another area.
-				double ch = chartObj.ChartAreas[0].AxisX.Maximum - chartObj.ChartAreas[0].AxisX.Minimum;
+				// The value range is taken from the X axis of the series' own chart area.
+				double ch = chartObj.ChartAreas[chartObj.Series[s].ChartArea].AxisX.Maximum - chartObj.ChartAreas[chartObj.Series[s].ChartArea].AxisX.Minimum;
 				Dundas.Charting.WinControl.Axis axisO = chartObj.ChartAreas[chartObj.Series[s].ChartArea].Axes[ax];
 
 				// The interval is the axis range divided by the point count; for example a range

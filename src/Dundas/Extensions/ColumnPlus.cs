@@ -181,10 +181,10 @@ namespace Dundas.Extensions
             // no column from a later series can cover a label from an earlier one.
             foreach (Series s in chart.Series)
             {
-                for (int pointIndex = 0; pointIndex < s.Points.Count; pointIndex++)
+                // Only series of this type get labels; zero-height columns are not skipped, so
+                // each of their points gets a label position.
+                for (int pointIndex = 0; s.ChartType == Name && pointIndex < s.Points.Count; pointIndex++)
                 {
-                    // This pass does not filter by chart type and does not skip zero-height
-                    // columns, so every point of every series gets a label position.
                     RectangleF rectSkewer2 = GetColumnPosition(pointIndex, seriesIndex, CountSeriesOfType(chart.Series, s, Name), graph, chart);
                     float xMarker = rectSkewer2.X + rectSkewer2.Width / 2;
                     float yMarker = rectSkewer2.Y;
