@@ -571,10 +571,6 @@ namespace Dundas.Extensions
                             newDb[i + dataPoint.YValues.Length] = outliers[i];
                         }
                         dataPoint.YValues = newDb;
-
-                        // Update max YValuesPerPoint
-                        sourceSeries.YValuesPerPoint = Math.Max(sourceSeries.YValuesPerPoint, newDb.Length);
-
                     }
 
                     #endregion

@@ -61,6 +61,9 @@ namespace Dundas.Extensions
             // The arc's diameter is twice the pixel distance of yValue from the Y minimum, so it
             // is the radius of the point.
             float sizeInAbs = (float)Math.Abs(yAxis.ValueToPixelPosition(yValue) - yAxis.ValueToPixelPosition(yAxis.Minimum)) * 2;
+            // At the Y minimum the radius is 0: the point is the centre.
+            if (sizeInAbs == 0)
+                return realPointInAbs;
             using (GraphicsPath gPath = new GraphicsPath())
             {
                 // The full circle is split evenly over the X range; a range of 0 to 360 gives one

@@ -142,6 +142,9 @@ namespace Dundas.Extensions
             // The radius is the pixel distance of yValue from the Y minimum, doubled to get the
             // arc diameter.
             float sizeInAbs = (float)Math.Abs(yAxis.ValueToPixelPosition(yValue) - yAxis.ValueToPixelPosition(yAxis.Minimum)) * 2;
+            // At the Y minimum the radius is 0: the point is the centre.
+            if (sizeInAbs == 0)
+                return realCenterPointInAbs;
             using (GraphicsPath gPath = new GraphicsPath())
             {
                 // Spokes are spaced evenly from the top; with 4 points, index 1 lies at 360 / 4 *

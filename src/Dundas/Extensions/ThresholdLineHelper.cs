@@ -873,7 +873,7 @@ namespace Dundas.Extensions
 				}
 			}
 
-			// Draw the series markers that are under the threshold line
+			// Draw the series markers on the overlayed side of the threshold line
 			for ( int index = 0; index < series.Points.Count; index++ )
 			{
 				PointF _markerPoint;
@@ -889,10 +889,9 @@ namespace Dundas.Extensions
 						(float)y.ValueToPixelPosition( series.Points[index].YValues[0] ) );
 				}
 
-				// Markers are drawn only at or under the threshold, whatever overlayLocation is.
-				if ( ( series.Points[index].YValues[0] <= yThreshold ) && ( series.Points[index].MarkerStyle != MarkerStyle.None ) )
+				if ( ( overlayLocation == ThresholdOverlayLocation.Below ? series.Points[index].YValues[0] <= yThreshold : series.Points[index].YValues[0] >= yThreshold ) && ( series.Points[index].MarkerStyle != MarkerStyle.None ) )
 				{
-					// draws point in thresholded series with its original colour  (under the threshold line)
+					// draws point in thresholded series with its original colour  (on the overlayed side of the threshold line)
 					CustomChartTypeHelper.DrawPointMarkerAbs( graph, series, series.Points[index], _markerPoint );
 				}
 			}
