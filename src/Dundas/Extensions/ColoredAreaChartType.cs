@@ -244,7 +244,7 @@ namespace Dundas.Extensions
                 // Markers and labels are drawn after every area, so fills never cover them.
                 foreach (DataPoint point in series.Points)
                 {
-                    PointF absPoint = new PointF(usePosition ? (float)axisX.ValueToPixelPosition(series.Points.IndexOf(point)) : (float)axisX.ValueToPixelPosition(point.XValue), (float)axisY.ValueToPixelPosition(point.YValues[0]));
+                    PointF absPoint = new PointF(usePosition ? (float)axisX.ValueToPixelPosition(series.Points.IndexOf(point) + 1) : (float)axisX.ValueToPixelPosition(point.XValue), (float)axisY.ValueToPixelPosition(point.YValues[0]));
                     PointF relPoint = graph.GetRelativePoint(absPoint);
                     CustomChartTypeHelper.DrawPointMarkerRel(graph, series, point, relPoint);
                     CustomChartTypeHelper.DrawLabels(chart, chartArea, graph, common, relPoint, point.MarkerSize, point, series, series.Points.IndexOf(point), 0, 0);
@@ -275,7 +275,7 @@ namespace Dundas.Extensions
             List<PointF> absPoints = new List<PointF>();
             foreach (DataPoint point in series.Points)
             {
-                double x = usePosition ? axisX.ValueToPixelPosition(series.Points.IndexOf(point)) : axisX.ValueToPixelPosition(point.XValue);
+                double x = usePosition ? axisX.ValueToPixelPosition(series.Points.IndexOf(point) + 1) : axisX.ValueToPixelPosition(point.XValue);
                 double y = axisY.ValueToPixelPosition(point.YValues[0]);
                 // An empty point's Y comes from the point's EmptyPointValue attribute, or the
                 // series' one, defaulting to Average. Any other value throws.
@@ -371,10 +371,10 @@ namespace Dundas.Extensions
                         GraphicsPath pathLeft = new GraphicsPath();
                         GraphicsPath pathRight = new GraphicsPath();
                         DataPoint prev = series.Points[series.Points.IndexOf(next) - 1];
-                        // With position-based X, points sit at indexes i and i+1, so the midpoint
-                        // is i + 0.5; e.g. segment 2 splits at 2.5. Otherwise it is halfway
+                        // With position-based X, points sit at i+1 and i+2, so the midpoint
+                        // is i + 1.5; e.g. segment 2 splits at 3.5. Otherwise it is halfway
                         // between the two X values, e.g. 10 and 20 give 15.
-                        double midValue = (UsePositionRatherValueForX(series)) ? (double)i + 0.5 : next.XValue + (prev.XValue - next.XValue) / 2;
+                        double midValue = (UsePositionRatherValueForX(series)) ? (double)i + 1.5 : next.XValue + (prev.XValue - next.XValue) / 2;
                         SeparateOntoTwoCurves(curvePoints, (float)axisX.ValueToPixelPosition(midValue), lowerY, ref pathLeft, ref pathRight);
 
                         float[] coord;
@@ -701,6 +701,7 @@ namespace Dundas.Extensions
                 if (X >= curvePoints[i].X && X <= curvePoints[i + 1].X)
                 {
                     PointF intersection = GetIntersectionX(curvePoints[i], curvePoints[i + 1], X);
+                    leftCurvePoints.Add(curvePoints[i]);
                     leftCurvePoints.Add(intersection);
                     rightCurvePoints.Add(intersection);
                     continue;

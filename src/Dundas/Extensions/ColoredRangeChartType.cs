@@ -79,13 +79,13 @@ namespace Dundas.Extensions
 
                 // The point's own Encoding wins; otherwise the series value is used, and
                 // ArithmeticMean is the default when neither sets one.
-                string encoding = GetCustomAttribute(point, EncodingCustomAttributeName, GetCustomAttribute(series, EncodingCustomAttributeName, ArithmeticMean));
+                string encoding = GetCustomAttribute(point, ColoredChartTypesContent.EncodingCustomAttributeName, GetCustomAttribute(series, ColoredChartTypesContent.EncodingCustomAttributeName, ColoredChartTypesContent.ArithmeticMean));
                 double yValue1 = axisY.ValueToPixelPosition(point.YValues[0]);
                 // Empty points keep a placeholder Y, so their drawn position is rebuilt from the
                 // encoding instead.
                 if (point.Empty)
                 {
-                    if (encoding == ArithmeticMean)
+                    if (encoding == ColoredChartTypesContent.ArithmeticMean)
                     {
                         // A missing neighbour counts as 0, so an empty first point with a next
                         // value of 10 is drawn at (0 + 10) / 2 = 5.
@@ -114,7 +114,7 @@ namespace Dundas.Extensions
 
                 if (point.Empty)
                 {
-                    if (encoding == ArithmeticMean)
+                    if (encoding == ColoredChartTypesContent.ArithmeticMean)
                     {
                         double pointBefore = index == 0 ? 0 : series.Points[index - 1].YValues[1];
                         double pointAfter = index == series.Points.Count - 1 ? 0 : series.Points[index + 1].YValues[1];
@@ -215,7 +215,7 @@ namespace Dundas.Extensions
                             // The split falls halfway between the two points, so each point owns
                             // the half of the segment next to it.
                             double xposition = UsePositionRatherValueForX(series) ?
-                                (i + 0.5) :
+                                (i + 1.5) :
                                 secondPoint.XValue + (formerPoint.XValue - secondPoint.XValue) / 2;
                             RangeLine(pathPoints, pathPoints2, (float)axisX.ValueToPixelPosition(xposition), ref leftPath, ref rightPath);
 
