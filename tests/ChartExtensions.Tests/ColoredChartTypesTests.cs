@@ -131,6 +131,7 @@ namespace ChartExtensions.Tests
             s.Points[1].Color = Color.Red; s.Points[2].Color = Color.Blue; s.Points[3].Color = Color.Green;
             s.Points[0].MarkerStyle = MarkerStyle.Circle; s.Points[0].MarkerSize = 9; s.Points[0].MarkerColor = Color.Black;
             ColoredAreaChartType.AddColoredRange(s, 2.2, 2.8, Color.Yellow);
+            ColoredAreaChartType.AddColoredRange(s, 6, 7, Color.Cyan);
             s[Offset] = On;
             Bitmap image = ChartTestHelper.Paint(chart);
             Assert.Equal(Color.Red.ToArgb(), Pixel(image, chart, 1.5, 15));

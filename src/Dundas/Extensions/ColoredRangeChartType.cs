@@ -262,12 +262,12 @@ namespace Dundas.Extensions
                         // Each edge is clipped to the range on its own; both must yield points, or
                         // no polygon is built.
                         List<PointF> minRangePathPointClipped = GetRangePartOfSeriesValuesWithinStripRange(axisX, startPathPoints, colorRange);
-                        PreventRoundingIssues(ref minRangePathPointClipped);
                         List<PointF> maxRangePathPointClipped = GetRangePartOfSeriesValuesWithinStripRange(axisX, endPathPoints, colorRange);
-                        PreventRoundingIssues(ref maxRangePathPointClipped);
 
                         if (minRangePathPointClipped.Count > 0 && maxRangePathPointClipped.Count > 0)
                         {
+                            PreventRoundingIssues(ref minRangePathPointClipped);
+                            PreventRoundingIssues(ref maxRangePathPointClipped);
                             PointF[] area = FlattenRangePath(minRangePathPointClipped, maxRangePathPointClipped);
                             using (var solidBrush = new SolidBrush(colorRange.Color))
                             {
