@@ -143,6 +143,7 @@ namespace Dundas.Charting.WinControl
         {
             Common.HotRegionsList.List.Clear();
             Common.Labels.Clear();
+            Common.Strings.Clear();
             graphics.Clear(Color.White);
             ApplyPaletteColors();
             LayoutAreas();

@@ -71,11 +71,14 @@ namespace Dundas.Charting.WinControl
             {
                 float left = Math.Min(45, areaPixels.Width * 0.2f), bottom = Math.Min(25, areaPixels.Height * 0.2f);
                 float right = Math.Min(15, areaPixels.Width * 0.1f), top = Math.Min(10, areaPixels.Height * 0.1f);
+                // An axis on the left without labels needs room only for its line.
+                if (!(switchValueAxes ? AxisX : AxisY).LabelStyle.Enabled) left = Math.Min(left, 10);
                 plotRectangle = RectangleF.FromLTRB(areaPixels.Left + left, areaPixels.Top + top, areaPixels.Right - right, areaPixels.Bottom - bottom);
             }
             foreach (Axis axis in Axes)
             {
                 axis.Scale();
+                axis.FillAutoLabels();
                 foreach (SubAxis subAxis in axis.SubAxes) subAxis.Scale();
             }
         }
@@ -278,6 +281,27 @@ namespace Dundas.Charting.WinControl
             autoInterval = interval;
         }
 
+        /// <summary>
+        /// Makes a label of each point's axis label on a category axis, in place of those of the
+        /// last layout; labels added by hand keep the axis to themselves.
+        /// </summary>
+        internal void FillAutoLabels()
+        {
+            CustomLabels.RemoveAll(l => l.Auto);
+            if ((name != AxisName.X && name != AxisName.X2) || CustomLabels.Count > 0) return;
+            foreach (Series series in area.SeriesInArea())
+            {
+                if (!Uses(series)) continue;
+                bool indexed = series.IsIndexed();
+                for (int i = 0; i < series.Points.Count; i++)
+                {
+                    double at = indexed ? i + 1 : series.Points[i].XValue;
+                    if (series.Points[i].AxisLabel != "" && !CustomLabels.Exists(l => l.From == at - 0.5))
+                        CustomLabels.Add(new CustomLabel { From = at - 0.5, To = at + 0.5, Text = series.Points[i].AxisLabel, Auto = true });
+                }
+            }
+        }
+
         private static double NiceInterval(double range)
         {
             double raw = range / 5;
@@ -360,6 +384,8 @@ namespace Dundas.Charting.WinControl
         public double From { get; set; }
         public double To { get; set; }
         public string Text { get; set; }
+        // Made by the layout from the points' axis labels.
+        internal bool Auto;
     }
 
     public class CustomLabelsCollection : List<CustomLabel>

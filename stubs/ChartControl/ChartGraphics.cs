@@ -49,7 +49,13 @@ namespace Dundas.Charting.WinControl
         public void DrawPie(Pen pen, float x, float y, float width, float height, float startAngle, float sweepAngle) { Graphics.DrawPie(pen, x, y, width, height, startAngle, sweepAngle); }
         public void DrawRectangle(Pen pen, float x, float y, float width, float height) { Graphics.DrawRectangle(pen, x, y, width, height); }
         public void DrawString(string s, Font font, Brush brush, RectangleF layoutRectangle, StringFormat format) { Graphics.DrawString(s, font, brush, layoutRectangle, format); }
-        public void DrawString(string s, Font font, Brush brush, PointF point, StringFormat format) { Graphics.DrawString(s, font, brush, point, format); }
+        public void DrawString(string s, Font font, Brush brush, PointF point, StringFormat format)
+        {
+            Graphics.DrawString(s, font, brush, point, format);
+            // Records where the text landed: the point moved by the alignment, the size measured with the format.
+            SizeF size = Graphics.MeasureString(s, font, point, format);
+            chart.Common.Strings.Add(new KeyValuePair<string, RectangleF>(s, new RectangleF(point.X - (int)format.Alignment * size.Width / 2, point.Y - (int)format.LineAlignment * size.Height / 2, size.Width, size.Height)));
+        }
         public void FillEllipse(Brush brush, RectangleF rect) { Graphics.FillEllipse(brush, rect); }
         public void FillPath(Brush brush, GraphicsPath path) { Graphics.FillPath(brush, path); }
         public void FillPie(Brush brush, float x, float y, float width, float height, float startAngle, float sweepAngle) { Graphics.FillPie(brush, x, y, width, height, startAngle, sweepAngle); }
@@ -113,6 +119,8 @@ namespace Dundas.Charting.WinControl
         public HotRegionsList HotRegionsList { get; private set; }
         // The labels drawn by the last paint: text and pixel rectangle.
         internal readonly List<KeyValuePair<string, RectangleF>> Labels = new List<KeyValuePair<string, RectangleF>>();
+        // The strings drawn at a point by the last paint (axis labels, paint-event drawing): text and pixel rectangle.
+        internal readonly List<KeyValuePair<string, RectangleF>> Strings = new List<KeyValuePair<string, RectangleF>>();
     }
 
     /// <summary>A region of the chart that belongs to a point (for hit tests and tooltips).</summary>

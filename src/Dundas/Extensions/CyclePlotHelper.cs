@@ -232,7 +232,7 @@ namespace Dundas.Extensions
 			//Alocated space between data points
 			if (allXValuesZeros)
 			{
-				if (cyclePlotBase == CyclePlotBase.DataPoints)
+				if (cyclePlotBase == CyclePlotBase.DayBase)
 				{
 					cycleSeries.XValueType = ChartValueTypes.Double;
 					cycleMeanSeries.XValueType = ChartValueTypes.Double;
@@ -296,7 +296,7 @@ namespace Dundas.Extensions
 				cycleSeries.XValueType = ChartValueTypes.DateTime;
 				cycleMeanSeries.XValueType = ChartValueTypes.DateTime;
 
-				if (cyclePlotBase == CyclePlotBase.DataPoints)
+				if (cyclePlotBase == CyclePlotBase.DayBase)
 				{
 					double divider = (float)1 / (seriesList.Count + 1);
 					double xValue = cycleSeries.Points[0].XValue;
@@ -346,8 +346,11 @@ namespace Dundas.Extensions
 						if (cycleSeries.Points[i].XValue != monthDivider)
 						{
 							// The step uses the gap between the first two periods for every month,
-							// so periods are assumed to be evenly spaced.
-							divider2 = (cycleSeries.Points[seriesList.Count + 1].XValue - cycleSeries.Points[0].XValue) / (seriesList.Count + 1);
+							// taken before any point has moved, so periods are assumed to be evenly spaced.
+							if (double.IsNaN(monthDivider))
+							{
+								divider2 = (cycleSeries.Points[seriesList.Count + 1].XValue - cycleSeries.Points[0].XValue) / (seriesList.Count + 1);
+							}
 							xValue2 = cycleSeries.Points[i].XValue - (((seriesList.Count + 1) / 2f) * divider2 - divider2);
 
 							monthDivider = cycleSeries.Points[i].XValue;

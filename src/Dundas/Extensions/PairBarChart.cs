@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using Dundas.Charting.WinControl;
+using ChartTypes = Dundas.Charting.WinControl.ChartTypes;
 using DataPointComparers;
 
 namespace Dundas.Extensions
@@ -476,9 +477,8 @@ namespace Dundas.Extensions
                     {
                         using (StringFormat drawFormat = new StringFormat())
                         {
-                            // Clears the trailing-space flag by subtraction. This assumes the flag
-                            // is set by default.
-                            drawFormat.FormatFlags = (StringFormatFlags)(drawFormat.FormatFlags - StringFormatFlags.MeasureTrailingSpaces);
+                            // Clears the trailing-space flag.
+                            drawFormat.FormatFlags = (StringFormatFlags)(drawFormat.FormatFlags & ~StringFormatFlags.MeasureTrailingSpaces);
                             foreach (CustomLabel label in axisXLabelChartArea.AxisX.CustomLabels)
                             {
                                 if (label.Text.Trim() != string.Empty)

@@ -135,9 +135,6 @@ namespace Dundas.Extensions
 				int i = 0;
 				foreach (DataPoint dp in s2.Points)
 				{
-					// Labels are cleared before the copy below, so after sorting every point has
-					// an empty axis label.
-					dp.AxisLabel = "";
 					s.Points[i].YValues[0] += dp.YValues[0];
 					i++;
 				}
@@ -312,6 +309,7 @@ namespace Dundas.Extensions
 						i++;
 					}
 				}
+				series[ALIGNATTRIBUTE] = null;
 			}
 			this.isForcedAligned = false;
 		}
