@@ -34,7 +34,22 @@ namespace Dundas.Extensions
         /// <summary>
         /// Defines the center point of the contour plot.
         /// </summary>
-        ContourCentrePoint
+        ContourCentrePoint,
+        /// <summary>
+        /// Defines the tension of the contour curve, from 0 to 2.
+        /// </summary>
+        ContourTension
+    }
+
+    /// <summary>
+    /// Defines the names of drawing attributes set on a series or a data point.
+    /// </summary>
+    public enum DrawingAttributeNames
+    {
+        /// <summary>
+        /// Defines if an empty point is drawn at zero instead of between its neighbours.
+        /// </summary>
+        EmptyPointBasedOnYZero
     }
 
     /// <summary>

@@ -132,15 +132,9 @@ namespace Dundas.Extensions
                             autoColors = Convert.ToBoolean(waferSeries[AUTO_COLORS]);
                         }
 
-                        if (autoColors)
-                        {
-                            // With automatic colors the legend gets no range items. The continue
-                            // goes straight to the next chart area.
-                            continue;
-                        }
-
-                        // Add color ranges to the series legend
-                        List<ColorRange> colorRanges = ParseColorRanges(waferSeries);
+                        // Add color ranges to the series legend; with automatic colors the
+                        // legend gets no range items.
+                        List<ColorRange> colorRanges = autoColors ? new List<ColorRange>() : ParseColorRanges(waferSeries);
                         if (colorRanges.Count > 0)
                         {
                             foreach (ColorRange colorRange in colorRanges)
@@ -267,6 +261,7 @@ namespace Dundas.Extensions
                 if (j == 0)
                 {
                     currentDirection = Direction.Right;
+                    return MovePoint(ref arr, size, ref currentDirection, ref i, ref j);
                 }
 
                 if (arr[i + 1, j] != -1)
@@ -287,6 +282,7 @@ namespace Dundas.Extensions
                 if (i == size - 1)
                 {
                     currentDirection = Direction.Down;
+                    return MovePoint(ref arr, size, ref currentDirection, ref i, ref j);
                 }
 
                 if (arr[i, j + 1] != -1)
@@ -307,6 +303,7 @@ namespace Dundas.Extensions
                 if (j == size - 1)
                 {
                     currentDirection = Direction.Left;
+                    return MovePoint(ref arr, size, ref currentDirection, ref i, ref j);
                 }
 
                 if (arr[i - 1, j] != -1)
