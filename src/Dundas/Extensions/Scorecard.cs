@@ -304,11 +304,11 @@ namespace Dundas.Extensions
                 rect.Width -= origWidth;
             }
 
-            SolidBrush bandBrush1 = new SolidBrush(ExtractColor(((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒬᓘᓕᓘᓛᒚ")]));
-            SolidBrush bandBrush2 = new SolidBrush(ExtractColor(((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒬᓘᓕᓘᓛᒛ")]));
-            SolidBrush bandBrush3 = new SolidBrush(ExtractColor(((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒬᓘᓕᓘᓛᒜ")]));
-            float bandPercent1 = Convert.ToSingle(((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒼᓝᓘᓙᒚ")]);
-            float bandPercent2 = Convert.ToSingle(((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒼᓝᓘᓙᒛ")]);
+            SolidBrush bandBrush1 = new SolidBrush(ExtractColor((((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒬᓘᓕᓘᓛᒚ")] ?? ((DataPointAttributes)series)[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒬᓘᓕᓘᓛᒚ")])));
+            SolidBrush bandBrush2 = new SolidBrush(ExtractColor((((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒬᓘᓕᓘᓛᒛ")] ?? ((DataPointAttributes)series)[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒬᓘᓕᓘᓛᒛ")])));
+            SolidBrush bandBrush3 = new SolidBrush(ExtractColor((((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒬᓘᓕᓘᓛᒜ")] ?? ((DataPointAttributes)series)[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒬᓘᓕᓘᓛᒜ")])));
+            float bandPercent1 = Convert.ToSingle((((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒼᓝᓘᓙᒚ")] ?? ((DataPointAttributes)series)[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒼᓝᓘᓙᒚ")]));
+            float bandPercent2 = Convert.ToSingle((((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒼᓝᓘᓙᒛ")] ?? ((DataPointAttributes)series)[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒼᓝᓘᓙᒛ")]));
             float maxValue = Convert.ToSingle(((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒰᓛᓊᓙᓑᒶᓊᓡ")]);
             float comparisonValue = Convert.ToSingle(series.Points[pointIndex].YValues[0]);
 
@@ -380,8 +380,8 @@ namespace Dundas.Extensions
             // Clipping keeps the bar and the target line inside the cell when a value exceeds the
             // scale maximum.
             graph.SetClip(rect);
-            graph.FillRectangle(new SolidBrush(ExtractColor(((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒼᓙᓎᓌᓒᓊᓕᒬᓎᓕᓕᒬᓘᓕᓘᓛ")])), line);
-            graph.FillRectangle(new SolidBrush(ExtractColor(((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒼᓙᓎᓌᓒᓊᓕᒬᓎᓕᓕᒬᓘᓕᓘᓛ")])), pieceRect);
+            graph.FillRectangle(new SolidBrush(ExtractColor(((DataPointAttributes)series)[StringDecoder.Decode("ᒼᓙᓎᓌᓒᓊᓕᒬᓎᓕᓕᒬᓘᓕᓘᓛ")])), line);
+            graph.FillRectangle(new SolidBrush(ExtractColor(((DataPointAttributes)series)[StringDecoder.Decode("ᒼᓙᓎᓌᓒᓊᓕᒬᓎᓕᓕᒬᓘᓕᓘᓛ")])), pieceRect);
             graph.ResetClip();
             
             // The scale is divided into the largest number of steps from 7 down to 2 that divides
@@ -516,10 +516,10 @@ namespace Dundas.Extensions
             var strip3 = new LinearGradientBrush(thirdStrip, Color.FromArgb(255, 202, 202, 202), Color.FromArgb(255, 187, 190, 190), 90f);
             var strip4 = new LinearGradientBrush(fourthStrip, Color.FromArgb(255, 187, 190, 190), Color.FromArgb(255, 211, 211, 211), 90f);
 
-            var scorecardBg1 = new LinearGradientBrush(firstStrip, ExtractColor(((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒚ")]), ExtractColor(((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒛ")]), 90f);
-            var scorecardBg2 = new LinearGradientBrush(secondStrip, ExtractColor(((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒛ")]), ExtractColor(((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒜ")]), 90f);
-            var scorecardBg3 = new LinearGradientBrush(thirdStrip, ExtractColor(((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒜ")]), ExtractColor(((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒝ")]), 90f);
-            var scorecardBg4 = new LinearGradientBrush(fourthStrip, ExtractColor(((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒝ")]), ExtractColor(((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒞ")]), 90f);
+            var scorecardBg1 = new LinearGradientBrush(firstStrip, ExtractColor((((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒚ")] ?? ((DataPointAttributes)series)[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒚ")])), ExtractColor((((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒛ")] ?? ((DataPointAttributes)series)[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒛ")])), 90f);
+            var scorecardBg2 = new LinearGradientBrush(secondStrip, ExtractColor((((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒛ")] ?? ((DataPointAttributes)series)[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒛ")])), ExtractColor((((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒜ")] ?? ((DataPointAttributes)series)[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒜ")])), 90f);
+            var scorecardBg3 = new LinearGradientBrush(thirdStrip, ExtractColor((((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒜ")] ?? ((DataPointAttributes)series)[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒜ")])), ExtractColor((((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒝ")] ?? ((DataPointAttributes)series)[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒝ")])), 90f);
+            var scorecardBg4 = new LinearGradientBrush(fourthStrip, ExtractColor((((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒝ")] ?? ((DataPointAttributes)series)[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒝ")])), ExtractColor((((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒞ")] ?? ((DataPointAttributes)series)[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒞ")])), 90f);
 
             // The clip hides the extra pixel added to each strip so it does not run past the bar.
             graph.SetClip(firstCut);
@@ -686,11 +686,11 @@ namespace Dundas.Extensions
                 
                 // Draw value labels
                 if (((DataPointAttributes)series.Points[ii]).MarkerStyle == MarkerStyle.None
-                    && ((DataPointAttributes)series.Points[ii])[StringDecoder.Decode("ᒬᓎᓕᓕᒽᓢᓙᓎ")] == StringDecoder.Decode("ᒫᓊᓜᓒᓌ")
+                    && ((DataPointAttributes)series)[StringDecoder.Decode("ᒬᓎᓕᓕᒽᓢᓙᓎ")] == StringDecoder.Decode("ᒫᓊᓜᓒᓌ")
                     && ((DataPointAttributes)series.Points[ii]).BackImage == StringDecoder.Decode(""))
                 {
                     // The position is taken before the label styles are forced to centre, so it
-                    // follows the point's own label style.
+                    // follows the point's own label style, else the series' one.
                     PointF pieceMidPoint = GetMarkerPosition(graph, series, ii, pieceRect);
 
                     ((DataPointAttributes)series)[StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")] = StringDecoder.Decode("ᒬᓎᓗᓝᓎᓛ");
@@ -713,7 +713,7 @@ namespace Dundas.Extensions
                     CustomChartTypeHelper.DrawLabels(chart, area, graph, common, pieceMidPoint, ((DataPointAttributes)series).MarkerSize, series.Points[ii], series, ii, 0, 0);
                 }
                 else if (((DataPointAttributes)series.Points[ii]).MarkerStyle != MarkerStyle.None
-                    && ((DataPointAttributes)series.Points[ii])[StringDecoder.Decode("ᒬᓎᓕᓕᒽᓢᓙᓎ")] == StringDecoder.Decode("ᒫᓊᓜᓒᓌ"))
+                    && ((DataPointAttributes)series)[StringDecoder.Decode("ᒬᓎᓕᓕᒽᓢᓙᓎ")] == StringDecoder.Decode("ᒫᓊᓜᓒᓌ"))
                 {
                     PointF relPos = graph.GetRelativePoint(new PointF((pieceRect.X + pieceRect.Width / 2), (pieceRect.Y + pieceRect.Height / 2)));
                     CustomChartTypeHelper.DrawPointMarkerRel(
@@ -973,13 +973,12 @@ namespace Dundas.Extensions
             { 
                 var bandStart = Convert.ToSingle(((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒷᓘᓛᓖᓊᓕᒫᓊᓗᓍᒼᓝᓊᓛᓝ")]);
                 var bandWidth = Convert.ToSingle(((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒷᓘᓛᓖᓊᓕᒫᓊᓗᓍᓀᓒᓍᓝᓑ")]);
-                // Unlike the line itself, the band is scaled against maxVal alone, not the
-                // min-to-max range.
+                // Like the line itself, the band is scaled against the min-to-max range.
                 bandStart = (float)maxVal - bandStart;
                 var height = rect.Height;
 
-                var yPoint1 = (float)(height * (bandStart / maxVal));
-                var yPoint2 = (float)(height * (bandWidth / maxVal));
+                var yPoint1 = (float)(height * (bandStart / (maxVal - minVal)));
+                var yPoint2 = (float)(height * (bandWidth / (maxVal - minVal)));
 
                 graph.SmoothingMode = SmoothingMode.None;
                 graph.FillRectangle(new SolidBrush(ExtractColor(((DataPointAttributes)series)[StringDecoder.Decode("ᒷᓘᓛᓖᓊᓕᒫᓊᓗᓍᒬᓘᓕᓘᓛ")])), new RectangleF(rect.X, rect.Y + yPoint1, rect.Width, yPoint2));
@@ -1268,8 +1267,8 @@ namespace Dundas.Extensions
                 bandStart = (float)maxVal - bandStart;
                 var height = rect.Height;
 
-                var yPoint1 = (float)(height * (bandStart / maxVal));
-                var yPoint2 = (float)(height * (bandWidth / maxVal));
+                var yPoint1 = (float)(height * (bandStart / (maxVal - minVal)));
+                var yPoint2 = (float)(height * (bandWidth / (maxVal - minVal)));
                 graph.SmoothingMode = SmoothingMode.None;
                 graph.FillRectangle(new SolidBrush(ExtractColor(((DataPointAttributes)series)[StringDecoder.Decode("ᒷᓘᓛᓖᓊᓕᒫᓊᓗᓍᒬᓘᓕᓘᓛ")])), new RectangleF(rect.X, rect.Y + yPoint1, rect.Width, yPoint2));
             }
@@ -1824,7 +1823,7 @@ namespace Dundas.Extensions
             var labelSize = graph.MeasureString(((DataPointAttributes)series.Points[pointIndex]).Label, ((DataPointAttributes)series.Points[pointIndex]).Font);
             string key;
 
-            if ((key = ((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")]) != null)
+            if ((key = ((DataPointAttributes)series.Points[pointIndex])[StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")] ?? ((DataPointAttributes)series)[StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")]) != null)
             {
                 // The lookup table is built once and kept in a shared static, so later calls reuse
                 // it.

@@ -418,7 +418,7 @@ namespace Dundas.Extensions
                 // A missing value is replaced by a stored default, so reading this property
                 // changes the series.
                 if (_SelectedSeries[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒬᓘᓕᓘᓛᒛ")] == null)
-                    _SelectedSeries[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒬᓘᓕᓘᓛᒛ")] = (StringDecoder.Decode("ᒛᒞᒞᒕᒉᒛᒙᒙᒕᒉᒛᒚᒟᒕᒉᒛᒙᒡ"));
+                    _SelectedSeries[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒬᓘᓕᓘᓛᒛ")] = (StringDecoder.Decode("ᒛᒛᒞᒕᒉᒛᒛᒝᒕᒉᒛᒜᒟᒕᒉᒛᒜᒛ"));
                 int aa, bb, cc, dd;
                 Regex expr;
                 expr = new Regex(StringDecoder.Decode("ᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒ"));
@@ -453,7 +453,7 @@ namespace Dundas.Extensions
             get
             {
                 if (_SelectedSeries[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒬᓘᓕᓘᓛᒜ")] == null)
-                    _SelectedSeries[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒬᓘᓕᓘᓛᒜ")] = (StringDecoder.Decode("ᒛᒛᒞᒕᒉᒛᒛᒝᒕᒉᒛᒜᒟᒕᒉᒛᒜᒛ"));
+                    _SelectedSeries[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒬᓘᓕᓘᓛᒜ")] = (StringDecoder.Decode("ᒛᒞᒞᒕᒉᒛᒙᒙᒕᒉᒛᒚᒟᒕᒉᒛᒙᒡ"));
                 int aa, bb, cc, dd;
                 Regex expr;
                 expr = new Regex(StringDecoder.Decode("ᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒ"));
