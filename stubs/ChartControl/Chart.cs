@@ -164,7 +164,6 @@ namespace Dundas.Charting.WinControl
                     if (type == null || painted.Contains(series.ChartType)) continue;
                     painted.Add(series.ChartType);
                     type.Paint(graph, Common, area, series);
-                    graph.ResetClip();
                 }
             }
             RaisePaintEvent(PostPaint, graph);

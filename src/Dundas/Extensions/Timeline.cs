@@ -82,10 +82,8 @@ namespace Dundas.Extensions
                     {
                         DrawOnChartArea(graph, common, chartObj, series, r);
                     }
-
-
-                    graph.ResetClip();
                 }
+                graph.ResetClip();
             }
         }
 
@@ -227,9 +225,10 @@ namespace Dundas.Extensions
                     }
                     else // Not Overlapping in Y. Find space
                     {
-                        // Result is discarded; the choice below uses lastRect.
-                        GetIntersect(paintArea);
-                        if (lastRect.IsEmpty || lastRect.X + lastRect.Width < GetAbsoluteX(graph, currSeries.ChartArea, point))
+                        // The bottom slot is free when the placed rectangle below zero that reaches
+                        // furthest right ends before this point.
+                        RectangleF freeSpbelow = GetIntersect(paintArea);
+                        if (freeSpbelow.IsEmpty || freeSpbelow.X + freeSpbelow.Width < GetAbsoluteX(graph, currSeries.ChartArea, point))
                         {
                             //Everything is empty so paint
                             PaintAtBottom(graph, common, currSeries, threshold, char_limit, zero, paintArea, point, wrapped_label, labelSize, numplotted);
@@ -377,7 +376,7 @@ namespace Dundas.Extensions
             }
             else
             {
-                SizeF borderSize = graph.GetAbsoluteSize(new SizeF((float)point.BorderWidth, (float)point.BorderWidth));
+                SizeF borderSize = new SizeF((float)point.BorderWidth, (float)point.BorderWidth);
                 noWrapLabel = new RectangleF(noWrap.X - (borderSize.Height / 2), noWrap.Y - (borderSize.Height / 2), borderSize.Height, borderSize.Height);
                 gdp.AddRectangle(noWrapLabel);
                 GetCoordinate(graph, noWrapLabel, out coords);
