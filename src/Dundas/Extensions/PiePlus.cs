@@ -183,8 +183,8 @@ namespace Dundas.Extensions
         public void Paint(ChartGraphics graph, CommonElements common, ChartArea area, Series seriesToDraw)
         {
             #region Init
-            // Paint walks every series in the chart, not only seriesToDraw. Each matching series
-            // is therefore drawn on every call the host makes for a series of this type.
+            // Paint walks every series in the chart, not only seriesToDraw, and draws those of
+            // this type in the area the host paints.
             Chart chartReference = CustomChartTypeHelper.GetChart(common);
             // Points need their palette colours before Color is read for fills and callout lines.
             chartReference.ApplyPaletteColors();
@@ -197,7 +197,7 @@ namespace Dundas.Extensions
             {
                 // Only series of this chart type are drawn; all others are left to their own chart
                 // types.
-                if (currentSeries.ChartType == StringDecoder.Decode("ᒹᓒᓎᒹᓕᓞᓜ"))
+                if (currentSeries.ChartType == StringDecoder.Decode("ᒹᓒᓎᒹᓕᓞᓜ") && currentSeries.ChartArea == area.Name)
                 {
                     ChartArea chartArea = chartReference.ChartAreas[currentSeries.ChartArea];
                     // Sum of the non-empty Y values. Each slice's sweep is its value / total *
@@ -244,7 +244,7 @@ namespace Dundas.Extensions
                                 labelSize.Height = Math.Max(labelSize.Height, extValuesPoint.Height);
                                 if (labelValue == StringDecoder.Decode("ᒬᓘᓛᓗᓎᓛ") || labelValue == StringDecoder.Decode("ᒼᓒᓍᓎ"))
                                 {
-                                    outerPiePlusMargin = 1.0f;
+                                    outerPiePlusMargin = Math.Max(outerPiePlusMargin, 1.0f);
                                 }
                                 if (labelValue == StringDecoder.Decode("ᒸᓞᓝᓜᓒᓍᓎ"))
                                 {
@@ -526,15 +526,16 @@ namespace Dundas.Extensions
                                 startingPos.Y = chartRectangle.Y + labelSize.Height * 0.5f;
                             }
                             DrawLabelIntelligentShape(chartReference, graph, common,currentSeries, big2, small1,newSize, startingPos, chartRectangle);
-                            // The left column starts at the pie's bottom edge and moves upward,
-                            // because the row step below is multiplied by GetCos, which is -1 on
-                            // the left side.
+                            // The left column starts at the pie's bottom edge (half a label up
+                            // from the plot bottom when its rows spread) and moves upward, because
+                            // the row step below is multiplied by GetCos, which is -1 on the left
+                            // side.
                             startingPos = new PointF(chartRectangle.X + labelSize.Width, chartRect.Y + chartRect.Height);
                             newSize.Height = chartRect.Height / numLayers2;
                             if(newSize.Height < labelSize.Height)
                             {
                                 newSize.Height = chartRectangle.Height / numLayers2;
-                                startingPos.Y = chartRectangle.Y + labelSize.Height * 0.5f;
+                                startingPos.Y = chartRectangle.Y + chartRectangle.Height - labelSize.Height * 0.5f;
                             }
                             DrawLabelIntelligentShape(chartReference, graph, common, currentSeries, small2, big1, newSize, startingPos, chartRectangle);
                         }
@@ -908,7 +909,7 @@ namespace Dundas.Extensions
                 gp.StartFigure();
                 gp.AddPie(piePos.X, piePos.Y, piePos.Width, piePos.Height, startAngle, pointAngle);
                 gp.CloseFigure();
-                LinearGradientBrush brush = new LinearGradientBrush(gp.GetBounds(), Color.FromArgb(76, 0, 0, 0), currentSeries.Points[currentPoint].Color, 0);
+                LinearGradientBrush brush = new LinearGradientBrush(gp.GetBounds(), Color.FromArgb(76, 0, 0, 0), currentSeries.Points[currentPoint].Color, 0f);
                 graph.FillPath(brush, gp);
                 brush.Dispose();
                 gp.Dispose();
@@ -918,7 +919,7 @@ namespace Dundas.Extensions
                 gp.StartFigure();
                 gp.AddPie(piePos.X + margin, piePos.Y + margin, piePos.Width - 2 * margin, piePos.Height - 2 * margin, startAngle + angleMargin, pointAngle - 2 * angleMargin);
                 gp.CloseFigure();
-                brush = new LinearGradientBrush(gp.GetBounds(), currentSeries.Points[currentPoint].Color, Color.FromArgb(76, 0, 0, 0), 0);
+                brush = new LinearGradientBrush(gp.GetBounds(), currentSeries.Points[currentPoint].Color, Color.FromArgb(76, 0, 0, 0), 0f);
                 graph.FillPath(brush, gp);
                 brush.Dispose();
                 gp.Dispose();
