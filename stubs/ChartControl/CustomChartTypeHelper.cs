@@ -78,13 +78,15 @@ namespace Dundas.Charting.Utilities
             if (text.Length == 0) return;
             PointF anchor = graph.GetAbsolutePoint(position);
             SizeF size = graph.MeasureString(text, point.Font);
+            bool turned = point.FontAngle == 90; // drawn a quarter turn, so its box is turned too
+            if (turned) size = new SizeF(size.Height, size.Width);
             RectangleF rect = new RectangleF(anchor.X - size.Width / 2, anchor.Y - markerSize / 2f - size.Height, size.Width, size.Height);
             if (!point.LabelBackColor.IsEmpty)
                 using (Brush back = new SolidBrush(point.LabelBackColor)) graph.FillRectangle(back, rect);
             if (!point.LabelBorderColor.IsEmpty)
                 using (Pen pen = new Pen(point.LabelBorderColor, point.LabelBorderWidth)) graph.DrawRectangle(pen, rect.X, rect.Y, rect.Width, rect.Height);
             using (Brush brush = new SolidBrush(point.FontColor))
-                graph.DrawString(text, point.Font, brush, rect, StringFormat.GenericDefault);
+                graph.DrawString(text, point.Font, brush, rect, turned ? new StringFormat(StringFormatFlags.DirectionVertical) : StringFormat.GenericDefault);
             common.Labels.Add(new System.Collections.Generic.KeyValuePair<string, RectangleF>(text, rect));
         }
 

@@ -173,6 +173,13 @@ namespace Dundas.Extensions
                 int currentSeriesIndex = 0;
                 foreach (Series s in seriesForArea) //for each series that has been assigned to be painted on this chart area paint it 
                 {
+                    // The shared engine drops totals of 0 or less and numbers the rest, so such a
+                    // series gets no region: it is skipped and does not advance the index.
+                    double total = 0;
+                    foreach (DataPoint point in s.Points)
+                        total += point.YValues[0];
+                    if (engine != null && total <= 0)
+                        continue;
                     // Only series whose chart type name equals this type's Name are painted here.
                     // Other series in the same area still count toward the region index.
                     if (s.ChartType == this.Name) //make sure the particular series we are painting is assigned to this particular plugin 
@@ -181,9 +188,9 @@ namespace Dundas.Extensions
                         //in case of single series, it is expected that a fresh engine instance will be created
                         PaintInternal(graph, common, chartArea, chart, engine, currentSeriesIndex, s);
                     }
-                    // The index advances for every series in the area, including series of other
-                    // chart types. This keeps it aligned with the super series point for the same
-                    // series.
+                    // The index advances for every series in the area with a positive total,
+                    // including series of other chart types. This keeps it aligned with the region
+                    // the engine numbered for the same series.
                     currentSeriesIndex++;
                 }
 
@@ -307,7 +314,7 @@ namespace Dundas.Extensions
                     GraphicsPath hotspotPath = new GraphicsPath();
                     hotspotPath.AddRectangle(rect);
                     Dundas.Charting.Utilities.CustomChartTypeHelper.AddHotRegion(common.HotRegionsList, graph,
-                       hotspotPath, false, relativeRect, point, series.Name, pointIndex - colorIndex);
+                       hotspotPath, false, relativeRect, point, series.Name, pointIndex);
 
                     Color borderColor;
                     if (point.BorderColor == Color.Empty)
@@ -370,7 +377,7 @@ namespace Dundas.Extensions
                     graph.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
                     //draw the labels
-                    DrawTheLabels(graph, common, chart, series, smartLabels, point, pointIndex - colorIndex, rect);
+                    DrawTheLabels(graph, common, chart, series, smartLabels, point, pointIndex, rect);
                     //clean up more GDI+ crap
                     sb.Dispose();
                     fontBrush.Dispose();
@@ -715,6 +722,7 @@ namespace Dundas.Extensions
             // The label style is forced on every call, overriding any value the user set.
             series[StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")] = StringDecoder.Decode("ᒬᓎᓗᓝᓎᓛ");
 
+            string origLabel = series.Label; //save label temporarily
             if (series.ShowLabelAsValue)
                 series.Label = series.Label.Equals("") ? StringDecoder.Decode("ᒌᒿᒪᒵᓂ") : series.Label;
 
@@ -726,8 +734,7 @@ namespace Dundas.Extensions
             Color oldBackColor = series.LabelBackColor; //store label back color
             Color oldBorderColor = series.LabelBorderColor; //store label border color
 
-            Font origFont = series.Font; //save font temporarily
-            string origLabel = series.Label; //save label temporarily
+            Font origFont = point.Font; //save font temporarily
             string origerLabel = point.Label;
             int origFontAngle = point.FontAngle; //save existing font angle
 

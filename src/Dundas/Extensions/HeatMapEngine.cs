@@ -335,7 +335,7 @@ namespace Dundas.Extensions
             while (i < to)
             {
                 // Calculate next unit area
-                double aNext = ratio + NormalizedValue(Sum, i);
+                double aNext = ratio + NormalizedValue(Sum, i + 1);
 
                 // Calculate next ratio
                 if (calcRatio(maxSide, minSide, width/aNext, aNext) >
