@@ -125,6 +125,12 @@ namespace ChartExtensions.Tests
         }
 
         [Fact]
+        public void GetImageReturnsTheEmbeddedIcon()
+        {
+            Assert.Equal(new Size(29, 29), new Timeline().GetImage(null).Size);
+        }
+
+        [Fact]
         public void LeavesNoClipOfAnAreaWithoutTimelineSeriesForLaterDrawing()
         {
             Chart chart = ChartTestHelper.NewChart("A", "B");

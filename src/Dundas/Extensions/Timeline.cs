@@ -35,7 +35,9 @@ namespace Dundas.Extensions
         public string Name { get { return "Timeline"; } }
         public Image GetImage(ChartTypeRegistry registry)
         {
-            string base64String = "R0lGODlhHQAdAPcAAAWLRQaORAWSDgmODAqVBg6GAQ2ZCBCTAQ2dAhGaAhGfBReYEhigAhygBR2lCBunBR6qAiGoBCGsBSCxAyGxByK0Ah+yBicbAy6CAS6eBy+YBj6fAS+iCDaqBkCaAkWCATamCzetDT2tCDusCkW0B0aiBUiuBk+8B1+KAmiYAm6wAnazAnmiAHy0AIuWAIyxAIytA4KtAJSkBJWwAJmoB523CKKlAaWmAKesAKi0AKuqAbSmALC5AbW6ALqwAL2eAr2tArSzAL2dA72zALmqAL1/A72wAMeuAdGUANG7ANW2ANa7AdjAAYZnAYhrKopzBo93Bp12AZp2FZiBBKF+AKa0Baq2Ca7DC7bDBK2xAL7CAMS1AMXBAcK5ANHKAN3JAJdvGJ5wGaJ8GqmFH7CTHreVI7CjGMmkJ8amN8+mNsyuKM+7NdC3O9nCMcG4PtbDLdTLMte7O9rINdnHK+HGIePKMuXLOefPOOfOOuXJP9LINduzINW1MNe5Ndi3Otq/NeLPMu3INe7NOOzLPOfFPtjHNdTDPdjJPNvSKuDRLeLOPe/JOqyYTbWVTrmbQ7ulQbGbTrmnT72mSdG5Qc2+Qta9Pcu9RLGaVbClVKq4UbCiU7yxSrysTLauT7+wTd7FP+HFPuTGO+XKPeXKPeTNP+vGOcSeSMC1QNTCP9G9Qda1SbyrV8yoUM+7Q7qpWLWtUMmtTdC4SsyqW8KpWcqyRcyyR8uzRsuvUc2mWtS7RM69T9nAS+LCQ+G/T+DGQdK+Tda/SOLJQNrDSeLSPNzGRt/FT+PUOdq5U+fSN+PABeHOJOLdKeTMIc7EYdPFbM28c8CwddXJadHUcdnUX9LLdNjUZdbWbtnVb9PPctjPeeTCCuHCEcfEeODKI8jGfN3Qd8bGhMDBgNTWiNvWjOPVR+HiOuThN+vwPePnP+PmPeHrRerrSunpVO7ySenoVenpXOjtX+7yUvD8P+vuS/H8P+r9Q/jyS+r9Tev/V/j7R+r9VOz+Xfr8UO3ue/j4VfL5WvH7ZPT5YPH8Z////wAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAACH5BAEHAAAAIf8LTkVUU0NBUEUyLjADAQAAACwAAAAAHQAdAAAHgYA0g4OEhTM3AAOFNz8xPAaHDQ4xNjKFAj09FRAZNQACKCIhKxOHGbaFFBshJAsznDEefCVUNgUoHAcMEQoWIhkIMDpQKiNCYRoSEy8qEZwnTYpYMYpWLlJMHxbUABOaHYtLOYpERoqKgQA7ALoZg4IgtIUaKYp0iIUFXo0AnBCKF4PJgwEBADs=";
+            // A blank 29 x 29 placeholder: the icon's original GIF data was damaged (its colour table
+            // ran 18 entries long and its picture data was cut short), so it could not be loaded.
+            string base64String = "R0lGODdhHQAdAIAAAPj4+AAAACwAAAAAHQAdAID4+PgAAAACG4SPqcvtD6OctNqLs968+w+G4kiW5omm6spmBQA7";
             return this.Base64ToImage(base64String);
         }
         public LegendImageStyle GetLegendImageStyle(Series series)
