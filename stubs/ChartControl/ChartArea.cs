@@ -18,9 +18,7 @@ namespace Dundas.Charting.WinControl
         internal bool switchValueAxes;
         internal bool requireAxes;
 
-        public ChartArea() : this("") { }
-
-        public ChartArea(string name)
+        internal ChartArea(string name)
         {
             Name = name;
             Position = new AreaPosition();
@@ -103,8 +101,6 @@ namespace Dundas.Charting.WinControl
             list.Add(area);
             return area;
         }
-
-        internal int IndexOf(string name) { return list.FindIndex(a => a.Name == name); }
     }
 
     /// <summary>The area's placement in percent of the chart's width and height.</summary>
