@@ -24,10 +24,11 @@ namespace ChartExample
                 return 2;
             }
 
-            Type type = typeof(ColumnPlus).Assembly.GetType("Dundas.Extensions." + args[0], false);
+            string typeName = typeof(ColumnPlus).Namespace + "." + args[0];
+            Type type = typeof(ColumnPlus).Assembly.GetType(typeName, false);
             if (type == null)
             {
-                Console.Error.WriteLine("no chart type Dundas.Extensions." + args[0]);
+                Console.Error.WriteLine("no chart type " + typeName);
                 return 2;
             }
 
