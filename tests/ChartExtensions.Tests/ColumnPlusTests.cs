@@ -13,7 +13,7 @@ namespace ChartExtensions.Tests
     {
         private static readonly string DrawingStyle = StringDecoder.Decode("ᒭᓛᓊᓠᓒᓗᓐᒼᓝᓢᓕᓎ");
 
-        private static Series AddSeries(Chart chart, string name, string style, params double[] values)
+        internal static Series AddSeries(Chart chart, string name, string style, params double[] values)
         {
             Series series = chart.Series.Add(name);
             series.ChartType = new ColumnPlus().Name;

@@ -39,7 +39,7 @@ namespace ChartExtensions.Tests
         }
 
         /// <summary>A HeatMap series of (Y0, Y1) pairs, with the attributes whose defaults stay hidden set.</summary>
-        private static Series AddSeries(Chart chart, string name, string layout, params double[] values)
+        internal static Series AddSeries(Chart chart, string name, string layout, params double[] values)
         {
             HeatMap type = new HeatMap();
             ChartTestHelper.Register(chart, type);

@@ -27,7 +27,7 @@ namespace ChartExtensions.Tests
 
         // Title height and label auto-fit are set because their defaults are hidden strings that
         // Convert cannot read.
-        private static Series AddSeries(Chart chart, string name, string group, int points, string label = "")
+        internal static Series AddSeries(Chart chart, string name, string group, int points, string label = "")
         {
             Series series = chart.Series.Add(name);
             series.ChartType = new Scorecard().Name;

@@ -11,7 +11,7 @@ namespace ChartExtensions.Tests
 {
     public class TimelineTests
     {
-        private static Series AddTimeline(Chart chart, string area)
+        internal static Series AddTimeline(Chart chart, string area)
         {
             Series series = chart.Series.Add("T" + area);
             series.ChartType = "Timeline";
@@ -22,7 +22,7 @@ namespace ChartExtensions.Tests
             return series;
         }
 
-        private static DataPoint AddPoint(Series series, double x, double y, string label)
+        internal static DataPoint AddPoint(Series series, double x, double y, string label)
         {
             DataPoint point = series.Points[series.Points.AddXY(x, y)];
             point.Label = label;

@@ -69,7 +69,7 @@ namespace Dundas.Extensions
                 } else {
                     attributeMissing = System.Convert.ToBoolean(s[StringDecoder.Decode("ᒼᓊᓝᓞᓛᓊᓝᓎ")]);
                 }
-                if (s.ChartType == Name)
+                if (s.ChartType == Name && s.ChartArea == area.Name)
                 {
                     // The fixed seed makes the random choices in the effect painters come out the
                     // same on every repaint, so a mixed style does not flicker between frames.
@@ -181,9 +181,9 @@ namespace Dundas.Extensions
             // no column from a later series can cover a label from an earlier one.
             foreach (Series s in chart.Series)
             {
-                // Only series of this type get labels; zero-height columns are not skipped, so
-                // each of their points gets a label position.
-                for (int pointIndex = 0; s.ChartType == Name && pointIndex < s.Points.Count; pointIndex++)
+                // Only series of this type in this area get labels; zero-height columns are not
+                // skipped, so each of their points gets a label position.
+                for (int pointIndex = 0; s.ChartType == Name && s.ChartArea == area.Name && pointIndex < s.Points.Count; pointIndex++)
                 {
                     RectangleF rectSkewer2 = GetColumnPosition(pointIndex, seriesIndex, CountSeriesOfType(chart.Series, s, Name), graph, chart);
                     float xMarker = rectSkewer2.X + rectSkewer2.Width / 2;

@@ -132,6 +132,7 @@ namespace Dundas.Extensions
             Chart chart = CustomChartTypeHelper.GetChart(common); //get the chart itself
             foreach (ChartArea chartArea in chart.ChartAreas) //iterate each chartarea in the chart
             {
+                if (chartArea.Name != area.Name) continue;
                 HeatMapEngine engine = null;
                 List<Series> seriesForArea = this.GetSeriesForChartArea(chart.Series, chartArea.Name); //get all series that have been assigned to this particular chartarea
                 // With more than one series in an area, each series is first reduced to a single

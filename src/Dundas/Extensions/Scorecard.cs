@@ -106,11 +106,12 @@ namespace Dundas.Extensions
         /// <param name="seriesToDraw">Series to draw.</param>
         public void Paint(ChartGraphics graph, CommonElements common, ChartArea area, Series seriesToDraw)
         {
-            // Paint lays out every chart area that holds scorecard series in a single pass, rather
-            // than only the area passed in.
+            // Paint lays out only the area passed in; the host calls it once for each area that
+            // holds scorecard series.
             Chart chart = CustomChartTypeHelper.GetChart(common);
             foreach (ChartArea ca in chart.ChartAreas)
             {
+                if (ca.Name != area.Name) continue;
                 RectangleF rect = graph.GetAbsoluteRectangle(ca.Position.ToRectangleF());
                 // The border width is removed on both sides so cells stay inside the area frame.
                 rect.Inflate(-1 * ca.BorderWidth, -1 * ca.BorderWidth);

@@ -61,8 +61,8 @@ namespace Dundas.Extensions
         private List<RectangleF> cumulative = new List<RectangleF>();
 
         /// <summary>
-        /// Paints every Timeline series of every chart area, clipped to its area, whichever series
-        /// the call was made for.
+        /// Paints every Timeline series of the chart area handed in, clipped to that area, whichever
+        /// series the call was made for.
         /// </summary>
         public void Paint(Dundas.Charting.WinControl.ChartGraphics graph, CommonElements common, ChartArea area, Series seriesToDraw)
         {
@@ -71,6 +71,7 @@ namespace Dundas.Extensions
             Chart chartObj = CustomChartTypeHelper.GetChart(common);
             foreach (ChartArea currentArea in chartObj.ChartAreas)
             {
+                if (currentArea.Name != area.Name) continue;
                 RectangleF r = graph.GetAbsoluteRectangle(currentArea.Position.ToRectangleF());
                 graph.SetClip(r);
                 List<Series> seriesList = GetAffectedSeries(currentArea.Name, chartObj.Series);
