@@ -258,6 +258,19 @@ namespace ChartExtensions.Tests
             Assert.Equal(new double[] { 1, 2 }, ValuesOf(chart.Series[0]));
             Assert.False(helper.IsAligned(chart));
         }
+
+        [Fact]
+        public void AlignedSeriesKeepTheirOwnPaddingWhenOrdered()
+        {
+            Chart chart = Columns(new[] { "Dent", "Scratch", "Crack" }, new double[] { 30, 14, 6 },
+                new[] { "Dent", "Scratch", "Stain" }, new double[] { 22, 10, 16 }, new[] { "Dent", "Other" }, new double[] { 5, 2 });
+            new StackedChartHelper().AlignSeries(chart);
+            StackedChartHelper.OrderSeries(chart, PointsSortOrder.Descending);
+            Assert.Equal(new[] { "Dent", "Scratch", "Stain", "Crack", "Other" }, LabelsOf(chart.Series[0]));
+            Assert.Equal(new double[] { 30, 14, 0, 6, 0 }, ValuesOf(chart.Series[0]));
+            Assert.Equal(new double[] { 22, 10, 16, 0, 0 }, ValuesOf(chart.Series[1]));
+            Assert.Equal(new double[] { 5, 0, 0, 0, 2 }, ValuesOf(chart.Series[2]));
+        }
     }
 
     public class GlobalFontHelperTests

@@ -134,6 +134,21 @@ namespace ChartExtensions.Tests
         }
 
         [Fact]
+        public void ASelectedSeriesHasA2PixelBlackFrameRoundEachOfItsCells()
+        {
+            Chart chart = NewChart();
+            AddSeries(chart, "A", "G", 3, "Title");
+            new ScorecardCustomAttributes(chart, AddSeries(chart, "B", "G", 3)).Selected = true;
+            Bitmap image = ChartTestHelper.Paint(chart);
+
+            foreach (var region in ChartTestHelper.HotRegions(chart))
+            {
+                Color edge = image.GetPixel((int)(region.Bounds.X + region.Bounds.Width / 2), (int)region.Bounds.Y);
+                Assert.Equal(region.SeriesName == "B", edge.ToArgb() == Color.Black.ToArgb());
+            }
+        }
+
+        [Fact]
         public void ACollapsedGroupShrinksToItsTitleAndTheOtherGroupsShareTheRest()
         {
             Chart chart = NewChart();

@@ -869,7 +869,7 @@ namespace Dundas.Extensions
                     {
                         // The coordinates come from the string that DoStackedBar stores for this
                         // point, so a selected point must have been drawn first.
-                        coords = ((DataPointAttributes)point)[StringDecoder.Decode("ᒬᓘᓘᓛᓍᓜ")].Split(new char[] { '|' });
+                        coords = ((DataPointAttributes)point)[StringDecoder.Decode("ᒬᓘᓘᓛᓍᓜ")].Split(new string[] { StringDecoder.Decode("ᓥ") }, StringSplitOptions.None);
                         graph.DrawRectangle(new Pen(Color.Black, 2f), Convert.ToSingle(coords[0]), Convert.ToSingle(coords[1]), Convert.ToSingle(coords[2]), Convert.ToSingle(coords[3]));
                     }
                 }
@@ -1415,7 +1415,7 @@ namespace Dundas.Extensions
             {
                 if (((DataPointAttributes)series)[StringDecoder.Decode("ᓌᓘᓕᓕᓊᓙᓜᓎᒼᓢᓖᓋᓘᓕᒬᓘᓘᓛᓍᓜ")] != null)
                 {
-                    string[] split = ((DataPointAttributes)series)[StringDecoder.Decode("ᓌᓘᓕᓕᓊᓙᓜᓎᒼᓢᓖᓋᓘᓕᒬᓘᓘᓛᓍᓜ")].Split(new char[] { '|' });
+                    string[] split = ((DataPointAttributes)series)[StringDecoder.Decode("ᓌᓘᓕᓕᓊᓙᓜᓎᒼᓢᓖᓋᓘᓕᒬᓘᓘᓛᓍᓜ")].Split(new string[] { StringDecoder.Decode("ᓥ") }, StringSplitOptions.None);
                     // The hit test uses strict bounds, so a click exactly on the icon edge is
                     // ignored.
                     if (e.X > Convert.ToSingle(split[0]) && e.X < Convert.ToSingle(split[0]) + Convert.ToSingle(split[2]) &&

@@ -324,9 +324,7 @@ namespace Dundas.Extensions
 				DataPoint point = new DataPoint();
 				point.AxisLabel = uniqueDataPoint.AxisLabel;
 				point.XValue = uniqueDataPoint.XVal;
-				// Shares the array held by the UniqueDataPoint, so setting Y to zero also changes
-				// it in the list entry.
-				point.YValues = uniqueDataPoint.YVals;
+				point.YValues = (double[])uniqueDataPoint.YVals.Clone();
 				point.YValues[0] = 0;
 				point[ALIGNATTRIBUTE] = ALIGNATTRIBUTE;
 
