@@ -93,6 +93,10 @@ namespace ChartExample
                         throw new FormatException("not a number: " + fields[i] + " in line: " + line);
                     }
                 }
+                if (ys.Count == 0)
+                {
+                    throw new FormatException("no Y value in line: " + line);
+                }
 
                 series.YValuesPerPoint = ys.Count;
                 var p = new DataPoint(series);

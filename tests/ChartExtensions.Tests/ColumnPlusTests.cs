@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -198,10 +199,25 @@ namespace ChartExtensions.Tests
         {
             string csv = Path.GetTempFileName(), png = Path.GetTempFileName();
             File.WriteAllLines(csv, new[] { "S,1,4,one", "S,2,-2,two" });
-            object code = Assembly.Load("ChartExample").EntryPoint.Invoke(null, new object[] { new[] { "ColumnPlus", csv, png, DrawingStyle + "=" + StringDecoder.Decode("ᒰᓕᓎᓊᓖ") } });
+            MethodInfo main = Assembly.Load("ChartExample").EntryPoint;
+            object code = main.Invoke(null, new object[] { new[] { "ColumnPlus", csv, png, DrawingStyle + "=" + StringDecoder.Decode("ᒰᓕᓎᓊᓖ") } });
             Assert.Equal(0, code);
+            Chart palette = new Chart();
+            palette.Series.Add("S");
+            palette.ApplyPaletteColors();
             using (Bitmap image = new Bitmap(png))
+            {
                 Assert.Equal(new Size(800, 600), image.Size);
+                // X 1.3, Y 3.5: the flat top right of the cylinder of 4 takes the series' palette colour.
+                Assert.Equal(palette.Series[0].Color.ToArgb(), image.GetPixel(300, 72).ToArgb());
+            }
+
+            // A line with a label and no Y value is refused before any picture is written.
+            File.WriteAllLines(csv, new[] { "S,1,4,one", "Broken,7,seven" });
+            File.Delete(png);
+            var error = Assert.Throws<TargetInvocationException>(() => main.Invoke(null, new object[] { new[] { "ColumnPlus", csv, png } }));
+            Assert.Contains("Broken,7,seven", Assert.IsType<FormatException>(error.InnerException).Message);
+            Assert.False(File.Exists(png));
         }
     }
 }
