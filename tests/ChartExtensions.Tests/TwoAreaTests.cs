@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Linq;
-using DataPointComparers;
 using Dundas.Charting.WinControl;
 using Dundas.Extensions;
 using Xunit;
