@@ -161,10 +161,12 @@ namespace ChartExtensions.Tests
                 Assert.Throws<ArgumentOutOfRangeException>(() => ChartTestHelper.Paint(chart));
                 return;
             }
-            ChartTestHelper.Paint(chart);
+            Bitmap image = ChartTestHelper.Paint(chart);
             RectangleF first = ChartTestHelper.HotRegions(chart)[0].Bounds;
             Assert.InRange(first.Top, Y(chart, top) - 1, Y(chart, top) + 1);
             Assert.InRange(first.Bottom, Y(chart, bottom) - 1, Y(chart, bottom) + 1);
+            // With "0" both edges of the empty point sit at 0, so no band shows there.
+            if (encoding == "0") Assert.Equal(Color.White.ToArgb(), Pixel(image, chart, 2, 0.7));
         }
 
         [Theory]

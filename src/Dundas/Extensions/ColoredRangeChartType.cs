@@ -123,9 +123,7 @@ namespace Dundas.Extensions
                     }
                     else if (encoding == "0")
                     {
-                        // With the "0" encoding this edge goes to 1 rather than 0, so an empty
-                        // point still shows a band from 0 to 1.
-                        yValue2 = axisY.ValueToPixelPosition(1);
+                        yValue2 = axisY.ValueToPixelPosition(0);
                     }
                     else
                     {
