@@ -78,6 +78,18 @@ namespace ChartExtensions.Tests
         }
 
         [Fact]
+        public void TheBorderIsDrawnOverTheWholeFill()
+        {
+            Chart chart = ChartTestHelper.NewChart();
+            Series series = NewContour(chart, Diamond);
+            series.BorderColor = Color.Black;
+            series.BorderWidth = 5;
+            Bitmap image = ChartTestHelper.Paint(chart);
+            Assert.Equal(series.Color.ToArgb(), Pixel(image, chart, 5, 7.9));
+            Assert.Equal(Color.Black.ToArgb(), Pixel(image, chart, 5, 7.97));
+        }
+
+        [Fact]
         public void CentreAttributeRoundTripsAndTheWedgesRunToIt()
         {
             Chart chart = ChartTestHelper.NewChart();

@@ -792,6 +792,8 @@ namespace Dundas.Extensions
                     using (GraphicsPath path = new GraphicsPath())
                     {
                         List<PointF> pathPoints = new List<PointF>();
+                        // Each segment's border is drawn after every fill, so no fill covers it.
+                        List<PointF[]> borderPoints = new List<PointF[]>();
                         // A closed contour has one curve segment per data point, since the start
                         // point was appended; an open one has Count - 1 segments. Example: 5
                         // points closed gives 5 segments over 6 path points, and open gives 4.
@@ -810,16 +812,7 @@ namespace Dundas.Extensions
                             path.Flatten();
                             List<PointF> points = new List<PointF>( path.PathPoints );
                             pathPoints.AddRange(points);
-
-                            // Draw current point polygon
-                            if (currPoint.Empty)
-                            {
-                                DrawLines( graph, ((series.EmptyPointStyle.BorderColor == Color.Empty) ? series.EmptyPointStyle.Color : series.EmptyPointStyle.BorderColor) , series.EmptyPointStyle.BorderWidth, series.EmptyPointStyle.BorderStyle, points.ToArray() );
-                            }
-                            else
-                            {
-                                DrawLines( graph, ((currPoint.BorderColor == Color.Empty) ? currPoint.Color : currPoint.BorderColor) , currPoint.BorderWidth, currPoint.BorderStyle, points.ToArray() );
-                            }
+                            borderPoints.Add(points.ToArray());
 
                             // Make a closed path
                             path.AddLine(new PointF( contourCentreX, contourCentreY ), path.PathPoints[0]);
@@ -849,6 +842,21 @@ namespace Dundas.Extensions
                         if (sameSeriesColors)
                         {
                             FillShape(graph, series.BackHatchStyle, series.BackGradientType, series.Color, series.BackGradientEndColor, pathPoints.ToArray());
+                        }
+
+                        for (int i = 0; i < borderPoints.Count; ++i)
+                        {
+                            DataPoint currPoint = series.Points[i];
+
+                            // Draw current point polygon
+                            if (currPoint.Empty)
+                            {
+                                DrawLines( graph, ((series.EmptyPointStyle.BorderColor == Color.Empty) ? series.EmptyPointStyle.Color : series.EmptyPointStyle.BorderColor) , series.EmptyPointStyle.BorderWidth, series.EmptyPointStyle.BorderStyle, borderPoints[i] );
+                            }
+                            else
+                            {
+                                DrawLines( graph, ((currPoint.BorderColor == Color.Empty) ? currPoint.Color : currPoint.BorderColor) , currPoint.BorderWidth, currPoint.BorderStyle, borderPoints[i] );
+                            }
                         }
 
 
