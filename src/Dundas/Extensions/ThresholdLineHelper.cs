@@ -580,9 +580,7 @@ namespace Dundas.Extensions
 					CustomChartTypeHelper.DrawPointMarkerAbs( graph, series, series.Points[index], _markerPoint );
 				}
 
-				// Spline markers use a strict > for above, unlike the line and area methods, which
-				// use >=.
-				if ( overlayLocation == ThresholdOverlayLocation.Above && ( series.Points[index].YValues[0] > yThreshold ) && ( series.Points[index].MarkerStyle != MarkerStyle.None ) )
+				if ( overlayLocation == ThresholdOverlayLocation.Above && ( series.Points[index].YValues[0] >= yThreshold ) && ( series.Points[index].MarkerStyle != MarkerStyle.None ) )
 				{
 					// draws point in thresholded series with its original colour  (above the threshold line)
 					CustomChartTypeHelper.DrawPointMarkerAbs( graph, series, series.Points[index], _markerPoint );

@@ -587,7 +587,8 @@ namespace Dundas.Extensions
         /// </summary>
         public virtual LegendImageStyle GetLegendImageStyle(Series series)
         {
-            Chart chart = new Chart();
+            Chart emptyChart = new Chart();
+            Chart chart = emptyChart;
             try
             {
                 Type type = typeof(Series);
@@ -612,6 +613,7 @@ namespace Dundas.Extensions
 
             // Update the series recspecting the ChatArea
             Reformat(chart);
+            emptyChart.Dispose();
 
             return LegendImageStyle.Line;
         }
