@@ -233,6 +233,8 @@ namespace ChartExtensions.Tests
             HeatMapCustomAttributes attributes = new HeatMapCustomAttributes(new Chart(), series);
             Assert.Equal(HeatMapCustomAttributes.HeatMapLayoutStyle.Rectangular, attributes.LayoutStyle);
             Assert.False(attributes.HideLargeLabels || attributes.ShowColorSwatch || attributes.ShowTitle);
+            // A fresh series shows a default out-of-range colour instead of failing to parse none.
+            Assert.Equal(Color.Gray.ToArgb(), attributes.OutOfRangeColor.ToArgb());
             attributes.LayoutStyle = HeatMapCustomAttributes.HeatMapLayoutStyle.Vertical;
             attributes.HideLargeLabels = attributes.SaturateColors = attributes.ShowColorSwatch = attributes.ShowTitle = true;
             attributes.LabelsAutoFit = attributes.TruncateLabels = attributes.AllowRotation = attributes.FixedScale = true;
@@ -249,6 +251,9 @@ namespace ChartExtensions.Tests
             Assert.True(attributes.LabelsAutoFit && attributes.TruncateLabels && attributes.AllowRotation && attributes.FixedScale);
             Assert.Equal(new object[] { "from", "to", Color.FromArgb(10, 20, 30, 40), 7, 6.5f, (byte)12, -1.5, 9.25 },
                 new object[] { attributes.FromText, attributes.ToText, attributes.OutOfRangeColor, attributes.Margin, attributes.MinFontSize, attributes.MaxCharacters, attributes.ScaleMin, attributes.ScaleMax });
+            // Clearing a text unsets it.
+            attributes.FromText = attributes.ToText = null;
+            Assert.Null(attributes.FromText ?? attributes.ToText);
         }
 
         [Fact]

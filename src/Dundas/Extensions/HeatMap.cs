@@ -526,6 +526,7 @@ namespace Dundas.Extensions
             graph.DrawString(series.Name, series.Font, sBrush, new RectangleF(bounds.X, bounds.Y - size.Height, (size.Width + padding / 2), size.Height), StringFormat.GenericDefault);//draw the text label 
             graph.DrawRectangle(border, bounds.X, bounds.Y - size.Height, size.Width + padding / 2, size.Height);//draw the border
             sBrush.Dispose();
+            eBrush.Dispose();
             border.Dispose();
         }
 
@@ -569,7 +570,7 @@ namespace Dundas.Extensions
 
             string toBorderStyle = System.Enum.GetName(typeof(ChartDashStyle), series.LabelBorderStyle);
             if (toBorderStyle != "NotSet")
-                cBorder.DashStyle = (DashStyle)System.Enum.Parse(typeof(DashStyle), toBorderStyle);
+                border.DashStyle = (DashStyle)System.Enum.Parse(typeof(DashStyle), toBorderStyle);
 
 
             // The strip runs from the end color on the left to the series color on the right.
@@ -618,6 +619,9 @@ namespace Dundas.Extensions
 
             border.Dispose();
             gBrush.Dispose();
+            sBrush.Dispose();
+            eBrush.Dispose();
+            cBorder.Dispose();
         }
 
         /// <summary>
@@ -784,7 +788,8 @@ namespace Dundas.Extensions
                         if (fontsize <= minFontSize) //stop if we've reached our min font size
                             break;
                         fontsize -= 0.2F; //adjust font size
-                        size = graph.MeasureString(overrideText, new Font(point.Font.FontFamily, fontsize)); //remeasure the string at the new size
+                        using (Font measureFont = new Font(point.Font.FontFamily, fontsize))
+                            size = graph.MeasureString(overrideText, measureFont); //remeasure the string at the new size
 
                         // Horizontal text is tried first at each size.
                         if ((size.Height < rect.Height) && (size.Width < rect.Width)) //test the bounds again
@@ -809,6 +814,8 @@ namespace Dundas.Extensions
             series.Label = origLabel;
             series.LabelBackColor = oldBackColor;
             series.LabelBorderColor = oldBorderColor;
+            if (point.Font != origFont)
+                point.Font.Dispose(); //the shrunk font was made for this label alone
             point.Font = origFont;
             point.Label = origerLabel;
             point.FontAngle = origFontAngle;
