@@ -137,15 +137,18 @@ namespace ChartExtensions.Tests
         public void ASelectedSeriesHasA2PixelBlackFrameRoundEachOfItsCells()
         {
             Chart chart = NewChart();
-            AddSeries(chart, "A", "G", 3, "Title");
+            Series a = AddSeries(chart, "A", "G", 3, "Title");
             new ScorecardCustomAttributes(chart, AddSeries(chart, "B", "G", 3)).Selected = true;
             Bitmap image = ChartTestHelper.Paint(chart);
 
-            foreach (var region in ChartTestHelper.HotRegions(chart))
-            {
-                Color edge = image.GetPixel((int)(region.Bounds.X + region.Bounds.Width / 2), (int)region.Bounds.Y);
-                Assert.Equal(region.SeriesName == "B", edge.ToArgb() == Color.Black.ToArgb());
-            }
+            var regions = ChartTestHelper.HotRegions(chart).ToList();
+            Func<Bitmap, RectangleF, bool> framed = (picture, cell) => picture.GetPixel((int)(cell.X + cell.Width / 2), (int)cell.Y).ToArgb() == Color.Black.ToArgb();
+            foreach (var region in regions)
+                Assert.Equal(region.SeriesName == "B", framed(image, region.Bounds));
+            // Collapsed onto its title, the group draws no cells, so no frame is left where they were.
+            new ScorecardCustomAttributes(chart, a).Collapsed = true;
+            image = ChartTestHelper.Paint(chart);
+            Assert.DoesNotContain(regions, r => framed(image, r.Bounds));
         }
 
         [Fact]
@@ -201,6 +204,9 @@ namespace ChartExtensions.Tests
                     Assert.Equal(series[name], point[name]);
                 Assert.Equal(True, point[StringDecoder.Decode("ᒼᓎᓕᓎᓌᓝᓎᓍ")]);
             }
+            // Clearing the bullet label format clears it on the points too.
+            ca.BulletLabelFormat = null;
+            Assert.All(series.Points.Cast<DataPoint>(), p => Assert.Null(p[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒵᓊᓋᓎᓕᒯᓘᓛᓖᓊᓝ")]));
         }
 
         [Fact]

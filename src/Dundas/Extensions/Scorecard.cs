@@ -455,7 +455,8 @@ namespace Dundas.Extensions
         {
             string panelImage = StringDecoder.Decode("ᓒᒿᒫᒸᒻᓠᒙᒴᒰᓐᓘᒪᒪᒪᒪᒷᒼᒾᓑᒮᒾᓐᒪᒪᒪᒪᓘᒪᒪᒪᒪᒴᒬᒪᒲᒪᒪᒪᒪᒬᒾᒯᓓᓚᒪᒪᒪᒪᒰᓁᒻᒯᓀᒱᒻᒽᓋᒛᓃᒙᓍᒛᒯᓢᓃᒺᒫᒫᓃᒰᒢᓒᓃᒼᒫᒳᓋᓀᒯᓗᓃᒿᒳᓕᓂᓀᒻᒞᓌᓌᓕᓕᒹᒪᒪᒪᒪᒱᓝᒳᒻᒮᒯᒾᓎᒷᓙᓒᒹᒱᒠᓡᒘᓟᓘᓝᒸᓡᓖᓠᓐᒾᒪᓏᓍᒝᓊᓢᒚᓑᓗᒘᒾᓌᒰᓏᓏᒘᒢᒘᒘᒹᓗᒘᒞᓎᓍᒘᓘᒫᒺᒽᓖᓘᒟᒘᒘᓡᓗᒔᒘᒰᒹᒝᒡᒞᓏᓑᒢᒚᒡᒺᓕᓠᓖᓁᒜᒸᒢᒘᒲᒫᒮᓀᓒᒶᒼᒴᓛᒾᓏᒺᓓᒵᒰᒜᓝᒾᒯᒲᓗᒠᒢᒝᒯᒾᒜᓊᒛᓑᓘᓖᒭᒽᒼᓣᓚᒽᓠᓍᓋᓒᓊᒺᒪᓋᒺᒬᒴᒪᓒᒿᒻᓝᓐᒱᓕᓘᒭᒵᓠᓊᒽᓑᒔᓜᒭᓚᒘᓒᒳᓃᓠᓂᓐᒘᓀᒪᒪᒬᒭᒪᒭᒝᒙᓖᓀᓑᓡᒵᓏᒹᒭᒪᒪᒪᒪᒪᒫᒳᒻᒾᒞᒮᓛᓔᒳᓐᓐᓐᒦᒦ");
 
-            graph.DrawImage(Base64ToImage(panelImage), rect);
+            using (Image icon = Base64ToImage(panelImage))
+                graph.DrawImage(icon, rect);
             graph.DrawRectangle(Pens.DarkGray, rect.X, rect.Y, rect.Width, rect.Height);
         }
 
@@ -573,7 +574,8 @@ namespace Dundas.Extensions
         {
             string panelImage = StringDecoder.Decode("ᓒᒿᒫᒸᒻᓠᒙᒴᒰᓐᓘᒪᒪᒪᒪᒷᒼᒾᓑᒮᒾᓐᒪᒪᒪᒪᓘᒪᒪᒪᒪᒴᒬᒪᒲᒪᒪᒪᒪᒬᒾᒯᓓᓚᒪᒪᒪᒪᒰᓁᒻᒯᓀᒱᒻᒽᓋᒛᓃᒙᓍᒛᒯᓢᓃᒺᒫᒫᓃᒰᒢᓒᓃᒼᒫᒳᓋᓀᒯᓗᓃᒿᒳᓕᓂᓀᒻᒞᓌᓌᓕᓕᒹᒪᒪᒪᒪᒳᒫᒳᒻᒮᒯᒾᓎᒷᓙᓒᒹᒱᒠᓡᒘᓟᓘᓝᒸᓡᓖᓠᓐᒾᒪᓏᓍᒝᓊᓢᒚᓑᓗᒘᒾᓌᒰᓏᓏᒘᒢᒘᒘᒹᓗᒘᒞᓎᓍᒘᓘᒫᒺᒽᓜᓟᒲᒿᓀᒝᒔᒾᓝᒡᒜᒡᒡᒝᒘᓑᓣᒚᒔᒰᒜᒜᒢᒫᒲᓔᓢᓂᓃᓔᒵᓔᓏᓟᒡᒭᓜᒿᓗᓐᒔᓞᒭᒼᒽᒽᒙᓣᒭᓏᓀᒚᒠᓀᒚᓝᒮᒷᒵᓗᒵᒚᒞᒯᒷᓐᒭᒲᓝᓋᓊᒰᒼᓏᒘᒢᓣᒢᒫᒾᓗᓐᒝᒙᓌᒘᒹᓞᒲᒙᒬᒳᓐᓙᓡᒙᓘᒹᒿᒪᒺᓊᓓᓍᓢᒰᒟᒫᓌᒬᒯᓢᒾᒷᒚᓠᓝᓠᒭᓝᓜᒠᓊᓢᓐᓌᓜᒫᒪᒼᒹᒔᓂᒪᒮᒲᒶᒪᒬᓃᒛᓀᒴᒸᓚᒾᒠᓓᓘᒺᒪᒪᒪᒪᒫᒳᒻᒾᒞᒮᓛᓔᒳᓐᓐᓐᒦᒦ");
 
-            graph.DrawImage(Base64ToImage(panelImage), rect);
+            using (Image icon = Base64ToImage(panelImage))
+                graph.DrawImage(icon, rect);
             graph.DrawRectangle(Pens.DarkGray, rect.X, rect.Y, rect.Width, rect.Height);
         }
         #endregion
@@ -610,6 +612,10 @@ namespace Dundas.Extensions
                                   bool bHasLabels, 
                                   bool groupCollapsed)
         {
+            // Cells drawn below store their rectangle again; those of a collapsed group keep none.
+            foreach (DataPoint point in series.Points)
+                ((DataPointAttributes)point)[StringDecoder.Decode("ᒬᓘᓘᓛᓍᓜ")] = null;
+
             // When the group has labels, the title cell and its toggle are drawn first. A
             // collapsed group stops after the title, so no value cells are drawn.
             if (bHasLabels)
@@ -754,7 +760,9 @@ namespace Dundas.Extensions
                 // The outline is drawn after the content so that the border stays visible.
                 graph.DrawRectangle(piecePen, pieceRect.X, pieceRect.Y, pieceRect.Width, pieceRect.Height);
 
-                // Revert to original values
+                // Revert to original values; a font GetFont made for this cell is released.
+                if (((DataPointAttributes)series.Points[ii]).Font != originalFont)
+                    ((DataPointAttributes)series.Points[ii]).Font.Dispose();
                 ((DataPointAttributes)series.Points[ii]).Font = originalFont;
                 series.Points[ii].YValues = originalYValues;
                 ((DataPointAttributes)series)[StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")] = originalSeriesLabelStyle;
@@ -850,6 +858,9 @@ namespace Dundas.Extensions
                     graph.DrawImage(bitmap, originalRect);
                 }
                 graph.ResetClip();
+                // A bitmap loaded from a file is this paint's own; named images stay the chart's.
+                if (File.Exists(((DataPointAttributes)series.Points[pointIndex]).BackImage))
+                    bitmap.Dispose();
             }
         }
 
@@ -867,10 +878,14 @@ namespace Dundas.Extensions
                 {
                     if (((DataPointAttributes)point)[StringDecoder.Decode("ᒼᓎᓕᓎᓌᓝᓎᓍ")] == StringDecoder.Decode("ᒽᓛᓞᓎ"))
                     {
-                        // The coordinates come from the string that DoStackedBar stores for this
-                        // point, so a selected point must have been drawn first.
+                        // The coordinates come from the string that DoStackedBar stores for each
+                        // cell it draws in this paint, so a cell it did not draw has none and gets
+                        // no frame.
+                        if (((DataPointAttributes)point)[StringDecoder.Decode("ᒬᓘᓘᓛᓍᓜ")] == null)
+                            continue;
                         coords = ((DataPointAttributes)point)[StringDecoder.Decode("ᒬᓘᓘᓛᓍᓜ")].Split(new string[] { StringDecoder.Decode("ᓥ") }, StringSplitOptions.None);
-                        graph.DrawRectangle(new Pen(Color.Black, 2f), Convert.ToSingle(coords[0]), Convert.ToSingle(coords[1]), Convert.ToSingle(coords[2]), Convert.ToSingle(coords[3]));
+                        using (Pen framePen = new Pen(Color.Black, 2f))
+                            graph.DrawRectangle(framePen, Convert.ToSingle(coords[0]), Convert.ToSingle(coords[1]), Convert.ToSingle(coords[2]), Convert.ToSingle(coords[3]));
                     }
                 }
             }
@@ -1123,7 +1138,8 @@ namespace Dundas.Extensions
                     columnRect.Height = 1f;
                 }
 
-                graph.FillRectangle(new SolidBrush(ExtractColor(((DataPointAttributes)series)[StringDecoder.Decode("ᒼᓙᓎᓌᓒᓊᓕᒬᓎᓕᓕᒬᓘᓕᓘᓛ")])), columnRect);
+                using (SolidBrush columnBrush = new SolidBrush(ExtractColor(((DataPointAttributes)series)[StringDecoder.Decode("ᒼᓙᓎᓌᓒᓊᓕᒬᓎᓕᓕᒬᓘᓕᓘᓛ")])))
+                    graph.FillRectangle(columnBrush, columnRect);
             }
 
             // draw the normal band
@@ -1397,6 +1413,8 @@ namespace Dundas.Extensions
                 ((DataPointAttributes)series.Points[0]).LabelBorderStyle = originalBorderStyle;
                 ((DataPointAttributes)series.Points[0]).LabelBorderColor = originalBorderColor;
                 ((DataPointAttributes)series.Points[0]).Label = originalLabel;
+                if (((DataPointAttributes)series.Points[0]).Font != ((DataPointAttributes)series).Font)
+                    ((DataPointAttributes)series.Points[0]).Font.Dispose(); // made by GetFont for the title
                 ((DataPointAttributes)series.Points[0]).Font = originalFont;
                 piecePen.Dispose();
                 piceColor.Dispose();
@@ -1433,9 +1451,16 @@ namespace Dundas.Extensions
                             ((DataPointAttributes)series)[StringDecoder.Decode("ᒬᓘᓕᓕᓊᓙᓜᓎᓍ")] = StringDecoder.Decode("ᒯᓊᓕᓜᓎ");
                         }
 
-                        // Invalidate triggers a repaint, which re-runs IsGroupCollapsed and
-                        // spreads the new state to the whole group.
+                        // The rest of the group takes the new state too, since any series left
+                        // collapsed would keep the whole group collapsed.
+                        foreach (Series other in chart.Series)
+                            if (other.ChartArea == series.ChartArea && ((DataPointAttributes)other)[StringDecoder.Decode("ᒰᓛᓘᓞᓙᒷᓊᓖᓎ")] == ((DataPointAttributes)series)[StringDecoder.Decode("ᒰᓛᓘᓞᓙᒷᓊᓖᓎ")])
+                                ((DataPointAttributes)other)[StringDecoder.Decode("ᒬᓘᓕᓕᓊᓙᓜᓎᓍ")] = ((DataPointAttributes)series)[StringDecoder.Decode("ᒬᓘᓕᓕᓊᓙᓜᓎᓍ")];
+
+                        // Invalidate triggers a repaint, which re-runs IsGroupCollapsed with the
+                        // whole group in the new state. One click toggles one group.
                         chart.Invalidate();
+                        return;
                     }
                 }
             }
@@ -1774,7 +1799,8 @@ namespace Dundas.Extensions
                 }
 
                 fixedFontSize -= 0.2f;
-                controlArea = graph.MeasureString(labelText, new Font(((DataPointAttributes)series.Points[pointIndex]).Font.FontFamily, fixedFontSize));
+                using (Font measureFont = new Font(((DataPointAttributes)series.Points[pointIndex]).Font.FontFamily, fixedFontSize))
+                    controlArea = graph.MeasureString(labelText, measureFont);
                 if (controlArea.Height < rect.Height && controlArea.Width < rect.Width)
                 {
                     return new Font(((DataPointAttributes)series.Points[pointIndex]).Font.FontFamily, fixedFontSize);

@@ -573,7 +573,7 @@ namespace Dundas.Extensions
             {
                 this._SelectedSeries[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒵᓊᓋᓎᓕᒯᓘᓛᓖᓊᓝ")] = value;
                 foreach (DataPoint dataPoint in this._SelectedSeries.Points)
-                    dataPoint[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒵᓊᓋᓎᓕᒯᓘᓛᓖᓊᓝ")] = value.ToString();
+                    dataPoint[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒵᓊᓋᓎᓕᒯᓘᓛᓖᓊᓝ")] = value;
             }
         }
 
