@@ -233,8 +233,8 @@ namespace ChartExtensions.Tests
             HeatMapCustomAttributes attributes = new HeatMapCustomAttributes(new Chart(), series);
             Assert.Equal(HeatMapCustomAttributes.HeatMapLayoutStyle.Rectangular, attributes.LayoutStyle);
             Assert.False(attributes.HideLargeLabels || attributes.ShowColorSwatch || attributes.ShowTitle);
-            // A fresh series shows a default out-of-range colour instead of failing to parse none.
-            Assert.Equal(Color.Gray.ToArgb(), attributes.OutOfRangeColor.ToArgb());
+            // A fresh series shows no out-of-range colour instead of failing to parse none.
+            Assert.Equal(Color.Empty, attributes.OutOfRangeColor);
             attributes.LayoutStyle = HeatMapCustomAttributes.HeatMapLayoutStyle.Vertical;
             attributes.HideLargeLabels = attributes.SaturateColors = attributes.ShowColorSwatch = attributes.ShowTitle = true;
             attributes.LabelsAutoFit = attributes.TruncateLabels = attributes.AllowRotation = attributes.FixedScale = true;

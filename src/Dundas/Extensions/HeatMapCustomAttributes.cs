@@ -23,7 +23,7 @@ namespace Dundas.Extensions
             this.ChartObj = chartObj;
             this.selectedSeries = selectedSeries;
             // Defaults must be in place before the grid reads any property, because the
-            // LayoutStyle and OutOfRangeColor getters throw on a missing value.
+            // LayoutStyle getter throws on a missing value.
             InitHeatMap(selectedSeries);
         }
 
@@ -51,12 +51,6 @@ namespace Dundas.Extensions
             if (seriesToCheck[ "ShowTitle" ] == null)
             {
                 seriesToCheck[ "ShowTitle" ] = "false";
-            }
-
-            if (seriesToCheck[ "OutOfRangeColor" ] == null)
-            {
-                // Opaque grey, in the "A|R|G|B" form that the OutOfRangeColor getter parses.
-                seriesToCheck[ "OutOfRangeColor" ] = "255|128|128|128";
             }
         }
 
@@ -179,8 +173,10 @@ namespace Dundas.Extensions
             {
                 int a, r, g, b;
                 // Reads the colour stored by the setter as "A|R|G|B" in decimal, for example
-                // "255|200|0|0" for opaque red. InitHeatMap gives it a default, so mc[0] throws
-                // only if the attribute holds no such pattern.
+                // "255|200|0|0" for opaque red. Unset, it reads as Color.Empty; mc[0] throws only
+                // if the attribute holds no such pattern.
+                if (selectedSeries[ "OutOfRangeColor" ] == null)
+                    return System.Drawing.Color.Empty;
                 System.Text.RegularExpressions.Regex re = new Regex("(\\d+)\\|(\\d+)\\|(\\d+)\\|(\\d+)");
                 System.Text.RegularExpressions.MatchCollection mc = re.Matches(selectedSeries[ "OutOfRangeColor" ]);
                 a = Convert.ToInt32(mc[ 0 ].Groups[ 1 ].Value);
