@@ -34,7 +34,7 @@ namespace Dundas.Charting.WinControl
         public Axis AxisY { get; private set; }
         public Axis AxisX2 { get; private set; }
         public Axis AxisY2 { get; private set; }
-        public Axis[] Axes { get { return new Axis[] { AxisX, AxisX2, AxisY, AxisY2 }; } }
+        public Axis[] Axes { get { return new Axis[] { AxisX, AxisY, AxisX2, AxisY2 }; } }
         public int BorderWidth { get; set; } = 1;
         public string AlignWithChartArea { get; set; } = "";
         public AreaAlignType AlignType { get; set; }

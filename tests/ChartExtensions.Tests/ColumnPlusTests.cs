@@ -61,7 +61,7 @@ namespace ChartExtensions.Tests
         }
 
         [Fact]
-        public void RealXValuesPlaceColumnsAtTheirXInTheSeriesOwnArea()
+        public void RealXValuesPlaceColumnsAtTheirXInTheSeriesOwnAreaAndAxis()
         {
             Chart chart = ChartTestHelper.NewChart("First", "Second");
             ChartTestHelper.Register(chart, new ColumnPlus());
@@ -83,6 +83,12 @@ namespace ChartExtensions.Tests
             Axis axis = chart.ChartAreas["Second"].AxisX;
             double slot = axis.ValueToPixelPosition(17) - axis.ValueToPixelPosition(0);
             Assert.Equal(slot * 0.8, columns[0].Width, 0);
+
+            // On the secondary X axis the slot comes from that axis (0..50 as well), not from the
+            // idle primary X axis (0..100) or the Y axis.
+            series.XAxisType = AxisType.Secondary;
+            ChartTestHelper.Paint(chart);
+            Assert.Equal(slot * 0.8, ChartTestHelper.HotRegions(chart).First(r => r.SeriesName == "Real").Bounds.Width, 0);
         }
 
         [Theory]

@@ -458,6 +458,28 @@ namespace Dundas.Extensions
               circular_path.Transform(m);
             }
 
+            // Rotate the shape for inverted values on hanging bars
+            if (inverted)
+            {
+              // pos is already normalised, so mapping pos onto its own corners gives the
+              // identity, and only the rotation has an effect. Turning 180 degrees about the
+              // centre swaps top with bottom and left with right, which differs from the plain
+              // vertical mirror that mapping with the original negative height would give.
+              // Example: with pos (10, 150, 20, 50) the centre is (20, 175), and a point at (12,
+              // 160) moves to (28, 190).
+              Matrix matrix = new Matrix(pos, new PointF[] { 
+                  new PointF(pos.X, pos.Y),
+                  new PointF(pos.X + pos.Width, pos.Y),
+                  new PointF(pos.X, pos.Y + pos.Height) });
+              // Rotate the matrix
+              matrix.RotateAt(180, new PointF(pos.X + pos.Width / 2, pos.Y + pos.Height / 2));
+              // Set path transformation matrix
+              circular_path.Transform(matrix);
+              // The matrix is not in a using block, so it is disposed here. Transform has
+              // already applied it to the path's points, so it is no longer needed.
+              matrix.Dispose();
+            }
+
             // Each pass stacks one more gradient over the whole column. Every colour used is fully
             // opaque, so a later layer hides earlier ones wherever its brush paints.
             for (int j = 0; j < numberOfBrush; j++)
@@ -466,8 +488,7 @@ namespace Dundas.Extensions
               PathGradientBrush brush = new PathGradientBrush(circular_path);
               // The transform only scales and moves, so these bounds equal pos up to float
               // rounding. A 180-degree turn about pos's centre maps that rectangle onto itself, so
-              // in the inverted branch every later layer still gets the same bounds and the same
-              // centre.
+              // an inverted column still gives every layer the same bounds and the same centre.
               RectangleF pathBounds = circular_path.GetBounds();
 
               // The centre of the bounds; for example, pos (10, 150, 20, 50) gives (20, 175).
@@ -503,28 +524,6 @@ namespace Dundas.Extensions
               // cast valid. ToArray() without the type returns object[], and casting that to
               // Color[] throws InvalidCastException.
               brush.SurroundColors = (Color[])colors.ToArray(typeof(Color));
-
-              // Rotate the shape for inverted values on hanging bars
-              if (inverted)
-              {
-                // pos is already normalised, so mapping pos onto its own corners gives the
-                // identity, and only the rotation has an effect. Turning 180 degrees about the
-                // centre swaps top with bottom and left with right, which differs from the plain
-                // vertical mirror that mapping with the original negative height would give.
-                // Example: with pos (10, 150, 20, 50) the centre is (20, 175), and a point at (12,
-                // 160) moves to (28, 190).
-                Matrix matrix = new Matrix(pos, new PointF[] { 
-                    new PointF(pos.X, pos.Y),
-                    new PointF(pos.X + pos.Width, pos.Y),
-                    new PointF(pos.X, pos.Y + pos.Height) });
-                // Rotate the matrix
-                matrix.RotateAt(180, new PointF(pos.X + pos.Width / 2, pos.Y + pos.Height / 2));
-                // Set path transformation matrix
-                circular_path.Transform(matrix);
-                // The matrix is not in a using block, so it is disposed here. Transform has
-                // already applied it to the path's points, so it is no longer needed.
-                matrix.Dispose();
-              }
 
               // Fills the current path with this layer's brush. The path's Winding mode decides
               // which overlapping areas receive it.

@@ -287,10 +287,11 @@ namespace Dundas.Extensions
 				MethodInfo meth = chartSeriesCol.GetMethod(StringDecoder.Decode("ᒰᓎᓝᒹᓘᓒᓗᓝᓀᓒᓍᓝᓑ"),
 					BindingFlags.NonPublic | BindingFlags.Instance);
 
-				int ax = (x == Dundas.Charting.WinControl.AxisName.X2 ? 1 : 0);
+				int ax = (x == Dundas.Charting.WinControl.AxisName.X2 ? 2 : 0);
 
-				// The value range is taken from the X axis of the series' own chart area.
-				double ch = chartObj.ChartAreas[chartObj.Series[s].ChartArea].AxisX.Maximum - chartObj.ChartAreas[chartObj.Series[s].ChartArea].AxisX.Minimum;
+				// The value range is taken from the series' own X axis (primary or secondary) in its
+				// chart area.
+				double ch = chartObj.ChartAreas[chartObj.Series[s].ChartArea].Axes[ax].Maximum - chartObj.ChartAreas[chartObj.Series[s].ChartArea].Axes[ax].Minimum;
 				Dundas.Charting.WinControl.Axis axisO = chartObj.ChartAreas[chartObj.Series[s].ChartArea].Axes[ax];
 
 				// The interval is the axis range divided by the point count; for example a range
