@@ -1248,6 +1248,7 @@ namespace Dundas.Extensions
 
             // The cloud colour comes from the point's BackGradientEndColor.
             Brush cloudBrush = new SolidBrush(ser.Points[pointIndex].BackGradientEndColor);
+            cloudBrush.Dispose();
             // Color.Empty means no colour was set. In that case the cloud is filled with black.
             if(ser.Points[pointIndex].BackGradientEndColor != Color.Empty)
             {

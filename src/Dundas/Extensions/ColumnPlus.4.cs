@@ -250,6 +250,7 @@ namespace Dundas.Extensions
                 graph.FillPath(linearGradientBrush3, graphicsPath3);
             }
             linearGradientBrush3.Dispose();
+            graphicsPath3.Dispose();
             graphicsPath2.Dispose();
             linearGradientBrush2.Dispose();
             linearGradientBrush.Dispose();

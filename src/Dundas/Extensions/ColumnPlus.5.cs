@@ -93,8 +93,9 @@ namespace Dundas.Extensions
       backgroundGradientBrush = new System.Drawing.Drawing2D.LinearGradientBrush(path.GetBounds(), ser.Points[index].Color, AdjustColorContrast(ser.Points[index].Color, 30), 90F);
       // The outline is filled first so that the highlight and border are painted over it.
       graph.FillPath(backgroundGradientBrush, path);
-      // The highlight layer gets a new path. The variable now points to it, and the outline path
-      // is no longer referenced.
+      // The outline path is released, and the highlight layer gets a new path in the same
+      // variable.
+      path.Dispose();
       path = new System.Drawing.Drawing2D.GraphicsPath();
       path.FillMode = System.Drawing.Drawing2D.FillMode.Winding;
       path.StartFigure();
@@ -227,6 +228,7 @@ namespace Dundas.Extensions
       // The highlight is filled after the gradient, so it shows on top of it. Where its figures
       // overlap, the winding rule decides which parts are painted.
       graph.FillPath(topFaceBrush, path);
+      path.Dispose();
       // The border layer is built from the same figures as the highlight layer, in the same order.
       // This keeps the stroke aligned with the filled areas. It also gives the same bounds, so the
       // mapping is the same.
@@ -348,10 +350,12 @@ namespace Dundas.Extensions
       // The border is drawn last, so it sits on top of both fills.
       graph.DrawPath(pathPen, path);
       // The gradient brush is disposed only here because it is created before the highlight and
-      // border are built. All three GDI+ objects are released after the final draw.
+      // border are built. All three GDI+ objects and the border path are released after the
+      // final draw.
       backgroundGradientBrush.Dispose();
       topFaceBrush.Dispose();
       pathPen.Dispose();
+      path.Dispose();
     }
   }
 }

@@ -533,6 +533,7 @@ namespace Dundas.Extensions
               // left to the finalizer.
               brush.Dispose();
             }
+            circular_path.Dispose();
         }
     }
 }

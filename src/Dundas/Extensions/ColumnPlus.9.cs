@@ -130,6 +130,7 @@ namespace Dundas.Extensions
 			if (ser.ShadowOffset == 0 || ser.ShadowColor == Color.Empty)
 			{
 				graph.ResetClip();
+				dPath.Dispose();
 				return;
 			}
 
@@ -195,6 +196,7 @@ namespace Dundas.Extensions
             graph.ResetClip();
 
 			shadowBrush.Dispose();
+			dPath.Dispose();
 
 		}
 

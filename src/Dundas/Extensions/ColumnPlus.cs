@@ -81,6 +81,7 @@ namespace Dundas.Extensions
                         // region or marker is drawn for them.
                         if (rectSkewer.Height != 0)
                         {
+                            graph.Graphics.PixelOffsetMode = PixelOffsetMode.HighQuality;
                             DrawColumnShadow(graph, rectSkewer, s, pointIndex, chart);
                             float[] y;
                             GetRectangleEdges(graph, rectSkewer, out y);
@@ -143,8 +144,8 @@ namespace Dundas.Extensions
 
                             ((ChartRenderingEngine)graph).ResetClip();
                             // Anti-aliased high-quality pixel offset is only wanted for the fills;
-                            // the border is drawn with default offset. The mode is not restored
-                            // for the next point.
+                            // the border is drawn with default offset. Each point sets high
+                            // quality again before its fills.
                             graph.Graphics.PixelOffsetMode = PixelOffsetMode.Default;
                             DrawColumnBorder(graph, rectSkewer, s, chart, s.Points[pointIndex]);
 
@@ -268,7 +269,8 @@ namespace Dundas.Extensions
             if (seriesBackSecondColor != Color.Transparent)
                 c.FillPath(br, path);
             if (seriesBackColor != Color.Transparent)
-                c.FillPath(new LinearGradientBrush(r, AdjustColorContrast(seriesBackColor, 40), LightenColor(seriesBackColor, 40), LinearGradientMode.Vertical), bd);
+                using (LinearGradientBrush innerBrush = new LinearGradientBrush(r, AdjustColorContrast(seriesBackColor, 40), LightenColor(seriesBackColor, 40), LinearGradientMode.Vertical))
+                    c.FillPath(innerBrush, bd);
             bd.Dispose();
             path.Dispose();
             br.Dispose();

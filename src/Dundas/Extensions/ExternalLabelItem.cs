@@ -122,11 +122,12 @@ namespace Dundas.Extensions
                 // The angles match only after normalizing, or they were already equal.
                 if (res == 0)
                 {
-                    // Angles equal once normalized but with the other raw angle larger, e.g. this
-                    // 10 and other 370: this item sorts after the other.
-                    if (other.Angle > this.Angle)
+                    // Angles equal once normalized but with different raw angles: the larger raw
+                    // angle sorts first, e.g. this 10 and other 370: this item sorts after the
+                    // other.
+                    if (other.Angle != this.Angle)
                     {
-                        return 1;
+                        return other.Angle.CompareTo(this.Angle);
                     }
 
                     // If angles are equal in this case, position doesn't matter but need to return something so 

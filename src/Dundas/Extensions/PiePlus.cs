@@ -1293,6 +1293,7 @@ namespace Dundas.Extensions
             brush.SurroundColors = new Color[] { Color.White };
             graph.FillPie(brush, boundingrectangle.X + offset, boundingrectangle.Y + offset, boundingrectangle.Width, boundingrectangle.Height, startAngle, pointAngle);
             brush.Dispose();
+            gp.Dispose();
         }
         private static SizeF GetDataPointMarkerSize(ChartGraphics graph, DataPoint point)
         {

@@ -364,7 +364,8 @@ namespace Dundas.Extensions
             }
 
             CustomChartTypeHelper.DrawMarkerAbs(graph, noWrap, point.MarkerStyle, point.MarkerSize, point.MarkerColor, point.MarkerBorderColor, point.MarkerBorderWidth, point.MarkerImage, point.MarkerImageTranspColor, series.ShadowOffset, series.ShadowColor, default(RectangleF), true);
-            graph.DrawString(label, point.Font, new SolidBrush(point.FontColor), noWrapLabel, StringFormat.GenericDefault);
+            using (SolidBrush labelBrush = new SolidBrush(point.FontColor))
+                graph.DrawString(label, point.Font, labelBrush, noWrapLabel, StringFormat.GenericDefault);
 
             float[] coords;
             GetCoordinate(graph, noWrapLabel, out coords);
