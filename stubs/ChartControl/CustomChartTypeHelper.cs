@@ -2,6 +2,7 @@
 // for hot regions, markers, labels and keywords. Written from what src/ calls, not a copy of the
 // control.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Globalization;
@@ -87,7 +88,7 @@ namespace Dundas.Charting.Utilities
                 using (Pen pen = new Pen(point.LabelBorderColor, point.LabelBorderWidth)) graph.DrawRectangle(pen, rect.X, rect.Y, rect.Width, rect.Height);
             using (Brush brush = new SolidBrush(point.FontColor))
                 graph.DrawString(text, point.Font, brush, rect, turned ? new StringFormat(StringFormatFlags.DirectionVertical) : StringFormat.GenericDefault);
-            common.Labels.Add(new System.Collections.Generic.KeyValuePair<string, RectangleF>(text, rect));
+            common.Labels.Add(new KeyValuePair<string, RectangleF>(text, rect));
         }
 
         private static readonly Regex Keyword = new Regex(@"#(VALX|VALY\d*|SERIESNAME|SER|LABEL|AXISLABEL|INDEX|PERCENT|TOTAL|MIN|MAX|AVG|FIRST|LAST)(\{([^}]*)\})?");
