@@ -165,8 +165,7 @@ namespace Dundas.Extensions
         /// <returns>Image to be displayed.</returns>
         public Image GetImage(ChartTypeRegistry registry) {
             ResourceManager rm = new ResourceManager(typeof(ColoredSplineAreaChartType).FullName, Assembly.GetExecutingAssembly());
-            Image img = (Image)rm.GetObject(this.Name);
-            return img;
+            return (Image)rm.GetObject(this.Name);
         }
 
         #endregion
@@ -209,21 +208,21 @@ namespace Dundas.Extensions
                 // Ignore series with less then 2 points.
                 if (series.Points.Count <= 1) continue;
                 float lineTension = GetLineTension(series);
-                string splineAttributeVal = GetCustomAttribute(series, StringDecoder.Decode("ᒽᓘᓘᓕᓝᓒᓙᒸᓏᓏᓜᓎᓝ"), StringDecoder.Decode("ᒪᓞᓝᓘ")).ToUpper();
+                string tooltipOffsetValue = GetCustomAttribute(series, StringDecoder.Decode("ᒽᓘᓘᓕᓝᓒᓙᒸᓏᓏᓜᓎᓝ"), StringDecoder.Decode("ᒪᓞᓝᓘ")).ToUpper();
                 // The hot region offset is read from a string attribute: two accepted values turn
                 // it off, one turns it on, and any other value throws.
                 bool tooltipOffset; 
-                if (splineAttributeVal == StringDecoder.Decode("ᒪᒾᒽᒸ") || splineAttributeVal == StringDecoder.Decode("ᒯᒪᒵᒼᒮ"))
+                if (tooltipOffsetValue == StringDecoder.Decode("ᒪᒾᒽᒸ") || tooltipOffsetValue == StringDecoder.Decode("ᒯᒪᒵᒼᒮ"))
                 {
                     tooltipOffset = false;
                 }
-                else if (splineAttributeVal == StringDecoder.Decode("ᒽᒻᒾᒮ"))
+                else if (tooltipOffsetValue == StringDecoder.Decode("ᒽᒻᒾᒮ"))
                 {
                     tooltipOffset = true;
                 }
                 else
                 {
-                    throw new System.ArgumentOutOfRangeException(StringDecoder.Decode("ᒽᓘᓘᓕᓝᓒᓙᒸᓏᓏᓜᓎᓝᒉᓌᓞᓜᓝᓘᓖᒉᓊᓝᓝᓛᒿᓊᓕᓞᓎᒉᓑᓊᓜᒉᓠᓛᓘᓗᓐᒉᓟᓊᓕᓞᓎᒣ") + splineAttributeVal);
+                    throw new System.ArgumentOutOfRangeException(StringDecoder.Decode("ᒽᓘᓘᓕᓝᓒᓙᒸᓏᓏᓜᓎᓝᒉᓌᓞᓜᓝᓘᓖᒉᓊᓝᓝᓛᒿᓊᓕᓞᓎᒉᓑᓊᓜᒉᓠᓛᓘᓗᓐᒉᓟᓊᓕᓞᓎᒣ") + tooltipOffsetValue);
                 }
 
                 // Axes used by the current series.
@@ -315,7 +314,7 @@ namespace Dundas.Extensions
             {
                 // Collects the flattened points of every segment in order, and is reused both for
                 // the combined gradient fill and for clipping the coloured ranges.
-                List<PointF> leftCurvePointsToFill = new List<PointF>();
+                List<PointF> allCurvePoints = new List<PointF>();
 
                 for (int i = 0; i < series.Points.Count - 1; i++)
                 {
@@ -330,7 +329,7 @@ namespace Dundas.Extensions
 
                     PreventRoundingIssues(ref curvePoints);
 
-                    leftCurvePointsToFill.AddRange(curvePoints);
+                    allCurvePoints.AddRange(curvePoints);
 
                     // The border and fill of a segment take their style from its right-hand point,
                     // or from the series EmptyPointStyle when that point is empty.
@@ -374,7 +373,7 @@ namespace Dundas.Extensions
                         // With position-based X, points sit at i+1 and i+2, so the midpoint
                         // is i + 1.5; e.g. segment 2 splits at 3.5. Otherwise it is halfway
                         // between the two X values, e.g. 10 and 20 give 15.
-                        double midValue = (UsePositionRatherValueForX(series)) ? (double)i + 1.5 : next.XValue + (prev.XValue - next.XValue) / 2;
+                        double midValue = (UsePositionRatherValueForX(series)) ? i + 1.5 : next.XValue + (prev.XValue - next.XValue) / 2;
                         SeparateOntoTwoCurves(curvePoints, (float)axisX.ValueToPixelPosition(midValue), lowerY, ref pathLeft, ref pathRight);
 
                         float[] coord;
@@ -399,7 +398,7 @@ namespace Dundas.Extensions
                 // gradient is painted once over the whole curve, so it runs across all segments
                 // instead of restarting in each one.
                 if(isBackGradientTypesEqual && series.BackGradientType!=GradientType.None) {
-                    PointF[] curvePointsFillComplete = GetPointsToFillCurve(leftCurvePointsToFill, lowerY);
+                    PointF[] curvePointsFillComplete = GetPointsToFillCurve(allCurvePoints, lowerY);
                     FillDataPointArea(graph, series.BackHatchStyle, series.BackGradientType, series.Color, series.BackGradientEndColor, curvePointsFillComplete);
                 }
                 List<ColoredRange> coloredRanges = GetColoredRanges(series);
@@ -412,33 +411,33 @@ namespace Dundas.Extensions
                         float rightX = (float)Math.Ceiling(axisX.ValueToPixelPosition(range.UpperBound));
                         // Ranges lying wholly to the left or right of the drawn curve are skipped;
                         // the rest are clamped to the curve's first and last X.
-                        if (leftX <= leftCurvePointsToFill[0].X && rightX <= leftCurvePointsToFill[0].X)
+                        if (leftX <= allCurvePoints[0].X && rightX <= allCurvePoints[0].X)
                             continue;
-                        if (leftX >= leftCurvePointsToFill[leftCurvePointsToFill.Count - 1].X && rightX >= leftCurvePointsToFill[leftCurvePointsToFill.Count - 1].X)
+                        if (leftX >= allCurvePoints[allCurvePoints.Count - 1].X && rightX >= allCurvePoints[allCurvePoints.Count - 1].X)
                             continue;
-                        if (leftX < leftCurvePointsToFill[0].X)
-                            leftX = leftCurvePointsToFill[0].X;
-                        if (rightX > leftCurvePointsToFill[leftCurvePointsToFill.Count - 1].X)
-                            rightX = leftCurvePointsToFill[leftCurvePointsToFill.Count - 1].X;
+                        if (leftX < allCurvePoints[0].X)
+                            leftX = allCurvePoints[0].X;
+                        if (rightX > allCurvePoints[allCurvePoints.Count - 1].X)
+                            rightX = allCurvePoints[allCurvePoints.Count - 1].X;
 
                         List<PointF> curvePointsFill = new List<PointF>();
                         // Keeps curve points inside [leftX, rightX] and adds interpolated points
                         // where the range edges cross a curve segment. The last curve point is
                         // only reached as the end of the final segment.
-                        for (int i = 0; i < leftCurvePointsToFill.Count - 1; i++)
+                        for (int i = 0; i < allCurvePoints.Count - 1; i++)
                         {
-                            if (leftCurvePointsToFill[i].X >= leftX && leftCurvePointsToFill[i].X <= rightX)
+                            if (allCurvePoints[i].X >= leftX && allCurvePoints[i].X <= rightX)
                             {
-                                curvePointsFill.Add(leftCurvePointsToFill[i]);
+                                curvePointsFill.Add(allCurvePoints[i]);
                             }
-                            if (leftX >= leftCurvePointsToFill[i].X && leftX <= leftCurvePointsToFill[i + 1].X)
+                            if (leftX >= allCurvePoints[i].X && leftX <= allCurvePoints[i + 1].X)
                             {
-                                PointF intersection = GetIntersectionX(leftCurvePointsToFill[i], leftCurvePointsToFill[i + 1], leftX);
+                                PointF intersection = GetIntersectionX(allCurvePoints[i], allCurvePoints[i + 1], leftX);
                                 curvePointsFill.Add(intersection);
                             }
-                            if (rightX >= leftCurvePointsToFill[i].X && rightX <= leftCurvePointsToFill[i + 1].X)
+                            if (rightX >= allCurvePoints[i].X && rightX <= allCurvePoints[i + 1].X)
                             {
-                                PointF intersection = GetIntersectionX(leftCurvePointsToFill[i], leftCurvePointsToFill[i + 1], rightX);
+                                PointF intersection = GetIntersectionX(allCurvePoints[i], allCurvePoints[i + 1], rightX);
                                 curvePointsFill.Add(intersection);
                             }
                         }
@@ -446,9 +445,8 @@ namespace Dundas.Extensions
                         // range is filled from the curve down to lowerY.
                         if (curvePointsFill.Count > 0)
                         {
-                            PointF p1 = new PointF(leftX, lowerY);
                             curvePointsFill.Add(new PointF(rightX, lowerY));
-                            curvePointsFill.Add(p1);
+                            curvePointsFill.Add(new PointF(leftX, lowerY));
 
                             using (SolidBrush brush = new SolidBrush(range.Color))
                             {
