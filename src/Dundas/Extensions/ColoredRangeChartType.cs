@@ -65,7 +65,7 @@ namespace Dundas.Extensions
         /// <param name="lineTension">Spline tension used drawing/painting the chart element.</param>
         protected override void PaintDataPoints(Chart chart, ChartGraphics graph, CommonElements common, Series series, Axis axisX, Axis axisY, bool usePosition, bool tooltipOffset, float lineTension)
         {
-            bool areAdjacentGradKinds = true;
+            bool isBackGradientTypesEqual = true;
             List<PointF> sourceStart = new List<PointF>(), sourceEnd = new List<PointF>();
             foreach (DataPoint point in series.Points)
             {
@@ -139,7 +139,7 @@ namespace Dundas.Extensions
 
                 // This stays true only while every point shares the series gradient kind; one
                 // point that differs makes it false for the whole series.
-                areAdjacentGradKinds = point.BackGradientType == series.BackGradientType ? areAdjacentGradKinds : false;
+                isBackGradientTypesEqual = point.BackGradientType == series.BackGradientType ? isBackGradientTypesEqual : false;
             }
             using (GraphicsPath path = new GraphicsPath())
             {
@@ -157,40 +157,40 @@ namespace Dundas.Extensions
                     // Flattening turns the curve into straight-line points that the polygon fill
                     // and the clipping code can work with.
                     path.Flatten();
-                    List<PointF> pathPoints = new List<PointF>(path.PathPoints);
-                    PreventRoundingIssues(ref pathPoints);
+                    List<PointF> startSegmentPoints = new List<PointF>(path.PathPoints);
+                    PreventRoundingIssues(ref startSegmentPoints);
 
                     path.Reset();
                     path.AddCurve(sourceEnd.ToArray(), i, 1, lineTension);
                     path.Flatten();
-                    List<PointF> pathPoints2 = new List<PointF>(path.PathPoints);
-                    PreventRoundingIssues(ref pathPoints2);
+                    List<PointF> endSegmentPoints = new List<PointF>(path.PathPoints);
+                    PreventRoundingIssues(ref endSegmentPoints);
 
                     // The flattened segments are joined into whole edges for the series-wide
                     // gradient fill and the coloured ranges below.
-                    startPathPoints.AddRange(pathPoints);
-                    endPathPoints.AddRange(pathPoints2);
+                    startPathPoints.AddRange(startSegmentPoints);
+                    endPathPoints.AddRange(endSegmentPoints);
 
                     // Each segment takes its look from the point at its right end, or from the
                     // empty-point style when that point is empty.
                     if (secondPoint.Empty)
                     {
-                        PaintBorderLine(graph, series.EmptyPointStyle.BorderColor == Color.Empty ? series.EmptyPointStyle.Color : series.EmptyPointStyle.BorderColor, series.EmptyPointStyle.BorderWidth, series.EmptyPointStyle.BorderStyle, pathPoints.ToArray());
-                        PaintBorderLine(graph, series.EmptyPointStyle.BorderColor == Color.Empty ? series.EmptyPointStyle.Color : series.EmptyPointStyle.BorderColor, series.EmptyPointStyle.BorderWidth, series.EmptyPointStyle.BorderStyle, pathPoints2.ToArray());
+                        PaintBorderLine(graph, series.EmptyPointStyle.BorderColor == Color.Empty ? series.EmptyPointStyle.Color : series.EmptyPointStyle.BorderColor, series.EmptyPointStyle.BorderWidth, series.EmptyPointStyle.BorderStyle, startSegmentPoints.ToArray());
+                        PaintBorderLine(graph, series.EmptyPointStyle.BorderColor == Color.Empty ? series.EmptyPointStyle.Color : series.EmptyPointStyle.BorderColor, series.EmptyPointStyle.BorderWidth, series.EmptyPointStyle.BorderStyle, endSegmentPoints.ToArray());
                     }
                     else
                     {
-                        PaintBorderLine(graph, secondPoint.BorderColor == Color.Empty ? secondPoint.Color : secondPoint.BorderColor, secondPoint.BorderWidth, secondPoint.BorderStyle, pathPoints.ToArray());
-                        PaintBorderLine(graph, secondPoint.BorderColor == Color.Empty ? secondPoint.Color : secondPoint.BorderColor, secondPoint.BorderWidth, secondPoint.BorderStyle, pathPoints2.ToArray());
+                        PaintBorderLine(graph, secondPoint.BorderColor == Color.Empty ? secondPoint.Color : secondPoint.BorderColor, secondPoint.BorderWidth, secondPoint.BorderStyle, startSegmentPoints.ToArray());
+                        PaintBorderLine(graph, secondPoint.BorderColor == Color.Empty ? secondPoint.Color : secondPoint.BorderColor, secondPoint.BorderWidth, secondPoint.BorderStyle, endSegmentPoints.ToArray());
                     }
 
                     // Start edge forward, end edge backward, then back to the first point gives
                     // one closed outline of the band.
-                    PointF[] areaPath = FlattenRangePath(pathPoints, pathPoints2);
+                    PointF[] areaPath = FlattenRangePath(startSegmentPoints, endSegmentPoints);
 
                     // Segments are filled one at a time only when a single gradient across the
                     // whole series cannot be used.
-                    if (areAdjacentGradKinds == false || series.BackGradientType == GradientType.None)
+                    if (isBackGradientTypesEqual == false || series.BackGradientType == GradientType.None)
                     {
                         if (secondPoint.Empty)
                         {
@@ -215,7 +215,7 @@ namespace Dundas.Extensions
                             double xposition = UsePositionRatherValueForX(series) ?
                                 (i + 1.5) :
                                 secondPoint.XValue + (formerPoint.XValue - secondPoint.XValue) / 2;
-                            RangeLine(pathPoints, pathPoints2, (float)axisX.ValueToPixelPosition(xposition), ref leftPath, ref rightPath);
+                            SeparateRangeOntoTwoPaths(startSegmentPoints, endSegmentPoints, (float)axisX.ValueToPixelPosition(xposition), ref leftPath, ref rightPath);
 
                             // Add hot regions for data point annotation
                             float[] coords;
@@ -244,7 +244,7 @@ namespace Dundas.Extensions
                 }
                 // A shared gradient is filled once across the whole band, so it runs smoothly
                 // instead of restarting at every segment.
-                if (areAdjacentGradKinds == true && series.BackGradientType != GradientType.None)
+                if (isBackGradientTypesEqual == true && series.BackGradientType != GradientType.None)
                 {
                     PointF[] areaPath = FlattenRangePath(startPathPoints, endPathPoints);
                     FillDataPointArea(graph, series.BackHatchStyle, series.BackGradientType, series.Color, series.BackGradientEndColor, areaPath);
@@ -286,16 +286,16 @@ namespace Dundas.Extensions
         /// Gets only the part of the minimum and maximum range values that lies within the range, initilaly passed as points within the X and Y plane.
         /// </summary>
         /// <param name="xAxis">The x axis of the currently drawn chart.</param>
-        /// <param name="minRangeValues">The point values for the minimum range line of the area chart.</param>
+        /// <param name="edgePoints">The points of one edge of the range area chart.</param>
         /// <param name="colorRange">The range attribute, which defines the pixel application area at which coloring within the dataseries should occur.</param>
         /// <returns>List of points, which defines the boundaries for coloring the area within the current area chart.</returns>
-        private List<PointF> GetRangePartOfSeriesValuesWithinStripRange(Axis xAxis, List<PointF> minRangeValues, ColoredRange colorRange)
+        private List<PointF> GetRangePartOfSeriesValuesWithinStripRange(Axis xAxis, List<PointF> edgePoints, ColoredRange colorRange)
         {
             // Setup values for search
             List<PointF> inStripWidth = new List<PointF>();
             // With no edge points there is nothing to clip, and the checks below would index into
             // an empty list.
-            if (minRangeValues.Count == 0)
+            if (edgePoints.Count == 0)
             {
                 return inStripWidth;
             }
@@ -304,32 +304,31 @@ namespace Dundas.Extensions
             float maxStripRangeInPixels = (float)xAxis.ValueToPixelPosition(colorRange.UpperBound);
 
             // Sometimes the stripWidth is more than the range of inStripWidth due to rounding issues, so we make sure we only look at the parts of the area which resides inside its border
-            if (minStripRangeInPixels <= minRangeValues[0].X && maxStripRangeInPixels <= minRangeValues[0].X || minStripRangeInPixels >= minRangeValues[minRangeValues.Count - 1].X && maxStripRangeInPixels >= minRangeValues[minRangeValues.Count - 1].X)
+            if (minStripRangeInPixels <= edgePoints[0].X && maxStripRangeInPixels <= edgePoints[0].X || minStripRangeInPixels >= edgePoints[edgePoints.Count - 1].X && maxStripRangeInPixels >= edgePoints[edgePoints.Count - 1].X)
             {
                 return inStripWidth;
             }
 
             //Reset the inStripWidth, so the intersection will not extend the strip range.
-            minStripRangeInPixels = minStripRangeInPixels < minRangeValues[0].X ? minRangeValues[0].X : minStripRangeInPixels;
-            maxStripRangeInPixels = maxStripRangeInPixels > minRangeValues[minRangeValues.Count - 1].X ? minRangeValues[minRangeValues.Count - 1].X : maxStripRangeInPixels;
+            minStripRangeInPixels = minStripRangeInPixels < edgePoints[0].X ? edgePoints[0].X : minStripRangeInPixels;
+            maxStripRangeInPixels = maxStripRangeInPixels > edgePoints[edgePoints.Count - 1].X ? edgePoints[edgePoints.Count - 1].X : maxStripRangeInPixels;
 
 
             // Search the range of the chart
-            for (int i = 0; i < minRangeValues.Count - 1; i++)
+            for (int i = 0; i < edgePoints.Count - 1; i++)
             {
-                PointF minValue = minRangeValues[i];
-                if (minValue.X >= minStripRangeInPixels && minRangeValues[i].X <= maxStripRangeInPixels)
+                if (edgePoints[i].X >= minStripRangeInPixels && edgePoints[i].X <= maxStripRangeInPixels)
                 {
-                    inStripWidth.Add(minRangeValues[i]);
+                    inStripWidth.Add(edgePoints[i]);
                 }
-                if (minStripRangeInPixels >= minRangeValues[i].X && minStripRangeInPixels <= minRangeValues[i + 1].X)
+                if (minStripRangeInPixels >= edgePoints[i].X && minStripRangeInPixels <= edgePoints[i + 1].X)
                 {
-                    PointF intersection = GetIntersectionX(minRangeValues[i], minRangeValues[i + 1], minStripRangeInPixels);
+                    PointF intersection = GetIntersectionX(edgePoints[i], edgePoints[i + 1], minStripRangeInPixels);
                     inStripWidth.Add(intersection);
                 }
-                if (maxStripRangeInPixels >= minRangeValues[i].X && maxStripRangeInPixels <= minRangeValues[i + 1].X)
+                if (maxStripRangeInPixels >= edgePoints[i].X && maxStripRangeInPixels <= edgePoints[i + 1].X)
                 {
-                    PointF intersection = GetIntersectionX(minRangeValues[i], minRangeValues[i + 1], maxStripRangeInPixels);
+                    PointF intersection = GetIntersectionX(edgePoints[i], edgePoints[i + 1], maxStripRangeInPixels);
                     inStripWidth.Add(intersection);
                 }
             }
@@ -362,30 +361,30 @@ namespace Dundas.Extensions
         }
 
         /// <summary>
-        /// Ranges the line.
+        /// Cuts the band of one segment at lineValue into a left and a right closed outline.
         /// </summary>
-        /// <param name="pathPoints">The path points.</param>
-        /// <param name="pathPoints2">The path points2.</param>
+        /// <param name="startPoints">The points of the segment's first edge.</param>
+        /// <param name="endPoints">The points of the segment's second edge.</param>
         /// <param name="lineValue">The line value.</param>
         /// <param name="leftPath">The left path.</param>
         /// <param name="rightPath">The right path.</param>
-        private void RangeLine(List<PointF> pathPoints, List<PointF> pathPoints2, float lineValue, ref GraphicsPath leftPath, ref GraphicsPath rightPath)
+        private void SeparateRangeOntoTwoPaths(List<PointF> startPoints, List<PointF> endPoints, float lineValue, ref GraphicsPath leftPath, ref GraphicsPath rightPath)
         {
-            List<PointF> leftPoints = new List<PointF>();
-            List<PointF> rightPoints = new List<PointF>();
+            List<PointF> leftStartPoints = new List<PointF>();
+            List<PointF> rightStartPoints = new List<PointF>();
             // Both edges are cut at the same pixel X, so the left and right pieces join into two
             // closed shapes.
-            SeparateOntoTwoCurves(pathPoints, lineValue, ref leftPoints, ref rightPoints);
+            SeparateOntoTwoCurves(startPoints, lineValue, ref leftStartPoints, ref rightStartPoints);
 
-            List<PointF> leftPoints2 = new List<PointF>();
-            List<PointF> rightPoints2 = new List<PointF>();
-            SeparateOntoTwoCurves(pathPoints2, lineValue, ref leftPoints2, ref rightPoints2);
+            List<PointF> leftEndPoints = new List<PointF>();
+            List<PointF> rightEndPoints = new List<PointF>();
+            SeparateOntoTwoCurves(endPoints, lineValue, ref leftEndPoints, ref rightEndPoints);
 
             leftPath.Reset();
-            leftPath.AddLines(FlattenRangePath(leftPoints, leftPoints2));
+            leftPath.AddLines(FlattenRangePath(leftStartPoints, leftEndPoints));
 
             rightPath.Reset();
-            rightPath.AddLines(FlattenRangePath(rightPoints, rightPoints2));
+            rightPath.AddLines(FlattenRangePath(rightStartPoints, rightEndPoints));
         }
     }
 }
