@@ -58,7 +58,7 @@ namespace Dundas.Extensions
         {
 
             // Draw pen
-            using (Pen pen = new Pen(borderColor, (float)borderWidth))
+            using (Pen pen = new Pen(borderColor, borderWidth))
             {
                 // NotSet has no DashStyle counterpart, so it maps to Solid. Other values are
                 // matched to DashStyle by their enum name, so a name with no match throws from
@@ -127,12 +127,12 @@ namespace Dundas.Extensions
         {
             // The default tension is 0.8. Values outside 0 to 2 throw instead of being clamped.
             const double Tension = 0.8;
-            float retVal = (float)GetDoubleAttribute(series, ContourCustomAttributes.ContourTension.ToString(), Tension);
-            if (retVal < 0f || retVal > 2f)
+            float tension = (float)GetDoubleAttribute(series, ContourCustomAttributes.ContourTension.ToString(), Tension);
+            if (tension < 0f || tension > 2f)
             {
-                throw (new ArgumentOutOfRangeException(ContourCustomAttributes.ContourTension.ToString() + ": " + retVal.ToString() + " tension cannot be less than 0, or greater than 2"));
+                throw (new ArgumentOutOfRangeException(ContourCustomAttributes.ContourTension.ToString() + ": " + tension.ToString() + " tension cannot be less than 0, or greater than 2"));
             }
-            return retVal;
+            return tension;
         }
 
         /// <summary>Method that is called convert a graphics path to float array of relative points</summary>
@@ -632,8 +632,7 @@ namespace Dundas.Extensions
             // The resource base name is the full type name, and the image key is the chart type
             // name, so both must match the embedded resources. A missing image returns null.
             ResourceManager myResourceManager = new ResourceManager(typeof(ContourChartType).FullName, Assembly.GetExecutingAssembly());
-			Image image =(Image) myResourceManager.GetObject(this.Name);
-			return image;
+			return (Image) myResourceManager.GetObject(this.Name);
 		}
 
 		/// <summary>Method that is called to draw a custom chart</summary>
@@ -697,7 +696,7 @@ namespace Dundas.Extensions
                     }
 
                     bool sameSeriesColors = true;
-                    List<PointF> graphicsPath = new List<PointF>();
+                    List<PointF> absPoints = new List<PointF>();
                     foreach (DataPoint point in series.Points)
                     {
                         // Get absolute pixel location of the core point
@@ -747,7 +746,7 @@ namespace Dundas.Extensions
                             sameSeriesColors = (point.BackHatchStyle == series.BackHatchStyle) ? sameSeriesColors : false;
                         }
                         
-                        graphicsPath.Add( new PointF( (float)x, (float)y ) );
+                        absPoints.Add( new PointF( (float)x, (float)y ) );
                     }
                     
                     // If curve is closed, add the starting point to the end
@@ -756,7 +755,7 @@ namespace Dundas.Extensions
                         // Repeating the first pixel point closes the loop, so AddCurve segment i
                         // for the last data point runs back to the start; the Paint loop relies on
                         // this extra entry when contourClosed is true.
-                        graphicsPath.Add(graphicsPath[0]);
+                        absPoints.Add(absPoints[0]);
                     }
                     
                     // Get contour centre point
@@ -764,13 +763,13 @@ namespace Dundas.Extensions
                     float contourCentreY;
                     if (series.IsAttributeSet(ContourCustomAttributes.ContourCentrePoint.ToString()))
                     {
-                        double contourCentreXY;
-                        double contourCentreYY;
+                        double centreXValue;
+                        double centreYValue;
                         // Any coordinate missing from the attribute stays NaN and is passed to
                         // ValueToPixelPosition as is.
-                        GetContourCentrePointCustomAttribute(series, out contourCentreXY, out contourCentreYY);
-                        contourCentreX = (float)xAxis.ValueToPixelPosition(contourCentreXY);
-                        contourCentreY = (float)yAxis.ValueToPixelPosition(contourCentreYY);
+                        GetContourCentrePointCustomAttribute(series, out centreXValue, out centreYValue);
+                        contourCentreX = (float)xAxis.ValueToPixelPosition(centreXValue);
+                        contourCentreY = (float)yAxis.ValueToPixelPosition(centreYValue);
                     }
                     else
                     {
@@ -805,7 +804,7 @@ namespace Dundas.Extensions
                             // AddCurve with offset i and one segment draws only the piece from
                             // point i to i+1, but still uses the neighbouring points for the
                             // tangents, so the pieces join smoothly.
-                            path.AddCurve( graphicsPath.ToArray(), i, 1, contourTension );
+                            path.AddCurve( absPoints.ToArray(), i, 1, contourTension );
                             // Flattening turns the Bezier segment into straight line points, so
                             // PathPoints can be passed to DrawLines, FillPolygon and the hot
                             // region as plain polygon vertices.
