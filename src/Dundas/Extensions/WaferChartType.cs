@@ -25,7 +25,7 @@ namespace Dundas.Extensions
         /// </summary>
         private static readonly int CHART_TYPE_COMMAND_ID = 400;
 
-        private static readonly string HASH_SET_TAG = "___nws";
+        private static readonly string COLOR_RANGES_TAG = "___nws";
         private static readonly string X_VALUE_TAG = "___dnwsX";
         private static readonly string Y_VALUE_TAG = "___dnwsY";
         private static readonly string KEY_TAG = "___dnwsKey";
@@ -106,8 +106,8 @@ namespace Dundas.Extensions
                         // Points fill the grid row by row. For example, with 10 points (n = 4),
                         // point 5 goes to column 1, row 1. Integer division already truncates, so
                         // Floor only matters for negative values, which cannot occur here.
-                        waferSeries.Points[i].XValue = (double)(i % numWafersPerRow);
-                        waferSeries.Points[i].YValues[0] = (double)Math.Floor((double)(i / numWafersPerRow));
+                        waferSeries.Points[i].XValue = i % numWafersPerRow;
+                        waferSeries.Points[i].YValues[0] = Math.Floor((double)(i / numWafersPerRow));
                     }
 
                     // Update legend for wafer series
@@ -396,7 +396,7 @@ namespace Dundas.Extensions
             double blueDistance = colorTo.B - colorFrom.B;
             double alphaDistance = colorTo.A - colorFrom.A;
 
-            int apeIndex = 0;
+            int rank = 0;
             int slots = -1;
             double previousValue = double.NaN;
             // Slots is the count of distinct values minus one, so the highest rank maps to factor
@@ -414,20 +414,20 @@ namespace Dundas.Extensions
 
             Dictionary<DataPoint, Color> colors = new Dictionary<DataPoint, Color>();
             previousValue = double.NaN;
-            apeIndex = -1;
+            rank = -1;
             foreach (DataPoint point in valuesSortedList)
             {
                 double currentValue = Convert.ToDouble(point[Y_VALUE_TAG], CultureInfo.InvariantCulture);
                 if (!currentValue.Equals(previousValue))
                 {
-                    apeIndex++;
+                    rank++;
                 }
 
                 previousValue = currentValue;
 
                 // When every value is equal, slots is 0 and the rank is 0, so 0 / 0 gives NaN and
                 // the factor is set to 0, which means every point gets colorFrom.
-                double factor = ((float)apeIndex / (float)slots);
+                double factor = ((float)rank / (float)slots);
                 if (double.IsNaN(factor))
                 {
                     factor = 0;
@@ -695,8 +695,7 @@ namespace Dundas.Extensions
             // The icon is read from the resource set named after this class's full name, using the
             // entry "Wafer".
             ResourceManager rm = new ResourceManager(typeof(WaferChartType).FullName, Assembly.GetExecutingAssembly());
-            Image img = (Image)rm.GetObject(Name);
-            return img;
+            return (Image)rm.GetObject(Name);
         }
 
         public void Paint(
@@ -806,7 +805,7 @@ namespace Dundas.Extensions
                     graph.SmoothingMode = SmoothingMode.None;
                     graph.FillRectangle(brush, wafer);
                     brush.Dispose();
-                    using (Pen borderPen = new Pen(point.BorderColor, (float)point.BorderWidth))
+                    using (Pen borderPen = new Pen(point.BorderColor, point.BorderWidth))
                     {
                         if (point.BorderStyle == ChartDashStyle.NotSet)
                         {
@@ -1022,16 +1021,16 @@ namespace Dundas.Extensions
             }
 
             string currentSettings = string.Empty;
-            if (series.IsAttributeSet(HASH_SET_TAG))
+            if (series.IsAttributeSet(COLOR_RANGES_TAG))
             {
-                currentSettings = series.GetAttribute(HASH_SET_TAG);
+                currentSettings = series.GetAttribute(COLOR_RANGES_TAG);
             }
 
             ColorRange colorRange = new ColorRange(value1, value2, color1, color2, showInLegend);
             string newSetting = colorRange.ToString();
             // Each range is stored as its text form followed by the separator, appended to the
             // settings already on the series, so ranges are kept in the order they were added.
-            series.SetAttribute(HASH_SET_TAG, currentSettings + newSetting + COLOR_SEP);
+            series.SetAttribute(COLOR_RANGES_TAG, currentSettings + newSetting + COLOR_SEP);
         }
 
         // Removes the color ranges from the wafer series
@@ -1042,9 +1041,9 @@ namespace Dundas.Extensions
                 throw new ArgumentNullException("series");
             }
 
-            if (series.IsAttributeSet(HASH_SET_TAG))
+            if (series.IsAttributeSet(COLOR_RANGES_TAG))
             {
-                series.DeleteAttribute(HASH_SET_TAG);
+                series.DeleteAttribute(COLOR_RANGES_TAG);
             }
         }
 
@@ -1057,11 +1056,11 @@ namespace Dundas.Extensions
             }
 
             List<ColorRange> result = new List<ColorRange>();
-            if (series.IsAttributeSet(HASH_SET_TAG))
+            if (series.IsAttributeSet(COLOR_RANGES_TAG))
             {
                 // Empty entries are dropped, so the trailing separator after the last range does
                 // not produce an empty range.
-                string[] rangeSettings = series.GetAttribute(HASH_SET_TAG).Split(new string[] { COLOR_SEP }, StringSplitOptions.RemoveEmptyEntries);
+                string[] rangeSettings = series.GetAttribute(COLOR_RANGES_TAG).Split(new string[] { COLOR_SEP }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string rangeSetting in rangeSettings)
                 {
                     result.Add(new ColorRange(rangeSetting));
