@@ -512,12 +512,12 @@ namespace Dundas.Extensions
             {
                 if (chart.ChartAreas[series.ChartArea].Equals(area))
                 {
-                    object chartType = registry.GetChartType(series.Type);
+                    IChartType chartType = registry.GetChartType(series.Type);
                     if (chartType != null)
                     {
-                        if (((IChartType)chartType).SwitchValueAxes)
+                        if (chartType.SwitchValueAxes)
                             IsSwitchValueAxes = true;
-                        if (((IChartType)chartType).RequireAxes)
+                        if (chartType.RequireAxes)
                             IsRequireAxes = true;
                     }
                 }
