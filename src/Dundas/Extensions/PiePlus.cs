@@ -214,16 +214,16 @@ namespace Dundas.Extensions
                     // longer plot side and is shared by every exploded slice.
                     float explodeMargin = 1;
                     RectangleF chartRect;
-                    float pointPercent;                    
+                    float pointAngle;                    
                     string labelValue;
-                    SizeF extValuesPoint;
-                    float chartHeight;
+                    SizeF pointLabelSize;
+                    float startAngle;
                     DataPoint currentPoint;
                     RectangleF visiblerect;
                     PointF explodeOffset;
                     float[] hotRegionPoints;
                     GraphicsPath resultRegion;
-                    string effect;
+                    string labelText;
                     // Sizing pass: only measures labels and margins; nothing is drawn yet.
                     for (int i = 0; i < currentSeries.Points.Count; i++)
                     {
@@ -239,9 +239,9 @@ namespace Dundas.Extensions
                                 // The returned string is not used here; GetDataPointMarkerSize
                                 // measures the same string again.
                                 GetExternalLabelString(currentPoint);
-                                extValuesPoint = GetDataPointMarkerSize(graph, currentPoint);
-                                labelSize.Width = Math.Max(labelSize.Width, extValuesPoint.Width);
-                                labelSize.Height = Math.Max(labelSize.Height, extValuesPoint.Height);
+                                pointLabelSize = GetDataPointMarkerSize(graph, currentPoint);
+                                labelSize.Width = Math.Max(labelSize.Width, pointLabelSize.Width);
+                                labelSize.Height = Math.Max(labelSize.Height, pointLabelSize.Height);
                                 if (labelValue == StringDecoder.Decode("ᒬᓘᓛᓗᓎᓛ") || labelValue == StringDecoder.Decode("ᒼᓒᓍᓎ"))
                                 {
                                     outerPiePlusMargin = Math.Max(outerPiePlusMargin, 1.0f);
@@ -251,9 +251,9 @@ namespace Dundas.Extensions
                                     // The two offsets are read with the current culture, so the
                                     // property values must use that culture's decimal separator. A
                                     // missing property converts to 0.
-                                    float radialxPiePosOffsetRight = Convert.ToSingle(currentPoint[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒱᓘᓛᓒᓣᓘᓗᓝᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")], CultureInfo.CurrentCulture);
-                                    float radialyPiePosOffsetBottom = Convert.ToSingle(currentPoint[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒻᓊᓍᓒᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")], CultureInfo.CurrentCulture);
-                                    outerPiePlusMargin = Math.Max(outerPiePlusMargin, Math.Max(radialxPiePosOffsetRight, radialyPiePosOffsetBottom));
+                                    float horizontalLineSize = Convert.ToSingle(currentPoint[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒱᓘᓛᓒᓣᓘᓗᓝᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")], CultureInfo.CurrentCulture);
+                                    float radialLineSize = Convert.ToSingle(currentPoint[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒻᓊᓍᓒᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")], CultureInfo.CurrentCulture);
+                                    outerPiePlusMargin = Math.Max(outerPiePlusMargin, Math.Max(horizontalLineSize, radialLineSize));
                                 }
                             }
                             // Custom properties hold strings, so the flag must equal
@@ -282,46 +282,46 @@ namespace Dundas.Extensions
                     // The pie is a square centred in the plot rectangle, so slices are circular
                     // rather than elliptical.
                     chartRect = GetChartRectangle(chartRectangle, width);
-                    // Despite its name, this holds the running start angle in degrees. It is
-                    // advanced by each slice's sweep and reset before every pass.
-                    chartHeight = GetSeriesPiePlusStartAngle(currentSeries);
+                    // Running start angle in degrees. It is advanced by each slice's sweep and
+                    // reset before every pass.
+                    startAngle = GetSeriesPiePlusStartAngle(currentSeries);
                     // Draw shadows
                     for (int i = 0; i < currentSeries.Points.Count; i++)
                     {
                         currentPoint = currentSeries.Points[i];
                         if (!currentPoint.Empty)
                         {
-                            pointPercent = (float)currentPoint.YValues[0] / total * 360.0f;
+                            pointAngle = (float)currentPoint.YValues[0] / total * 360.0f;
                             explodeOffset = new PointF();
                             if (currentPoint[StringDecoder.Decode("ᒮᓡᓙᓕᓘᓍᓎᓍ")] == true.ToString())
                             {
                                 // An exploded slice moves half of explodeMargin outward along the
                                 // bisector of its own sweep.
-                                explodeOffset = GetExplodeOffset(chartHeight, pointPercent, explodeMargin);
+                                explodeOffset = GetExplodeOffset(startAngle, pointAngle, explodeMargin);
                             }
                             visiblerect = new RectangleF();
                             visiblerect.X = chartRect.X + explodeOffset.X;
                             visiblerect.Y = chartRect.Y + explodeOffset.Y;
                             visiblerect.Width = chartRect.Width;
                             visiblerect.Height = chartRect.Height;
-                            DrawDataPointShadow(graph, visiblerect, chartHeight, pointPercent, currentSeries.ShadowColor, currentSeries.ShadowOffset);
+                            DrawDataPointShadow(graph, visiblerect, startAngle, pointAngle, currentSeries.ShadowColor, currentSeries.ShadowOffset);
                             // Empty points are skipped without advancing the angle, which matches
                             // the total that also leaves them out.
-                            chartHeight = chartHeight + pointPercent;
+                            startAngle = startAngle + pointAngle;
                         }
                     }
                     // Draw points
-                    chartHeight = GetSeriesPiePlusStartAngle(currentSeries);
+                    startAngle = GetSeriesPiePlusStartAngle(currentSeries);
                     for (int i = 0; i < currentSeries.Points.Count; i++)
                     {
                         currentPoint = currentSeries.Points[i];
                         if (!currentPoint.Empty)
                         {
-                            pointPercent = (float)currentPoint.YValues[0] / total * 360.0f;
+                            pointAngle = (float)currentPoint.YValues[0] / total * 360.0f;
                             explodeOffset = new PointF();
                             if (currentPoint[StringDecoder.Decode("ᒮᓡᓙᓕᓘᓍᓎᓍ")] == true.ToString())
                             {
-                                explodeOffset = GetExplodeOffset(chartHeight, pointPercent, explodeMargin);
+                                explodeOffset = GetExplodeOffset(startAngle, pointAngle, explodeMargin);
                             }
                             visiblerect = new RectangleF();
                             visiblerect.X = chartRect.X + explodeOffset.X;
@@ -336,59 +336,59 @@ namespace Dundas.Extensions
                                 string drawingStyle = currentSeries[StringDecoder.Decode("ᒹᓒᓎᒹᓕᓞᓜᒭᓛᓊᓠᓒᓗᓐᒼᓝᓢᓕᓎ")];
                                 if (drawingStyle == StringDecoder.Decode("ᒭᓎᓏᓊᓞᓕᓝ"))
                                 {
-                                    DrawPieStyle(graph, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                    DrawPieStyle(graph, visiblerect, currentSeries, i, startAngle, pointAngle);
                                 }
                                 else if (drawingStyle == StringDecoder.Decode("ᒼᓘᓏᓝᒮᓍᓐᓎ"))
                                 {
-                                    DrawConeStyle(graph, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                    DrawConeStyle(graph, visiblerect, currentSeries, i, startAngle, pointAngle);
                                 }
                                 else if (drawingStyle == StringDecoder.Decode("ᒬᓘᓗᓌᓊᓟᓎ"))
                                 {
-                                    DrawLemonStyle(graph, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                    DrawLemonStyle(graph, visiblerect, currentSeries, i, startAngle, pointAngle);
                                 }
                                 else if (drawingStyle == StringDecoder.Decode("ᒼᓑᓒᓖᓖᓎᓛ"))
                                 {
-                                    DrawCutStyle(graph, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                    DrawCutStyle(graph, visiblerect, currentSeries, i, startAngle, pointAngle);
                                 }
                                 else if (drawingStyle == StringDecoder.Decode("ᒫᓎᓟᓎᓕᓀᓎᓍᓐᓎ"))
                                 {
-                                    DrawTargetStyle(graph, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                    DrawTargetStyle(graph, visiblerect, currentSeries, i, startAngle, pointAngle);
                                 }
                                 else if (drawingStyle == StringDecoder.Decode("ᒵᓒᓐᓑᓝᒼᓘᓞᓛᓌᓎ"))
                                 {
-                                    DrawGemStyle(graph, chartRect, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                    DrawGemStyle(graph, chartRect, visiblerect, currentSeries, i, startAngle, pointAngle);
                                 }
                                 else if (drawingStyle == StringDecoder.Decode("ᒸᓞᓝᓕᓒᓗᓎ"))
                                 {
-                                    DrawShadowStyle(graph, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                    DrawShadowStyle(graph, visiblerect, currentSeries, i, startAngle, pointAngle);
                                 }
                                 else if (drawingStyle == StringDecoder.Decode("ᒲᓗᓟᓎᓛᓜᓎᒸᓞᓝᓕᓒᓗᓎ"))
                                 {
-                                    DrawHighlightStyle(graph, chartRect, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                    DrawHighlightStyle(graph, chartRect, visiblerect, currentSeries, i, startAngle, pointAngle);
                                 }
                                 else if (drawingStyle == StringDecoder.Decode("ᒬᓘᓗᓟᓎᓡ"))
                                 {
-                                    DrawDonutStyle(graph, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                    DrawDonutStyle(graph, visiblerect, currentSeries, i, startAngle, pointAngle);
                                 }
                                 else if (drawingStyle == StringDecoder.Decode("ᒬᓛᓎᓜᓌᓎᓗᓝ"))
                                 {
-                                    DrawEdgeShadowStyle(graph, chartRect, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                    DrawEdgeShadowStyle(graph, chartRect, visiblerect, currentSeries, i, startAngle, pointAngle);
                                 }
                                 else
                                 {
-                                    DrawPieStyle(graph, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                    DrawPieStyle(graph, visiblerect, currentSeries, i, startAngle, pointAngle);
                                 }
                             }
                             else
                             {
-                                DrawPieStyle(graph, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                DrawPieStyle(graph, visiblerect, currentSeries, i, startAngle, pointAngle);
                             }
                             #endregion // DrawStyle
                             // With one point the slice is a full circle. Its outline is drawn once
                             // after the loop with the series border instead.
                             if (currentSeries.Points.Count > 1)
                             {
-                                DrawBorders(graph, visiblerect, chartHeight, pointPercent, currentSeries, i);
+                                DrawBorders(graph, visiblerect, startAngle, pointAngle, currentSeries, i);
                             }
                             // The four values come from chartRect, so every slice shares the same
                             // bounds values. The exact shape of each slice is given by
@@ -398,13 +398,13 @@ namespace Dundas.Extensions
                             resultRegion.StartFigure();
                             // The hit area uses visiblerect, so it follows an exploded slice to
                             // its moved position.
-                            resultRegion.AddPie(visiblerect.X, visiblerect.Y, visiblerect.Width, visiblerect.Height, chartHeight, pointPercent);
+                            resultRegion.AddPie(visiblerect.X, visiblerect.Y, visiblerect.Width, visiblerect.Height, startAngle, pointAngle);
                             resultRegion.CloseFigure();
                             CustomChartTypeHelper.AddHotRegion(common.HotRegionsList, graph, resultRegion, false, hotRegionPoints, currentPoint, currentSeries.Name, i);
                             // Safe to dispose here only if AddHotRegion keeps no reference to the
                             // path; this code gives it only the one call.
                             resultRegion.Dispose();
-                            chartHeight = chartHeight + pointPercent;
+                            startAngle = startAngle + pointAngle;
                         }
                     }
                     if (currentSeries.Points.Count == 1)
@@ -414,18 +414,18 @@ namespace Dundas.Extensions
                     #region External Labels
                     // Label pass. It must run after all slices are drawn so the labels and lines
                     // sit on top of them.
-                    chartHeight = GetSeriesPiePlusStartAngle(currentSeries);
+                    startAngle = GetSeriesPiePlusStartAngle(currentSeries);
                     for (int i = 0; i < currentSeries.Points.Count; i++)
                     {
                         currentPoint = currentSeries.Points[i];
                         if (!currentPoint.Empty)
                         {
-                            effect = GetExternalLabelString(currentPoint);
-                            pointPercent = (float)(currentPoint.YValues[0] / total) * (float)360;
+                            labelText = GetExternalLabelString(currentPoint);
+                            pointAngle = (float)(currentPoint.YValues[0] / total) * 360.0f;
                             explodeOffset = new PointF();
                             if (currentPoint[StringDecoder.Decode("ᒮᓡᓙᓕᓘᓍᓎᓍ")] == true.ToString())
                             {
-                                explodeOffset = GetExplodeOffset(chartHeight, pointPercent, explodeMargin);
+                                explodeOffset = GetExplodeOffset(startAngle, pointAngle, explodeMargin);
                             }
                             visiblerect = new RectangleF();
                             visiblerect.X = chartRect.X + explodeOffset.X;
@@ -434,38 +434,38 @@ namespace Dundas.Extensions
                             visiblerect.Height = chartRect.Height;
                             // Points with no label text draw no line and are not added to the
                             // callout lists.
-                            if (!String.IsNullOrEmpty(effect))
+                            if (!String.IsNullOrEmpty(labelText))
                             {
                                 #region Effect
                                 string labelStyle = currentPoint[StringDecoder.Decode("ᒹᓒᓎᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")];
                                 if (labelStyle == StringDecoder.Decode("ᒲᓗᓜᓒᓍᓎ"))
                                 {
-                                    DrawLabelStyleInner(chartReference, graph, common, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                    DrawLabelStyleInner(chartReference, graph, common, visiblerect, currentSeries, i, startAngle, pointAngle);
                                 }
                                 else if (labelStyle == StringDecoder.Decode("ᒸᓞᓝᓜᓒᓍᓎ"))
                                 {
-                                    DrawLabelStyleShape(chartReference, graph, common, visiblerect, chartRectangle, currentSeries, i, chartHeight, pointPercent);
+                                    DrawLabelStyleShape(chartReference, graph, common, visiblerect, chartRectangle, currentSeries, i, startAngle, pointAngle);
                                 }
                                 else if (labelStyle == StringDecoder.Decode("ᒮᓕᓕᓒᓙᓜᓎ"))
                                 {
-                                    DrawLabelStyleSolidLine(chartReference, graph, common, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                    DrawLabelStyleSolidLine(chartReference, graph, common, visiblerect, currentSeries, i, startAngle, pointAngle);
                                 }
                                 else if (labelStyle == StringDecoder.Decode("ᒼᓒᓍᓎ"))
                                 {
                                     // These two branches only record an anchor point. The lines
                                     // and text for them are drawn after the loop, once every
                                     // anchor is known.
-                                    DrawMarkerImage(visiblerect, i, chartHeight, pointPercent);
+                                    DrawMarkerImage(visiblerect, i, startAngle, pointAngle);
                                     shouldDrawLabelStyleIntelligentShapes = true;
                                 }
                                 else if (labelStyle == StringDecoder.Decode("ᒬᓘᓛᓗᓎᓛ"))
                                 {
-                                    DrawMarkerImage2(visiblerect, i, chartHeight, pointPercent);
+                                    DrawMarkerImage2(visiblerect, i, startAngle, pointAngle);
                                     otherCalloutStyleIntelligentShapes = true;
                                 }
                                 #endregion // Effect
                             }
-                            chartHeight = chartHeight + pointPercent;
+                            startAngle = startAngle + pointAngle;
                         }
                     }
                     // Anchors are split by the screen quadrant of each slice's mid angle. The
@@ -473,21 +473,21 @@ namespace Dundas.Extensions
                     // Y pointing down, so 0 to 90 degrees is lower right (Southeast).
                     if (otherCalloutStyleIntelligentShapes || shouldDrawLabelStyleIntelligentShapes)
                     {
-                        List<ExternalLabelItem> small1 = GetExternalLabelItemList(Quadrant.Southeast);
+                        List<ExternalLabelItem> southeastItems = GetExternalLabelItemList(Quadrant.Southeast);
                         // Each quadrant list is sorted using ExternalLabelItem's own comparison;
                         // the drawing code below relies on that order.
-                        small1.Sort();
-                        List<ExternalLabelItem> small2 = GetExternalLabelItemList(Quadrant.Southwest);
-                        small2.Sort();
-                        List<ExternalLabelItem> big1 = GetExternalLabelItemList(Quadrant.Northwest);
-                        big1.Sort();
-                        List<ExternalLabelItem> big2 = GetExternalLabelItemList(Quadrant.Northeast);
-                        big2.Sort();
+                        southeastItems.Sort();
+                        List<ExternalLabelItem> southwestItems = GetExternalLabelItemList(Quadrant.Southwest);
+                        southwestItems.Sort();
+                        List<ExternalLabelItem> northwestItems = GetExternalLabelItemList(Quadrant.Northwest);
+                        northwestItems.Sort();
+                        List<ExternalLabelItem> northeastItems = GetExternalLabelItemList(Quadrant.Northeast);
+                        northeastItems.Sort();
                         if (otherCalloutStyleIntelligentShapes)
                         {
-                            int maxCount = Math.Max(small1.Count, small2.Count);
-                            maxCount = Math.Max(maxCount, big1.Count);
-                            maxCount = Math.Max(maxCount, big2.Count);
+                            int maxCount = Math.Max(southeastItems.Count, southwestItems.Count);
+                            maxCount = Math.Max(maxCount, northwestItems.Count);
+                            maxCount = Math.Max(maxCount, northeastItems.Count);
                             // Vertical inset for the corner columns: 15% of the half-height left
                             // after stacking maxCount labels. Example: height 300, label height
                             // 20, 3 labels: (150 - 60) * 0.15 = 13.5 px. It turns negative when
@@ -498,46 +498,46 @@ namespace Dundas.Extensions
                             // bottom and move up; the northern ones start at the top and move
                             // down.
                             PointF southeastPos = new PointF(chartRectangle.X + chartRectangle.Width - labelSize.Width, chartRectangle.Y + chartRectangle.Height - verticalMargin);
-                            DrawLabelIntelligentShape(chartReference, graph, common, currentSeries, southeastPos, small1, Quadrant.Southeast, labelSize, chartRectangle);
+                            DrawLabelIntelligentShape(chartReference, graph, common, currentSeries, southeastPos, southeastItems, Quadrant.Southeast, labelSize, chartRectangle);
                             PointF southwestPos = new PointF(chartRectangle.X + labelSize.Width, chartRectangle.Y + chartRectangle.Height - verticalMargin);
-                            DrawLabelIntelligentShape(chartReference, graph, common, currentSeries, southwestPos, small2, Quadrant.Southwest, labelSize, chartRectangle);
+                            DrawLabelIntelligentShape(chartReference, graph, common, currentSeries, southwestPos, southwestItems, Quadrant.Southwest, labelSize, chartRectangle);
                             PointF northwestPos = new PointF(chartRectangle.X + labelSize.Width, chartRectangle.Y + verticalMargin);
-                            DrawLabelIntelligentShape(chartReference, graph, common, currentSeries, northwestPos, big1, Quadrant.Northwest, labelSize, chartRectangle);
+                            DrawLabelIntelligentShape(chartReference, graph, common, currentSeries, northwestPos, northwestItems, Quadrant.Northwest, labelSize, chartRectangle);
                             PointF northeastPos = new PointF(chartRectangle.X + chartRectangle.Width - labelSize.Width, chartRectangle.Y + verticalMargin);
-                            DrawLabelIntelligentShape(chartReference, graph, common, currentSeries, northeastPos, big2, Quadrant.Northeast, labelSize, chartRectangle);
+                            DrawLabelIntelligentShape(chartReference, graph, common, currentSeries, northeastPos, northeastItems, Quadrant.Northeast, labelSize, chartRectangle);
                         }
                         else
                         {
                             // Side column layout: the right column takes the Northeast then
                             // Southeast labels and the left column the Southwest then Northwest
                             // labels. Each count is the number of rows in its column.
-                            int numLayers = big2.Count + small1.Count;
-                            int numLayers2 = big1.Count + small2.Count;
+                            int rightRowCount = northeastItems.Count + southeastItems.Count;
+                            int leftRowCount = northwestItems.Count + southwestItems.Count;
                             PointF startingPos = new PointF(chartRectangle.X + chartRectangle.Width - labelSize.Width, chartRect.Y);
                             SizeF newSize = new SizeF();
                             newSize.Width = labelSize.Width;
                             // One row per label over the pie's height. If that is shorter than a
                             // label, rows spread over the whole plot height instead and start half
                             // a label down from the top.
-                            newSize.Height = chartRect.Height / numLayers;
+                            newSize.Height = chartRect.Height / rightRowCount;
                             if(newSize.Height < labelSize.Height)
                             {
-                                newSize.Height = chartRectangle.Height / numLayers;
+                                newSize.Height = chartRectangle.Height / rightRowCount;
                                 startingPos.Y = chartRectangle.Y + labelSize.Height * 0.5f;
                             }
-                            DrawLabelIntelligentShape(chartReference, graph, common,currentSeries, big2, small1,newSize, startingPos, chartRectangle);
+                            DrawLabelIntelligentShape(chartReference, graph, common,currentSeries, northeastItems, southeastItems,newSize, startingPos, chartRectangle);
                             // The left column starts at the pie's bottom edge (half a label up
                             // from the plot bottom when its rows spread) and moves upward, because
                             // the row step below is multiplied by GetCos, which is -1 on the left
                             // side.
                             startingPos = new PointF(chartRectangle.X + labelSize.Width, chartRect.Y + chartRect.Height);
-                            newSize.Height = chartRect.Height / numLayers2;
+                            newSize.Height = chartRect.Height / leftRowCount;
                             if(newSize.Height < labelSize.Height)
                             {
-                                newSize.Height = chartRectangle.Height / numLayers2;
+                                newSize.Height = chartRectangle.Height / leftRowCount;
                                 startingPos.Y = chartRectangle.Y + chartRectangle.Height - labelSize.Height * 0.5f;
                             }
-                            DrawLabelIntelligentShape(chartReference, graph, common, currentSeries, small2, big1, newSize, startingPos, chartRectangle);
+                            DrawLabelIntelligentShape(chartReference, graph, common, currentSeries, southwestItems, northwestItems, newSize, startingPos, chartRectangle);
                         }
                         // Cleared so the next series, or the next Paint call, does not reuse these
                         // anchors.
