@@ -236,10 +236,10 @@ namespace Dundas.Extensions
                             // take part in the reserved margin.
                             if (labelValue == StringDecoder.Decode("ᒸᓞᓝᓜᓒᓍᓎ") || labelValue == StringDecoder.Decode("ᒮᓕᓕᓒᓙᓜᓎ") || labelValue == StringDecoder.Decode("ᒬᓘᓛᓗᓎᓛ") || labelValue == StringDecoder.Decode("ᒼᓒᓍᓎ"))
                             {
-                                // The returned string is not used here; GetDataPointMarkerSize
+                                // The returned string is not used here; MeasureExternalLabel
                                 // measures the same string again.
                                 GetExternalLabelString(currentPoint);
-                                pointLabelSize = GetDataPointMarkerSize(graph, currentPoint);
+                                pointLabelSize = MeasureExternalLabel(graph, currentPoint);
                                 labelSize.Width = Math.Max(labelSize.Width, pointLabelSize.Width);
                                 labelSize.Height = Math.Max(labelSize.Height, pointLabelSize.Height);
                                 if (labelValue == StringDecoder.Decode("ᒬᓘᓛᓗᓎᓛ") || labelValue == StringDecoder.Decode("ᒼᓒᓍᓎ"))
@@ -455,12 +455,12 @@ namespace Dundas.Extensions
                                     // These two branches only record an anchor point. The lines
                                     // and text for them are drawn after the loop, once every
                                     // anchor is known.
-                                    DrawMarkerImage(visiblerect, i, startAngle, pointAngle);
+                                    AddSideLabelAnchor(visiblerect, i, startAngle, pointAngle);
                                     shouldDrawLabelStyleIntelligentShapes = true;
                                 }
                                 else if (labelStyle == StringDecoder.Decode("ᒬᓘᓛᓗᓎᓛ"))
                                 {
-                                    DrawMarkerImage2(visiblerect, i, startAngle, pointAngle);
+                                    AddCornerLabelAnchor(visiblerect, i, startAngle, pointAngle);
                                     otherCalloutStyleIntelligentShapes = true;
                                 }
                                 #endregion // Effect
@@ -985,7 +985,7 @@ namespace Dundas.Extensions
             }
             // Arrow tip at the slice edge: 0 degrees points right for the right column and 180
             // degrees points left for the left column.
-            DrawString(graph, arrowAngle, listItem.SliceEdge, linecolor, dataPoint, chartRectangle);
+            DrawArrowHead(graph, arrowAngle, listItem.SliceEdge, linecolor, dataPoint, chartRectangle);
             CustomChartTypeHelper.DrawLabels(chartReference, chartReference.ChartAreas[currentSeries.ChartArea], graph, common, graph.GetRelativePoint(target), currentSeries.MarkerSize, dataPoint, currentSeries, listItem.DataPointIndex, 0, 0);
         }
         /// <summary>
@@ -1038,7 +1038,7 @@ namespace Dundas.Extensions
                 var angle = Convert.ToSingle(GetAngle(Math.Atan(diffy / diffx)));
                 // Turns the acute angle into a screen direction for the arrow tip: Southeast keeps
                 // it, Northeast 360 - a, Northwest 180 + a, Southwest 180 - a.
-                switch (GetQuadrant2(currentListItem.Angle))
+                switch (GetQuadrant(currentListItem.Angle))
                 {
                     case Quadrant.Southeast:
                         break;
@@ -1052,12 +1052,12 @@ namespace Dundas.Extensions
                         angle = 90 - angle + 90;
                         break;
                 }
-                DrawString(graph, angle, currentListItem.SliceEdge, linecolor, dataPoint, chartRectangle);
+                DrawArrowHead(graph, angle, currentListItem.SliceEdge, linecolor, dataPoint, chartRectangle);
                 CustomChartTypeHelper.DrawLabels(chartReference, chartReference.ChartAreas[currentSeries.ChartArea], graph, common, graph.GetRelativePoint(startingPos), currentSeries.MarkerSize, currentSeries.Points[currentListItem.DataPointIndex], currentSeries, currentListItem.DataPointIndex, 0, 0);
-                // GetQuadrant is +1 for mid angles from 180 to 360 (upper half), so northern
+                // GetUpperHalfSign is +1 for mid angles from 180 to 360 (upper half), so northern
                 // columns move down and southern ones move up. Rows are spaced at 105% of the row
                 // height.
-                startingPos.Y = startingPos.Y + GetQuadrant(currentListItem.Angle) * (newSize.Height * 1.05f);
+                startingPos.Y = startingPos.Y + GetUpperHalfSign(currentListItem.Angle) * (newSize.Height * 1.05f);
                 linecount++;
             }
         }
@@ -1091,7 +1091,7 @@ namespace Dundas.Extensions
             p.Dispose();
             #endregion StyleStuff
             #region Set label position
-            SizeF labelSize = GetDataPointMarkerSize(graph, dataPoint);
+            SizeF labelSize = MeasureExternalLabel(graph, dataPoint);
             // The label centre moves a further half a label size outward along the same ray, so
             // the centred text clears the tick end.
             float xlabel = Xcenter + (float)((lineLength + minraxis + labelSize.Width * 0.5f) * cosAngle);
@@ -1114,8 +1114,8 @@ namespace Dundas.Extensions
             var currentPoint2 = currentSeries.Points[currentPoint];
             // The optional per-point offset in pixels is added only to the bend point; the tick
             // start stays on the slice edge.
-            float labelPositionX = GetSeriesPiePlusStartX(currentPoint2);
-            float labelPositionY = GetSeriesPiePlusStartY(currentPoint2);
+            float labelPositionX = GetLabelOffsetX(currentPoint2);
+            float labelPositionY = GetLabelOffsetY(currentPoint2);
             float Xcenter = piePos.X + piePos.Width * 0.5f;
             float Ycenter = piePos.Y + piePos.Height * 0.5f;
             double radialangle = GetRadians(middleAngle);
@@ -1152,7 +1152,7 @@ namespace Dundas.Extensions
             #endregion StyleStuff
             #region Set label position
             // The arrow is drawn at the slice edge, pointing along the mid angle.
-            DrawString(graph, middleAngle, start, linecolor, currentSeries.Points[currentPoint], chartRect);
+            DrawArrowHead(graph, middleAngle, start, linecolor, currentSeries.Points[currentPoint], chartRect);
             if (quadrant > 0)
             {
                 currentSeries.Points[currentPoint][StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")] = StringDecoder.Decode("ᒻᓒᓐᓑᓝ");
@@ -1174,8 +1174,8 @@ namespace Dundas.Extensions
             float Xcenter = piePos.X + piePos.Width * 0.5f;
             float Ycenter = piePos.Y + piePos.Height * 0.5f;
             double radialangle = GetRadians(startAngle + pointAngle * 0.5f);
-            float xpos = GetSeriesPiePlusStartX(currentSeries.Points[currentPoint]) + Xcenter + (float)(minraxis * Math.Cos(radialangle) * 0.5);
-            float ypos = GetSeriesPiePlusStartY(currentSeries.Points[currentPoint]) + Ycenter + (float)(minraxis * Math.Sin(radialangle) * 0.5);
+            float xpos = GetLabelOffsetX(currentSeries.Points[currentPoint]) + Xcenter + (float)(minraxis * Math.Cos(radialangle) * 0.5);
+            float ypos = GetLabelOffsetY(currentSeries.Points[currentPoint]) + Ycenter + (float)(minraxis * Math.Sin(radialangle) * 0.5);
             PointF labelPosition = new PointF(xpos, ypos);
             currentSeries.Points[currentPoint][StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")] = StringDecoder.Decode("ᒬᓎᓗᓝᓎᓛ");
             CustomChartTypeHelper.DrawLabels(chartReference, chartReference.ChartAreas[currentSeries.ChartArea], graph, common, graph.GetRelativePoint(labelPosition), currentSeries.MarkerSize, currentSeries.Points[currentPoint], currentSeries, currentPoint, 0, 0);
@@ -1185,7 +1185,7 @@ namespace Dundas.Extensions
         /// shorter side times an optional multiplier. With the style missing or unrecognised,
         /// margin stays 0 and nothing is drawn.
         /// </summary>
-        private static void DrawString(ChartGraphics graph, float middlePosition, PointF start, Color color, DataPoint point, RectangleF chartRect)
+        private static void DrawArrowHead(ChartGraphics graph, float middlePosition, PointF start, Color color, DataPoint point, RectangleF chartRect)
         {
             var labelStyle = point[StringDecoder.Decode("ᒹᓒᓎᒵᓒᓗᓎᒪᓛᓛᓘᓠᒽᓢᓙᓎ")] == null ? StringDecoder.Decode("ᒷᓘᓗᓎ") : point[StringDecoder.Decode("ᒹᓒᓎᒵᓒᓗᓎᒪᓛᓛᓘᓠᒽᓢᓙᓎ")];
             double multiplier = point[StringDecoder.Decode("ᒹᓒᓎᒵᓒᓗᓎᒪᓛᓛᓘᓠᒼᓒᓣᓎ")] == null ? 1.0 : Convert.ToDouble(point[StringDecoder.Decode("ᒹᓒᓎᒵᓒᓗᓎᒪᓛᓛᓘᓠᒼᓒᓣᓎ")], CultureInfo.CurrentCulture);
@@ -1295,7 +1295,7 @@ namespace Dundas.Extensions
             brush.Dispose();
             gp.Dispose();
         }
-        private static SizeF GetDataPointMarkerSize(ChartGraphics graph, DataPoint point)
+        private static SizeF MeasureExternalLabel(ChartGraphics graph, DataPoint point)
         {
             return graph.MeasureString(GetExternalLabelString(point), point.Font);
         }
@@ -1303,7 +1303,7 @@ namespace Dundas.Extensions
         /// +1 for angles 180 to 360, the upper half of the screen, otherwise -1. The loop only
         /// brings large angles down; negative angles are not wrapped.
         /// </summary>
-        private static int GetQuadrant(float a)
+        private static int GetUpperHalfSign(float a)
         {
             while (a >= 360)
             {
@@ -1335,7 +1335,7 @@ namespace Dundas.Extensions
         /// GDI+ angles run clockwise with Y down, so 0 to 90 degrees is lower right (Southeast) and
         /// 270 to 360 is upper right (Northeast).
         /// </summary>
-        private static Quadrant GetQuadrant2(float a)
+        private static Quadrant GetQuadrant(float a)
         {
             while (a >= 360)
             {
@@ -1397,7 +1397,7 @@ namespace Dundas.Extensions
         /// The offset property has the form "x:y", parsed with the current culture. Without a
         /// colon, reading Y fails with an index error.
         /// </summary>
-        private static float GetSeriesPiePlusStartX(DataPoint point)
+        private static float GetLabelOffsetX(DataPoint point)
         {
             if (point[StringDecoder.Decode("ᒹᓒᓎᒵᓊᓋᓎᓕᒸᓏᓏᓜᓎᓝ")] == null)
             {
@@ -1406,7 +1406,7 @@ namespace Dundas.Extensions
             string[] words = point[StringDecoder.Decode("ᒹᓒᓎᒵᓊᓋᓎᓕᒸᓏᓏᓜᓎᓝ")].Split(':');
             return Convert.ToSingle(words[0], CultureInfo.CurrentCulture);
         }
-        private static float GetSeriesPiePlusStartY(DataPoint point)
+        private static float GetLabelOffsetY(DataPoint point)
         {
             if (point[StringDecoder.Decode("ᒹᓒᓎᒵᓊᓋᓎᓕᒸᓏᓏᓜᓎᓝ")] == null)
             {
@@ -1494,7 +1494,7 @@ namespace Dundas.Extensions
         /// Records the slice-edge point at the mid angle for the side column layout; nothing is
         /// drawn here.
         /// </summary>
-        private void DrawMarkerImage(RectangleF piePos, int dataPointIndex, float startAngle, float pointAngle)
+        private void AddSideLabelAnchor(RectangleF piePos, int dataPointIndex, float startAngle, float pointAngle)
         {
             float r = piePos.Width * 0.5f;
             float middlePos = startAngle + pointAngle * 0.5f;
@@ -1508,9 +1508,9 @@ namespace Dundas.Extensions
             intelligentShapeList.Add(externalLabelItem);
         }
         /// <summary>
-        /// Same anchor as DrawMarkerImage, used by the corner layout; the two lists are shared.
+        /// Same anchor as AddSideLabelAnchor, used by the corner layout; the two lists are shared.
         /// </summary>
-        private void DrawMarkerImage2(RectangleF piePos, int dataPointIndex, float startAngle, float pointAngle)
+        private void AddCornerLabelAnchor(RectangleF piePos, int dataPointIndex, float startAngle, float pointAngle)
         {
             float r = piePos.Width * 0.5f;
             float middlePos = startAngle + pointAngle * 0.5f;
@@ -1532,7 +1532,7 @@ namespace Dundas.Extensions
             List<ExternalLabelItem> list = new List<ExternalLabelItem>();
             for (int i = 0; i < intelligentShapeList.Count; i++)
             {
-                if (GetQuadrant2(intelligentShapeList[i].Angle) == q)
+                if (GetQuadrant(intelligentShapeList[i].Angle) == q)
                 {
                     list.Add(intelligentShapeList[i]);
                 }
