@@ -25,12 +25,12 @@ namespace Dundas.Extensions
         /// Set during the label pass when a point uses the corner callout layout. Paint clears it
         /// at the end of each series that set it.
         /// </summary>
-        private bool otherCalloutStyleIntelligentShapes;
+        private bool drawCornerCallouts;
         /// <summary>
         /// Set during the label pass when a point uses the side column callout layout. If both
         /// flags are set, the corner layout wins.
         /// </summary>
-        private bool shouldDrawLabelStyleIntelligentShapes;
+        private bool drawSideColumnCallouts;
         /// <summary>
         /// Slice-edge anchors gathered during the label pass for the callout layouts. Paint empties
         /// it after drawing, so each series starts with an empty list.
@@ -165,8 +165,7 @@ namespace Dundas.Extensions
         /// </summary>
         public double GetYValue(CommonElements common, ChartArea area, Series series, DataPoint point, int pointIndex, int yValueIndex)
         {
-            double result = point != null ? point.YValues[yValueIndex] : double.NaN;
-            return result;
+            return point != null ? point.YValues[yValueIndex] : double.NaN;
         }
 
         #endregion // GetYValue
@@ -456,12 +455,12 @@ namespace Dundas.Extensions
                                     // and text for them are drawn after the loop, once every
                                     // anchor is known.
                                     AddSideLabelAnchor(visiblerect, i, startAngle, pointAngle);
-                                    shouldDrawLabelStyleIntelligentShapes = true;
+                                    drawSideColumnCallouts = true;
                                 }
                                 else if (labelStyle == StringDecoder.Decode("ᒬᓘᓛᓗᓎᓛ"))
                                 {
                                     AddCornerLabelAnchor(visiblerect, i, startAngle, pointAngle);
-                                    otherCalloutStyleIntelligentShapes = true;
+                                    drawCornerCallouts = true;
                                 }
                                 #endregion // Effect
                             }
@@ -471,7 +470,7 @@ namespace Dundas.Extensions
                     // Anchors are split by the screen quadrant of each slice's mid angle. The
                     // names follow GDI+ angles, which run clockwise from the positive X axis with
                     // Y pointing down, so 0 to 90 degrees is lower right (Southeast).
-                    if (otherCalloutStyleIntelligentShapes || shouldDrawLabelStyleIntelligentShapes)
+                    if (drawCornerCallouts || drawSideColumnCallouts)
                     {
                         List<ExternalLabelItem> southeastItems = GetExternalLabelItemList(Quadrant.Southeast);
                         // Each quadrant list is sorted using ExternalLabelItem's own comparison;
@@ -483,7 +482,7 @@ namespace Dundas.Extensions
                         northwestItems.Sort();
                         List<ExternalLabelItem> northeastItems = GetExternalLabelItemList(Quadrant.Northeast);
                         northeastItems.Sort();
-                        if (otherCalloutStyleIntelligentShapes)
+                        if (drawCornerCallouts)
                         {
                             int maxCount = Math.Max(southeastItems.Count, southwestItems.Count);
                             maxCount = Math.Max(maxCount, northwestItems.Count);
@@ -541,8 +540,8 @@ namespace Dundas.Extensions
                         }
                         // Cleared so the next series, or the next Paint call, does not reuse these
                         // anchors.
-                        otherCalloutStyleIntelligentShapes = false;
-                        shouldDrawLabelStyleIntelligentShapes = false;
+                        drawCornerCallouts = false;
+                        drawSideColumnCallouts = false;
                         intelligentShapeList.Clear();
                     }
                     #endregion // External Labels
@@ -601,16 +600,16 @@ namespace Dundas.Extensions
         {
             try
             {
-                int r1, g1, b1, a1;
+                int alpha, red, green, blue;
                 // The pattern supplies the four capture groups read below. The numbers are parsed
                 // with the current culture.
                 Regex r = new Regex(StringDecoder.Decode("ᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒ"));
                 MatchCollection m = r.Matches(color);
-                r1 = Convert.ToInt32(m[0].Groups[1].Value, CultureInfo.CurrentCulture);
-                g1 = Convert.ToInt32(m[0].Groups[2].Value, CultureInfo.CurrentCulture);
-                b1 = Convert.ToInt32(m[0].Groups[3].Value, CultureInfo.CurrentCulture);
-                a1 = Convert.ToInt32(m[0].Groups[4].Value, CultureInfo.CurrentCulture);
-                return Color.FromArgb(r1, g1, b1, a1);
+                alpha = Convert.ToInt32(m[0].Groups[1].Value, CultureInfo.CurrentCulture);
+                red = Convert.ToInt32(m[0].Groups[2].Value, CultureInfo.CurrentCulture);
+                green = Convert.ToInt32(m[0].Groups[3].Value, CultureInfo.CurrentCulture);
+                blue = Convert.ToInt32(m[0].Groups[4].Value, CultureInfo.CurrentCulture);
+                return Color.FromArgb(alpha, red, green, blue);
             }
             catch (Exception)
             {
@@ -866,8 +865,8 @@ namespace Dundas.Extensions
             Color color2 = GetColorFromString(currentSeries.Points[currentPoint][StringDecoder.Decode("ᒼᓑᓒᓖᓖᓎᓛᒮᓗᓍᒬᓘᓕᓘᓛ")]);
             // The gradient angle and the band rotation are numbers in the current culture. A
             // missing value converts to 0.
-            float angle = Convert.ToSingle(currentSeries.Points[currentPoint][StringDecoder.Decode("ᒼᓑᓒᓖᓖᓎᓛᒰᓛᓊᓍᓒᓎᓗᓝᒪᓗᓐᓕᓎ")], CultureInfo.CurrentCulture);
-            float size = Convert.ToSingle(currentSeries.Points[currentPoint][StringDecoder.Decode("ᒼᓑᓒᓖᓖᓎᓛᒪᓗᓐᓕᓎ")], CultureInfo.CurrentCulture);
+            float gradientAngle = Convert.ToSingle(currentSeries.Points[currentPoint][StringDecoder.Decode("ᒼᓑᓒᓖᓖᓎᓛᒰᓛᓊᓍᓒᓎᓗᓝᒪᓗᓐᓕᓎ")], CultureInfo.CurrentCulture);
+            float bandRotation = Convert.ToSingle(currentSeries.Points[currentPoint][StringDecoder.Decode("ᒼᓑᓒᓖᓖᓎᓛᒪᓗᓐᓕᓎ")], CultureInfo.CurrentCulture);
             GraphicsPath gp2 = new GraphicsPath(FillMode.Alternate);
             gp2.StartFigure();
             gp2.AddLine(new PointF(piePos.X, piePos.Y + piePos.Height * 0.2f), new PointF(piePos.X + piePos.Width, piePos.Y + piePos.Height * 0.2f));
@@ -882,11 +881,11 @@ namespace Dundas.Extensions
             gp2.AddLine(new PointF(piePos.X, piePos.Y + piePos.Height * 0.6f), new PointF(piePos.X, piePos.Y + piePos.Height * 0.53f));
             gp2.CloseFigure();
             Matrix objmatrixTranslate = new Matrix(1, 0, 0, 1, 0, 0);
-            // The angle read into size is the band rotation in degrees, not a size.
-            objmatrixTranslate.RotateAt(size, new PointF(piePos.X + piePos.Width * 0.5f, piePos.Y + piePos.Height * 0.5f));
+            // The band rotation is in degrees.
+            objmatrixTranslate.RotateAt(bandRotation, new PointF(piePos.X + piePos.Width * 0.5f, piePos.Y + piePos.Height * 0.5f));
             gp2.Transform(objmatrixTranslate);
             objmatrixTranslate.Dispose();
-            LinearGradientBrush br = new LinearGradientBrush(gp2.GetBounds(), color1, color2, angle, false);
+            LinearGradientBrush br = new LinearGradientBrush(gp2.GetBounds(), color1, color2, gradientAngle, false);
             graph.SetClip(gp, CombineMode.Intersect);
             graph.FillPath(br, gp2);
             graph.ResetClip();
@@ -1017,7 +1016,7 @@ namespace Dundas.Extensions
                 PointF last = new PointF();
                 // The horizontal part of each leader gets shorter down the list. Example with 3
                 // labels: 3/4, 1/2, then 1/4 of the horizontal gap between slice edge and column.
-                float length = Math.Abs(currentListItem.SliceEdge.X - startingPos.X) * (1 - (float)linecount / (float)(list.Count + 1));
+                float length = Math.Abs(currentListItem.SliceEdge.X - startingPos.X) * (1 - (float)linecount / (list.Count + 1));
                 last.X = startingPos.X - GetCos(currentListItem.Angle) * length;
                 last.Y = startingPos.Y;
                 if (dataPoint[StringDecoder.Decode("ᒾᓜᓎᒼᓙᓕᓒᓗᓎᒵᓒᓗᓎ")] != null && dataPoint[StringDecoder.Decode("ᒾᓜᓎᒼᓙᓕᓒᓗᓎᒵᓒᓗᓎ")] == true.ToString())
@@ -1030,8 +1029,7 @@ namespace Dundas.Extensions
                     graph.DrawLine(p, last, startingPos);
                 }
                 p.Dispose();
-                var pointc = currentListItem.SliceEdge;
-                float diffy = Math.Abs(pointc.Y - last.Y);
+                float diffy = Math.Abs(currentListItem.SliceEdge.Y - last.Y);
                 float diffx = Math.Abs(currentListItem.SliceEdge.X - last.X);
                 // Float division: with diffx = 0 the quotient is infinite and Atan gives 90
                 // degrees. Both differences being 0 gives NaN.
@@ -1110,19 +1108,19 @@ namespace Dundas.Extensions
             #region StyleStuff
             float minraxis = piePos.Width * 0.5f;
             float middleAngle = startAngle + pointAngle * 0.5f;
-            float quadrant = GetCos(middleAngle);
-            var currentPoint2 = currentSeries.Points[currentPoint];
+            float direction = GetCos(middleAngle);
+            var dataPoint = currentSeries.Points[currentPoint];
             // The optional per-point offset in pixels is added only to the bend point; the tick
             // start stays on the slice edge.
-            float labelPositionX = GetLabelOffsetX(currentPoint2);
-            float labelPositionY = GetLabelOffsetY(currentPoint2);
+            float labelPositionX = GetLabelOffsetX(dataPoint);
+            float labelPositionY = GetLabelOffsetY(dataPoint);
             float Xcenter = piePos.X + piePos.Width * 0.5f;
             float Ycenter = piePos.Y + piePos.Height * 0.5f;
             double radialangle = GetRadians(middleAngle);
             // Each offset is in units of 5% of the pie's shorter side and defaults to 1. Example:
             // 2 on a 300 px pie gives 30 px.
-            var extLabelXOffset = (currentPoint2[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒱᓘᓛᓒᓣᓘᓗᓝᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")] == null) ? 1f : Convert.ToSingle(currentPoint2[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒱᓘᓛᓒᓣᓘᓗᓝᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")], CultureInfo.CurrentCulture);
-            var extLabelYOffset = (currentPoint2[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒻᓊᓍᓒᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")] == null) ? 1f : Convert.ToSingle(currentPoint2[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒻᓊᓍᓒᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")], CultureInfo.CurrentCulture);
+            var extLabelXOffset = (dataPoint[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒱᓘᓛᓒᓣᓘᓗᓝᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")] == null) ? 1f : Convert.ToSingle(dataPoint[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒱᓘᓛᓒᓣᓘᓗᓝᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")], CultureInfo.CurrentCulture);
+            var extLabelYOffset = (dataPoint[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒻᓊᓍᓒᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")] == null) ? 1f : Convert.ToSingle(dataPoint[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒻᓊᓍᓒᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")], CultureInfo.CurrentCulture);
             var labelOffsetX = extLabelXOffset * Math.Min(chartRect.Width, chartRect.Height) * 0.05f;
             var labelOffsetY = extLabelYOffset * Math.Min(chartRect.Width, chartRect.Height) * 0.05f;
             var cosAngle = Math.Cos(radialangle);
@@ -1133,13 +1131,13 @@ namespace Dundas.Extensions
             float xmiddle = labelPositionX + Xcenter + (float)((labelOffsetY + minraxis) * cosAngle);
             float ymiddle = labelPositionY + Ycenter + (float)((labelOffsetY + minraxis) * sinAngle);
             PointF middle = new PointF(xmiddle, ymiddle);
-            float xfinal = xmiddle + quadrant * labelOffsetX;
+            float xfinal = xmiddle + direction * labelOffsetX;
             float yfinal = ymiddle;
 
             PointF final = new PointF(xfinal, yfinal);
-            Color linecolor = GetPointColor(currentPoint2);
+            Color linecolor = GetPointColor(dataPoint);
             Pen p = new Pen(linecolor);
-            if (currentPoint2[StringDecoder.Decode("ᒾᓜᓎᒼᓙᓕᓒᓗᓎᒵᓒᓗᓎ")] != null && currentPoint2[StringDecoder.Decode("ᒾᓜᓎᒼᓙᓕᓒᓗᓎᒵᓒᓗᓎ")] == true.ToString())
+            if (dataPoint[StringDecoder.Decode("ᒾᓜᓎᒼᓙᓕᓒᓗᓎᒵᓒᓗᓎ")] != null && dataPoint[StringDecoder.Decode("ᒾᓜᓎᒼᓙᓕᓒᓗᓎᒵᓒᓗᓎ")] == true.ToString())
             {
                 graph.DrawCurve(p, new PointF[] { start, middle, final }, 0, 2, 0.5f);
             }
@@ -1153,7 +1151,7 @@ namespace Dundas.Extensions
             #region Set label position
             // The arrow is drawn at the slice edge, pointing along the mid angle.
             DrawArrowHead(graph, middleAngle, start, linecolor, currentSeries.Points[currentPoint], chartRect);
-            if (quadrant > 0)
+            if (direction > 0)
             {
                 currentSeries.Points[currentPoint][StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")] = StringDecoder.Decode("ᒻᓒᓐᓑᓝ");
             }
@@ -1356,15 +1354,15 @@ namespace Dundas.Extensions
             return Quadrant.Northeast;
         }
         /// <summary>
-        /// Offset of half of m along the bisector of a slice starting at a and sweeping l. Example:
-        /// a = 0, l = 90, m = 40 gives about (14.1, 14.1).
+        /// Offset of half of distance along the bisector of a slice starting at startAngle and
+        /// sweeping pointAngle. Example: 0, 90 and 40 give about (14.1, 14.1).
         /// </summary>
-        private static PointF GetExplodeOffset(float a, float l, float m)
+        private static PointF GetExplodeOffset(float startAngle, float pointAngle, float distance)
         {
             PointF result = new PointF();
-            double rad = GetRadians(a + l / 2);
-            var x = (float)(m * Math.Cos(rad) / 2);
-            var y = (float)(m * Math.Sin(rad) / 2);
+            double rad = GetRadians(startAngle + pointAngle / 2);
+            var x = (float)(distance * Math.Cos(rad) / 2);
+            var y = (float)(distance * Math.Sin(rad) / 2);
             result.X = x;
             result.Y = y;
             return result;
