@@ -58,7 +58,7 @@ namespace Dundas.Extensions
         /// Absolute rectangles of labels already placed for the series being drawn; cleared per
         /// series so placement only avoids labels of that series.
         /// </summary>
-        private List<RectangleF> cumulative = new List<RectangleF>();
+        private List<RectangleF> placedLabels = new List<RectangleF>();
 
         /// <summary>
         /// Paints every Timeline series of the chart area handed in, clipped to that area, whichever
@@ -147,18 +147,18 @@ namespace Dundas.Extensions
             // Sorting by X is needed because the overlap checks compare each point only with the
             // last one placed.
             chartObj.DataManipulator.Sort(PointsSortOrder.Ascending, "X", currSeries);
-            cumulative.Clear();
+            placedLabels.Clear();
             int threshold = currSeries["TextWrapThreshold"] == null ? 30 : Convert.ToInt32(currSeries["TextWrapThreshold"]);
             int char_limit = currSeries["TextTruncateLength"] == null ? 800 : Convert.ToInt32(currSeries["TextTruncateLength"]);
             float zeroY = (float)graph.GetPositionFromAxis(chartObj.ChartAreas[currSeries.ChartArea].Name, AxisName.Y, 0);
             float ZeroX = (float)graph.GetPositionFromAxis(chartObj.ChartAreas[currSeries.ChartArea].Name, AxisName.X, chartObj.ChartAreas[currSeries.ChartArea].AxisX.Minimum);
             PointF zero = graph.GetAbsolutePoint(new PointF(ZeroX, zeroY));
-            RectangleF secArea = area;
-            // secArea is the part of the area above the Y=0 line, paintArea the part below it.
-            secArea.Height = zero.Y - secArea.Y;
-            RectangleF paintArea = area;
-            paintArea.Height -= (zero.Y - secArea.Y);
-            paintArea.Y = secArea.Y + secArea.Height;
+            RectangleF aboveZeroArea = area;
+            // Splits the area at the Y=0 line.
+            aboveZeroArea.Height = zero.Y - aboveZeroArea.Y;
+            RectangleF belowZeroArea = area;
+            belowZeroArea.Height -= (zero.Y - aboveZeroArea.Y);
+            belowZeroArea.Y = aboveZeroArea.Y + aboveZeroArea.Height;
 
             double endpoint = double.NaN;
             int numplotted = 0;
@@ -178,45 +178,45 @@ namespace Dundas.Extensions
                     continue;
                 }
 
-                if (cumulative.Count == 0) // Plot it first
+                if (placedLabels.Count == 0) // Plot it first
                 {
-                    PaintAboveZero(graph, common, currSeries, threshold, char_limit, zero, secArea, point, wrapped_label, labelSize, numplotted);
+                    PaintAboveZero(graph, common, currSeries, threshold, char_limit, zero, aboveZeroArea, point, wrapped_label, labelSize, numplotted);
                 }
                 else // Not overlapping in X, how is it comparing to the last  plot
                 {
-                    RectangleF lastRect = cumulative[cumulative.Count - 1];
+                    RectangleF lastRect = placedLabels[placedLabels.Count - 1];
                     // Checks only the most recently placed label against the region above zero.
-                    if (secArea.IntersectsWith(cumulative[cumulative.Count - 1])) // Overlap so find space
+                    if (aboveZeroArea.IntersectsWith(placedLabels[placedLabels.Count - 1])) // Overlap so find space
                     {
                         if (lastRect.X + lastRect.Width < GetAbsoluteX(graph, currSeries.ChartArea, point))
                         {
-                            PaintAboveZero(graph, common, currSeries, threshold, char_limit, zero, secArea, point, wrapped_label, labelSize, numplotted);
+                            PaintAboveZero(graph, common, currSeries, threshold, char_limit, zero, aboveZeroArea, point, wrapped_label, labelSize, numplotted);
                             endpoint = point.XValue;
                             numplotted++;
                             continue;
                         }
                         else if (lastRect.Y + lastRect.Height + labelSize.Height < zero.Y)// Put below
                         {
-                            PaintBelowZero(graph, common, currSeries, threshold, char_limit, zero, secArea, point, wrapped_label, labelSize, numplotted);
+                            PaintBelowZero(graph, common, currSeries, threshold, char_limit, zero, aboveZeroArea, point, wrapped_label, labelSize, numplotted);
                         }
                         else // There is no space above or below, look for a space in the areas up and down
                         {
                             // Finds the placed rectangle below zero that reaches furthest right;
                             // if it ends before this point the bottom slot is free.
-                            RectangleF freeSpabove = GetIntersect(paintArea);
-                            if (freeSpabove.IsEmpty || freeSpabove.X + freeSpabove.Width < GetAbsoluteX(graph, currSeries.ChartArea, point))
+                            RectangleF furthestBelow = GetIntersect(belowZeroArea);
+                            if (furthestBelow.IsEmpty || furthestBelow.X + furthestBelow.Width < GetAbsoluteX(graph, currSeries.ChartArea, point))
                             {
-                                PaintAtBottom(graph, common, currSeries, threshold, char_limit, zero, paintArea, point, wrapped_label, labelSize, numplotted);
+                                PaintAtBottom(graph, common, currSeries, threshold, char_limit, zero, belowZeroArea, point, wrapped_label, labelSize, numplotted);
                                 endpoint = point.XValue;
                                 numplotted++;
                                 continue;
                             }
                             else
                             {
-                                RectangleF lastlastRect = GetIntersect(secArea);
-                                if (lastlastRect.X + lastlastRect.Width < GetAbsoluteX(graph, currSeries.ChartArea, point))
+                                RectangleF furthestAbove = GetIntersect(aboveZeroArea);
+                                if (furthestAbove.X + furthestAbove.Width < GetAbsoluteX(graph, currSeries.ChartArea, point))
                                 {
-                                    PaintAboveZero(graph, common, currSeries, threshold, char_limit, zero, secArea, point, wrapped_label, labelSize, numplotted);
+                                    PaintAboveZero(graph, common, currSeries, threshold, char_limit, zero, aboveZeroArea, point, wrapped_label, labelSize, numplotted);
                                 }
                                 else
                                 {
@@ -230,25 +230,25 @@ namespace Dundas.Extensions
                     {
                         // The bottom slot is free when the placed rectangle below zero that reaches
                         // furthest right ends before this point.
-                        RectangleF freeSpbelow = GetIntersect(paintArea);
-                        if (freeSpbelow.IsEmpty || freeSpbelow.X + freeSpbelow.Width < GetAbsoluteX(graph, currSeries.ChartArea, point))
+                        RectangleF furthestBelow = GetIntersect(belowZeroArea);
+                        if (furthestBelow.IsEmpty || furthestBelow.X + furthestBelow.Width < GetAbsoluteX(graph, currSeries.ChartArea, point))
                         {
                             //Everything is empty so paint
-                            PaintAtBottom(graph, common, currSeries, threshold, char_limit, zero, paintArea, point, wrapped_label, labelSize, numplotted);
+                            PaintAtBottom(graph, common, currSeries, threshold, char_limit, zero, belowZeroArea, point, wrapped_label, labelSize, numplotted);
                             endpoint = point.XValue;
                             numplotted++;
                             continue;
                         }
                         else if (lastRect.Y - labelSize.Height > zero.Y + graph.MeasureString("A", chartObj.ChartAreas[currSeries.ChartArea].AxisX.LabelStyle.Font).Height) // Paint Above
                         {
-                            JumpBackPaint(graph, common, currSeries, threshold, char_limit, zero, paintArea, point, wrapped_label, labelSize, numplotted);
+                            JumpBackPaint(graph, common, currSeries, threshold, char_limit, zero, belowZeroArea, point, wrapped_label, labelSize, numplotted);
                         }
                         else
                         {
-                            RectangleF lastlastRect = GetIntersect(secArea);
-                            if (lastlastRect.X + lastlastRect.Width < GetAbsoluteX(graph, currSeries.ChartArea, point))
+                            RectangleF furthestAbove = GetIntersect(aboveZeroArea);
+                            if (furthestAbove.X + furthestAbove.Width < GetAbsoluteX(graph, currSeries.ChartArea, point))
                             {
-                                PaintAboveZero(graph, common, currSeries, threshold, char_limit, zero, secArea, point, wrapped_label, labelSize, numplotted);
+                                PaintAboveZero(graph, common, currSeries, threshold, char_limit, zero, aboveZeroArea, point, wrapped_label, labelSize, numplotted);
                             }
                             else
                             {
@@ -277,7 +277,7 @@ namespace Dundas.Extensions
 
             UnwrappedPaint(graph, common, series, zero, point, label, noWrap, noWrapLabel, index);
 
-            cumulative.Add(noWrapLabel);
+            placedLabels.Add(noWrapLabel);
         }
 
         private void PaintAboveZero(ChartGraphics graph, CommonElements common, Series series, int threshold, int charlimit, PointF zero, RectangleF r, DataPoint point, string label, SizeF labelSize, int index)
@@ -292,14 +292,14 @@ namespace Dundas.Extensions
 
             UnwrappedPaint(graph, common, series, zero, point, label, noWrap, noWrapLabel, index);
 
-            cumulative.Add(noWrapLabel);
+            placedLabels.Add(noWrapLabel);
         }
 
         private void PaintBelowZero(ChartGraphics graph, CommonElements common, Series series, int threshold, int charlimit, PointF zero, RectangleF r, DataPoint point, string label, SizeF labelSize, int index)
         {
             // Requires at least one placed rectangle; starts the new label at the previous one's
             // bottom edge.
-            RectangleF lastRect = cumulative[cumulative.Count - 1];
+            RectangleF lastRect = placedLabels[placedLabels.Count - 1];
             PointF noWrap = new PointF(GetAbsoluteX(graph, series.ChartArea, point), lastRect.Height + lastRect.Y);
             RectangleF noWrapLabel = new RectangleF();
             noWrapLabel.X = noWrap.X;
@@ -309,12 +309,12 @@ namespace Dundas.Extensions
 
             UnwrappedPaint(graph, common, series, zero, point, label, noWrap, noWrapLabel, index);
 
-            cumulative.Add(noWrapLabel);
+            placedLabels.Add(noWrapLabel);
         }
 
         private void JumpBackPaint(ChartGraphics graph, CommonElements common, Series series, int threshold, int charlimit, PointF zero, RectangleF r, DataPoint point, string label, SizeF labelSize, int index)
         {
-            RectangleF lastRect = cumulative[cumulative.Count - 1];
+            RectangleF lastRect = placedLabels[placedLabels.Count - 1];
             // Places the label so its bottom edge meets the previous label's top edge.
             PointF noWrap = new PointF(GetAbsoluteX(graph, series.ChartArea, point), lastRect.Y - labelSize.Height);
             RectangleF noWrapLabel = new RectangleF();
@@ -325,7 +325,7 @@ namespace Dundas.Extensions
 
             UnwrappedPaint(graph, common, series, zero, point, label, noWrap, noWrapLabel, index);
 
-            cumulative.Add(noWrapLabel);
+            placedLabels.Add(noWrapLabel);
 
         }
 
@@ -336,7 +336,7 @@ namespace Dundas.Extensions
         private void UnwrappedPaint(ChartGraphics graph, CommonElements common, Series series, PointF zero, DataPoint point, string label, PointF noWrap, RectangleF noWrapLabel, int index)
         {
             Pen zeroPen = new Pen(point.Color);
-            zeroPen.Width = (float)point.BorderWidth;
+            zeroPen.Width = point.BorderWidth;
 
             if (point.BorderStyle == ChartDashStyle.NotSet)
             {
@@ -354,7 +354,7 @@ namespace Dundas.Extensions
             // If we wrote above the zero we might have to draw the connection to X
             if (point.YValues[0] > point.XValue && noWrap.Y != zero.Y)
             {
-                var xConn = new Pen((point.BackGradientEndColor.IsEmpty ? Color.Black : point.BackGradientEndColor), (float)point.BorderWidth);
+                var xConn = new Pen((point.BackGradientEndColor.IsEmpty ? Color.Black : point.BackGradientEndColor), point.BorderWidth);
                 PointF XPoint = new PointF(GetAbsoluteEndX(graph, series.ChartArea, point), noWrap.Y);
 
                 graph.DrawLine(xConn, new PointF(noWrap.X, noWrap.Y), XPoint);
@@ -380,7 +380,7 @@ namespace Dundas.Extensions
             }
             else
             {
-                SizeF borderSize = new SizeF((float)point.BorderWidth, (float)point.BorderWidth);
+                SizeF borderSize = new SizeF(point.BorderWidth, point.BorderWidth);
                 noWrapLabel = new RectangleF(noWrap.X - (borderSize.Height / 2), noWrap.Y - (borderSize.Height / 2), borderSize.Height, borderSize.Height);
                 gdp.AddRectangle(noWrapLabel);
                 GetCoordinate(graph, noWrapLabel, out coords);
@@ -449,7 +449,7 @@ namespace Dundas.Extensions
         {
             RectangleF lastRect = new RectangleF();
             double lastMax = double.MinValue;
-            foreach (RectangleF r in cumulative)
+            foreach (RectangleF r in placedLabels)
             {
                 if (r.X + r.Width > lastMax && r.IntersectsWith(area))
                 {
