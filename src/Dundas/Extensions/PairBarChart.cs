@@ -159,16 +159,16 @@ namespace Dundas.Extensions
             if (AxisXLabels)
             {
                 axisXLabelChartArea = rightChartArea;
-                chart.PrePaint += new PaintEventHandler(chart_StaffPrePaint);
+                chart.PrePaint += new PaintEventHandler(chart_MeasureLabelsPrePaint);
                 // Renders to a null stream only to raise the paint events, which measure the label
                 // width in pixels.
                 chart.SaveAsImage(Stream.Null, ChartImageFormat.Png);
-                chart.PrePaint -= new PaintEventHandler(chart_StaffPrePaint);
+                chart.PrePaint -= new PaintEventHandler(chart_MeasureLabelsPrePaint);
             }
             // Halving search on the width difference. A positive step means the left area is
             // shrinking and a negative step means it is growing, so a sign change halves the step.
             int loop = 0;
-            float changeMatch = 5;
+            float widthStep = 5;
             do
             {
                 chart.SaveAsImage(Stream.Null, ChartImageFormat.Png);
@@ -185,12 +185,12 @@ namespace Dundas.Extensions
                     {
                         // The overshoot is smaller than the step, so the step is halved to avoid
                         // jumping well below the limit.
-                        if (rightX + rightChartArea.Position.Width + RightMargin < 100 + Math.Abs(changeMatch))
+                        if (rightX + rightChartArea.Position.Width + RightMargin < 100 + Math.Abs(widthStep))
                         {
-                            changeMatch = changeMatch / 2;
+                            widthStep = widthStep / 2;
                         }
-                        leftChartArea.Position.Width = leftChartArea.Position.Width - Math.Abs(changeMatch);
-                        rightChartArea.Position.Width = rightChartArea.Position.Width - Math.Abs(changeMatch);
+                        leftChartArea.Position.Width = leftChartArea.Position.Width - Math.Abs(widthStep);
+                        rightChartArea.Position.Width = rightChartArea.Position.Width - Math.Abs(widthStep);
                     }
                     else
                     {
@@ -199,28 +199,28 @@ namespace Dundas.Extensions
                 }
                 else if (leftArea.Width > rightArea.Width)
                 {
-                    if (changeMatch < 0)
+                    if (widthStep < 0)
                     {
-                        changeMatch = changeMatch / -2;
+                        widthStep = widthStep / -2;
                     }
-                    leftChartArea.Position.Width = leftChartArea.Position.Width - Math.Abs(changeMatch);
-                    rightChartArea.Position.Width = rightChartArea.Position.Width + Math.Abs(changeMatch);
+                    leftChartArea.Position.Width = leftChartArea.Position.Width - Math.Abs(widthStep);
+                    rightChartArea.Position.Width = rightChartArea.Position.Width + Math.Abs(widthStep);
                 }
                 else
                 {
-                    if (changeMatch >= 0)
+                    if (widthStep >= 0)
                     {
-                        changeMatch = changeMatch / -2;
+                        widthStep = widthStep / -2;
                     }
-                    leftChartArea.Position.Width = leftChartArea.Position.Width + Math.Abs(changeMatch);
-                    rightChartArea.Position.Width = rightChartArea.Position.Width - Math.Abs(changeMatch);
+                    leftChartArea.Position.Width = leftChartArea.Position.Width + Math.Abs(widthStep);
+                    rightChartArea.Position.Width = rightChartArea.Position.Width - Math.Abs(widthStep);
                 }
                 // With labels on, the next step is half the width gap, as a percent of the chart
                 // width. Example: a 4-point gap on an 800-pixel chart gives 0.25.
                 if (AxisXLabels)
                 {
                     double chartWidth = chart.Width;
-                    changeMatch = (float)(Math.Abs(leftChartArea.Position.Width - rightChartArea.Position.Width) / 2 / chartWidth * 100);
+                    widthStep = (float)(Math.Abs(leftChartArea.Position.Width - rightChartArea.Position.Width) / 2 / chartWidth * 100);
                 }
                 loop++;
             }
@@ -282,18 +282,17 @@ namespace Dundas.Extensions
         /// </summary>
         private bool AreUnique(Series series)
         {
-            bool useXValue = CanUseAxisLabels(series);
+            bool useAxisLabel = CanUseAxisLabels(series);
             System.Collections.Hashtable hashtable = new System.Collections.Hashtable();
             foreach (DataPoint point in series.Points)
             {
-                string key = useXValue ? point.AxisLabel : point.XValue.ToString();
+                string key = useAxisLabel ? point.AxisLabel : point.XValue.ToString();
                 if (hashtable.ContainsKey(key))
                 {
                     return false;
                 }
                 hashtable[key] = key;
             }
-            hashtable = null;
             return true;
         }
 
@@ -440,7 +439,7 @@ namespace Dundas.Extensions
         /// Used only during the measuring render. It records the widest custom label plus padding
         /// on both sides.
         /// </summary>
-        private void chart_StaffPrePaint(object sender, ChartPaintEventArgs e)
+        private void chart_MeasureLabelsPrePaint(object sender, ChartPaintEventArgs e)
         {
             if (sender is ChartPicture)
             {
@@ -478,7 +477,7 @@ namespace Dundas.Extensions
                         using (StringFormat drawFormat = new StringFormat())
                         {
                             // Clears the trailing-space flag.
-                            drawFormat.FormatFlags = (StringFormatFlags)(drawFormat.FormatFlags & ~StringFormatFlags.MeasureTrailingSpaces);
+                            drawFormat.FormatFlags = drawFormat.FormatFlags & ~StringFormatFlags.MeasureTrailingSpaces;
                             foreach (CustomLabel label in axisXLabelChartArea.AxisX.CustomLabels)
                             {
                                 if (label.Text.Trim() != string.Empty)
