@@ -224,8 +224,7 @@ namespace Dundas.Extensions
 					// ArgumentException for a stored string that names no PiePieDrawingStyle
 					// member. The setter always stores a member name, so values set through this
 					// class parse back.
-					PiePieDrawingStyle myStyle = (PiePieDrawingStyle) Enum.Parse( typeof( PiePieDrawingStyle ), this.localSeries[StringDecoder.Decode("ᒹᓒᓎᒹᓕᓞᓜᒭᓛᓊᓠᓒᓗᓐᒼᓝᓢᓕᓎ")] );
-					return myStyle;
+					return (PiePieDrawingStyle) Enum.Parse( typeof( PiePieDrawingStyle ), this.localSeries[StringDecoder.Decode("ᒹᓒᓎᒹᓕᓞᓜᒭᓛᓊᓠᓒᓗᓐᒼᓝᓢᓕᓎ")] );
 				}
 			}
 			set
@@ -275,8 +274,7 @@ namespace Dundas.Extensions
 				{
 					// The stored text must name a PiePieLabelStyle member exactly, or Enum.Parse
 					// throws.
-					PiePieLabelStyle myStyle = (PiePieLabelStyle) Enum.Parse( typeof( PiePieLabelStyle ), this.localSeries[StringDecoder.Decode("ᒹᓒᓎᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")] );
-					return myStyle;
+					return (PiePieLabelStyle) Enum.Parse( typeof( PiePieLabelStyle ), this.localSeries[StringDecoder.Decode("ᒹᓒᓎᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")] );
 				}
 			}
 			set
@@ -339,8 +337,7 @@ namespace Dundas.Extensions
 				}
 				else
 				{
-					PiePieLineArrowType myStyle = (PiePieLineArrowType) Enum.Parse( typeof( PiePieLineArrowType ), this.localSeries[StringDecoder.Decode("ᒹᓒᓎᒵᓒᓗᓎᒪᓛᓛᓘᓠᒽᓢᓙᓎ")] );
-					return myStyle;
+					return (PiePieLineArrowType) Enum.Parse( typeof( PiePieLineArrowType ), this.localSeries[StringDecoder.Decode("ᒹᓒᓎᒵᓒᓗᓎᒪᓛᓛᓘᓠᒽᓢᓙᓎ")] );
 				}
 			}
 			set
