@@ -15,10 +15,10 @@ namespace Dundas.Extensions
         {
             this.chartObj = chartObj;
             this.series = selectedSeries;
-            BarStyle(selectedSeries);
+            SetDefaultAttributes(selectedSeries);
         }
 
-        private static void BarStyle(Series series)
+        private static void SetDefaultAttributes(Series series)
         {
         }
 
