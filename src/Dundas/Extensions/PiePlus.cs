@@ -1103,7 +1103,7 @@ namespace Dundas.Extensions
         /// Leader from the slice edge, out along the radius by the radial offset, then sideways by
         /// the horizontal offset toward the label. The label is aligned away from the pie.
         /// </summary>
-        private static void DrawLabelStyleShape(Chart chartReference, ChartGraphics graph, CommonElements common, RectangleF piePos, RectangleF chartRect, Series currentSeries, int currentPoint, float startAngle, float pointAngle)
+        private static void DrawLabelStyleShape(Chart chartReference, ChartGraphics graph, CommonElements common, RectangleF piePos, RectangleF chartRectangle, Series currentSeries, int currentPoint, float startAngle, float pointAngle)
         {
             #region StyleStuff
             float minraxis = piePos.Width * 0.5f;
@@ -1117,12 +1117,12 @@ namespace Dundas.Extensions
             float Xcenter = piePos.X + piePos.Width * 0.5f;
             float Ycenter = piePos.Y + piePos.Height * 0.5f;
             double radialangle = GetRadians(middleAngle);
-            // Each offset is in units of 5% of the pie's shorter side and defaults to 1. Example:
-            // 2 on a 300 px pie gives 30 px.
+            // Each offset is in units of 5% of the plot's shorter side and defaults to 1. Example:
+            // 2 on a 300 px side gives 30 px.
             var extLabelXOffset = (dataPoint[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒱᓘᓛᓒᓣᓘᓗᓝᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")] == null) ? 1f : Convert.ToSingle(dataPoint[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒱᓘᓛᓒᓣᓘᓗᓝᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")], CultureInfo.CurrentCulture);
             var extLabelYOffset = (dataPoint[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒻᓊᓍᓒᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")] == null) ? 1f : Convert.ToSingle(dataPoint[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒻᓊᓍᓒᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")], CultureInfo.CurrentCulture);
-            var labelOffsetX = extLabelXOffset * Math.Min(chartRect.Width, chartRect.Height) * 0.05f;
-            var labelOffsetY = extLabelYOffset * Math.Min(chartRect.Width, chartRect.Height) * 0.05f;
+            var labelOffsetX = extLabelXOffset * Math.Min(chartRectangle.Width, chartRectangle.Height) * 0.05f;
+            var labelOffsetY = extLabelYOffset * Math.Min(chartRectangle.Width, chartRectangle.Height) * 0.05f;
             var cosAngle = Math.Cos(radialangle);
             var sinAngle = Math.Sin(radialangle);
             float xstart = Xcenter + (float)(minraxis * cosAngle);
@@ -1150,7 +1150,7 @@ namespace Dundas.Extensions
             #endregion StyleStuff
             #region Set label position
             // The arrow is drawn at the slice edge, pointing along the mid angle.
-            DrawArrowHead(graph, middleAngle, start, linecolor, currentSeries.Points[currentPoint], chartRect);
+            DrawArrowHead(graph, middleAngle, start, linecolor, currentSeries.Points[currentPoint], chartRectangle);
             if (direction > 0)
             {
                 currentSeries.Points[currentPoint][StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")] = StringDecoder.Decode("ᒻᓒᓐᓑᓝ");
@@ -1179,15 +1179,15 @@ namespace Dundas.Extensions
             CustomChartTypeHelper.DrawLabels(chartReference, chartReference.ChartAreas[currentSeries.ChartArea], graph, common, graph.GetRelativePoint(labelPosition), currentSeries.MarkerSize, currentSeries.Points[currentPoint], currentSeries, currentPoint, 0, 0);
         }
         /// <summary>
-        /// Draws an arrow tip at start pointing along middlePosition. Its size is 2.5% of the pie's
+        /// Draws an arrow tip at start pointing along middlePosition. Its size is 2.5% of the plot's
         /// shorter side times an optional multiplier. With the style missing or unrecognised,
         /// margin stays 0 and nothing is drawn.
         /// </summary>
-        private static void DrawArrowHead(ChartGraphics graph, float middlePosition, PointF start, Color color, DataPoint point, RectangleF chartRect)
+        private static void DrawArrowHead(ChartGraphics graph, float middlePosition, PointF start, Color color, DataPoint point, RectangleF chartRectangle)
         {
             var labelStyle = point[StringDecoder.Decode("ᒹᓒᓎᒵᓒᓗᓎᒪᓛᓛᓘᓠᒽᓢᓙᓎ")] == null ? StringDecoder.Decode("ᒷᓘᓗᓎ") : point[StringDecoder.Decode("ᒹᓒᓎᒵᓒᓗᓎᒪᓛᓛᓘᓠᒽᓢᓙᓎ")];
             double multiplier = point[StringDecoder.Decode("ᒹᓒᓎᒵᓒᓗᓎᒪᓛᓛᓘᓠᒼᓒᓣᓎ")] == null ? 1.0 : Convert.ToDouble(point[StringDecoder.Decode("ᒹᓒᓎᒵᓒᓗᓎᒪᓛᓛᓘᓠᒼᓒᓣᓎ")], CultureInfo.CurrentCulture);
-            float diameter = Math.Min(chartRect.Width, chartRect.Height) * 0.025f * (float)multiplier;
+            float diameter = Math.Min(chartRectangle.Width, chartRectangle.Height) * 0.025f * (float)multiplier;
             float margin = 0;
             if (labelStyle == StringDecoder.Decode("ᒵᓒᓗᓎᓜ"))
             {
