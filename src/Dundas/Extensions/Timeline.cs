@@ -172,7 +172,7 @@ namespace Dundas.Extensions
                 // unordered X values.
                 if (!double.IsNaN(endpoint) && point.XValue < endpoint) // Overlapping in X so it has to go to seperate regions
                 {
-                    UnwrappedPaint(graph, common, currSeries, zero, point, "", new PointF(GetAbsoluteX(graph, currSeries.ChartArea, point), zero.Y), default(RectangleF), numplotted);
+                    PaintPoint(graph, common, currSeries, zero, point, "", new PointF(GetAbsoluteX(graph, currSeries.ChartArea, point), zero.Y), default(RectangleF), numplotted);
                     endpoint = point.XValue;
                     numplotted++;
                     continue;
@@ -220,7 +220,7 @@ namespace Dundas.Extensions
                                 }
                                 else
                                 {
-                                    UnwrappedPaint(graph, common, currSeries, zero, point, "", new PointF(GetAbsoluteX(graph, currSeries.ChartArea, point), zero.Y), default(RectangleF), numplotted);
+                                    PaintPoint(graph, common, currSeries, zero, point, "", new PointF(GetAbsoluteX(graph, currSeries.ChartArea, point), zero.Y), default(RectangleF), numplotted);
                                 }
                             }
 
@@ -253,7 +253,7 @@ namespace Dundas.Extensions
                             else
                             {
 
-                                UnwrappedPaint(graph, common, currSeries, zero, point, "", new PointF(GetAbsoluteX(graph, currSeries.ChartArea, point), zero.Y), default(RectangleF), numplotted);
+                                PaintPoint(graph, common, currSeries, zero, point, "", new PointF(GetAbsoluteX(graph, currSeries.ChartArea, point), zero.Y), default(RectangleF), numplotted);
                             }
                         }
                     }
@@ -275,7 +275,7 @@ namespace Dundas.Extensions
             noWrapLabel.Height = labelSize.Height;
             noWrapLabel.Width = labelSize.Width;
 
-            UnwrappedPaint(graph, common, series, zero, point, label, noWrap, noWrapLabel, index);
+            PaintPoint(graph, common, series, zero, point, label, noWrap, noWrapLabel, index);
 
             placedLabels.Add(noWrapLabel);
         }
@@ -290,7 +290,7 @@ namespace Dundas.Extensions
             noWrapLabel.Height = labelSize.Height;
             noWrapLabel.Width = labelSize.Width;
 
-            UnwrappedPaint(graph, common, series, zero, point, label, noWrap, noWrapLabel, index);
+            PaintPoint(graph, common, series, zero, point, label, noWrap, noWrapLabel, index);
 
             placedLabels.Add(noWrapLabel);
         }
@@ -307,7 +307,7 @@ namespace Dundas.Extensions
             noWrapLabel.Height = labelSize.Height;
             noWrapLabel.Width = labelSize.Width;
 
-            UnwrappedPaint(graph, common, series, zero, point, label, noWrap, noWrapLabel, index);
+            PaintPoint(graph, common, series, zero, point, label, noWrap, noWrapLabel, index);
 
             placedLabels.Add(noWrapLabel);
         }
@@ -323,7 +323,7 @@ namespace Dundas.Extensions
             noWrapLabel.Height = labelSize.Height;
             noWrapLabel.Width = labelSize.Width;
 
-            UnwrappedPaint(graph, common, series, zero, point, label, noWrap, noWrapLabel, index);
+            PaintPoint(graph, common, series, zero, point, label, noWrap, noWrapLabel, index);
 
             placedLabels.Add(noWrapLabel);
 
@@ -333,7 +333,7 @@ namespace Dundas.Extensions
         /// An empty label with a default rectangle draws only the connector and marker, and gets a
         /// hot region the size of the border width around the marker.
         /// </summary>
-        private void UnwrappedPaint(ChartGraphics graph, CommonElements common, Series series, PointF zero, DataPoint point, string label, PointF noWrap, RectangleF noWrapLabel, int index)
+        private void PaintPoint(ChartGraphics graph, CommonElements common, Series series, PointF zero, DataPoint point, string label, PointF noWrap, RectangleF noWrapLabel, int index)
         {
             Pen zeroPen = new Pen(point.Color);
             zeroPen.Width = point.BorderWidth;
