@@ -25,12 +25,12 @@ namespace Dundas.Extensions
         /// Set during the label pass when a point uses the corner callout layout. Paint clears it
         /// at the end of each series that set it.
         /// </summary>
-        private bool otherCalloutStyleIntelligentShapes;
+        private bool drawCornerCallouts;
         /// <summary>
         /// Set during the label pass when a point uses the side column callout layout. If both
         /// flags are set, the corner layout wins.
         /// </summary>
-        private bool shouldDrawLabelStyleIntelligentShapes;
+        private bool drawSideColumnCallouts;
         /// <summary>
         /// Slice-edge anchors gathered during the label pass for the callout layouts. Paint empties
         /// it after drawing, so each series starts with an empty list.
@@ -165,8 +165,7 @@ namespace Dundas.Extensions
         /// </summary>
         public double GetYValue(CommonElements common, ChartArea area, Series series, DataPoint point, int pointIndex, int yValueIndex)
         {
-            double result = point != null ? point.YValues[yValueIndex] : double.NaN;
-            return result;
+            return point != null ? point.YValues[yValueIndex] : double.NaN;
         }
 
         #endregion // GetYValue
@@ -214,16 +213,16 @@ namespace Dundas.Extensions
                     // longer plot side and is shared by every exploded slice.
                     float explodeMargin = 1;
                     RectangleF chartRect;
-                    float pointPercent;                    
+                    float pointAngle;                    
                     string labelValue;
-                    SizeF extValuesPoint;
-                    float chartHeight;
+                    SizeF pointLabelSize;
+                    float startAngle;
                     DataPoint currentPoint;
                     RectangleF visiblerect;
                     PointF explodeOffset;
                     float[] hotRegionPoints;
                     GraphicsPath resultRegion;
-                    string effect;
+                    string labelText;
                     // Sizing pass: only measures labels and margins; nothing is drawn yet.
                     for (int i = 0; i < currentSeries.Points.Count; i++)
                     {
@@ -236,12 +235,12 @@ namespace Dundas.Extensions
                             // take part in the reserved margin.
                             if (labelValue == StringDecoder.Decode("ᒸᓞᓝᓜᓒᓍᓎ") || labelValue == StringDecoder.Decode("ᒮᓕᓕᓒᓙᓜᓎ") || labelValue == StringDecoder.Decode("ᒬᓘᓛᓗᓎᓛ") || labelValue == StringDecoder.Decode("ᒼᓒᓍᓎ"))
                             {
-                                // The returned string is not used here; GetDataPointMarkerSize
+                                // The returned string is not used here; MeasureExternalLabel
                                 // measures the same string again.
                                 GetExternalLabelString(currentPoint);
-                                extValuesPoint = GetDataPointMarkerSize(graph, currentPoint);
-                                labelSize.Width = Math.Max(labelSize.Width, extValuesPoint.Width);
-                                labelSize.Height = Math.Max(labelSize.Height, extValuesPoint.Height);
+                                pointLabelSize = MeasureExternalLabel(graph, currentPoint);
+                                labelSize.Width = Math.Max(labelSize.Width, pointLabelSize.Width);
+                                labelSize.Height = Math.Max(labelSize.Height, pointLabelSize.Height);
                                 if (labelValue == StringDecoder.Decode("ᒬᓘᓛᓗᓎᓛ") || labelValue == StringDecoder.Decode("ᒼᓒᓍᓎ"))
                                 {
                                     outerPiePlusMargin = Math.Max(outerPiePlusMargin, 1.0f);
@@ -251,9 +250,9 @@ namespace Dundas.Extensions
                                     // The two offsets are read with the current culture, so the
                                     // property values must use that culture's decimal separator. A
                                     // missing property converts to 0.
-                                    float radialxPiePosOffsetRight = Convert.ToSingle(currentPoint[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒱᓘᓛᓒᓣᓘᓗᓝᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")], CultureInfo.CurrentCulture);
-                                    float radialyPiePosOffsetBottom = Convert.ToSingle(currentPoint[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒻᓊᓍᓒᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")], CultureInfo.CurrentCulture);
-                                    outerPiePlusMargin = Math.Max(outerPiePlusMargin, Math.Max(radialxPiePosOffsetRight, radialyPiePosOffsetBottom));
+                                    float horizontalLineSize = Convert.ToSingle(currentPoint[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒱᓘᓛᓒᓣᓘᓗᓝᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")], CultureInfo.CurrentCulture);
+                                    float radialLineSize = Convert.ToSingle(currentPoint[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒻᓊᓍᓒᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")], CultureInfo.CurrentCulture);
+                                    outerPiePlusMargin = Math.Max(outerPiePlusMargin, Math.Max(horizontalLineSize, radialLineSize));
                                 }
                             }
                             // Custom properties hold strings, so the flag must equal
@@ -282,46 +281,46 @@ namespace Dundas.Extensions
                     // The pie is a square centred in the plot rectangle, so slices are circular
                     // rather than elliptical.
                     chartRect = GetChartRectangle(chartRectangle, width);
-                    // Despite its name, this holds the running start angle in degrees. It is
-                    // advanced by each slice's sweep and reset before every pass.
-                    chartHeight = GetSeriesPiePlusStartAngle(currentSeries);
+                    // Running start angle in degrees. It is advanced by each slice's sweep and
+                    // reset before every pass.
+                    startAngle = GetSeriesPiePlusStartAngle(currentSeries);
                     // Draw shadows
                     for (int i = 0; i < currentSeries.Points.Count; i++)
                     {
                         currentPoint = currentSeries.Points[i];
                         if (!currentPoint.Empty)
                         {
-                            pointPercent = (float)currentPoint.YValues[0] / total * 360.0f;
+                            pointAngle = (float)currentPoint.YValues[0] / total * 360.0f;
                             explodeOffset = new PointF();
                             if (currentPoint[StringDecoder.Decode("ᒮᓡᓙᓕᓘᓍᓎᓍ")] == true.ToString())
                             {
                                 // An exploded slice moves half of explodeMargin outward along the
                                 // bisector of its own sweep.
-                                explodeOffset = GetExplodeOffset(chartHeight, pointPercent, explodeMargin);
+                                explodeOffset = GetExplodeOffset(startAngle, pointAngle, explodeMargin);
                             }
                             visiblerect = new RectangleF();
                             visiblerect.X = chartRect.X + explodeOffset.X;
                             visiblerect.Y = chartRect.Y + explodeOffset.Y;
                             visiblerect.Width = chartRect.Width;
                             visiblerect.Height = chartRect.Height;
-                            DrawDataPointShadow(graph, visiblerect, chartHeight, pointPercent, currentSeries.ShadowColor, currentSeries.ShadowOffset);
+                            DrawDataPointShadow(graph, visiblerect, startAngle, pointAngle, currentSeries.ShadowColor, currentSeries.ShadowOffset);
                             // Empty points are skipped without advancing the angle, which matches
                             // the total that also leaves them out.
-                            chartHeight = chartHeight + pointPercent;
+                            startAngle = startAngle + pointAngle;
                         }
                     }
                     // Draw points
-                    chartHeight = GetSeriesPiePlusStartAngle(currentSeries);
+                    startAngle = GetSeriesPiePlusStartAngle(currentSeries);
                     for (int i = 0; i < currentSeries.Points.Count; i++)
                     {
                         currentPoint = currentSeries.Points[i];
                         if (!currentPoint.Empty)
                         {
-                            pointPercent = (float)currentPoint.YValues[0] / total * 360.0f;
+                            pointAngle = (float)currentPoint.YValues[0] / total * 360.0f;
                             explodeOffset = new PointF();
                             if (currentPoint[StringDecoder.Decode("ᒮᓡᓙᓕᓘᓍᓎᓍ")] == true.ToString())
                             {
-                                explodeOffset = GetExplodeOffset(chartHeight, pointPercent, explodeMargin);
+                                explodeOffset = GetExplodeOffset(startAngle, pointAngle, explodeMargin);
                             }
                             visiblerect = new RectangleF();
                             visiblerect.X = chartRect.X + explodeOffset.X;
@@ -336,59 +335,59 @@ namespace Dundas.Extensions
                                 string drawingStyle = currentSeries[StringDecoder.Decode("ᒹᓒᓎᒹᓕᓞᓜᒭᓛᓊᓠᓒᓗᓐᒼᓝᓢᓕᓎ")];
                                 if (drawingStyle == StringDecoder.Decode("ᒭᓎᓏᓊᓞᓕᓝ"))
                                 {
-                                    DrawPieStyle(graph, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                    DrawPieStyle(graph, visiblerect, currentSeries, i, startAngle, pointAngle);
                                 }
                                 else if (drawingStyle == StringDecoder.Decode("ᒼᓘᓏᓝᒮᓍᓐᓎ"))
                                 {
-                                    DrawConeStyle(graph, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                    DrawConeStyle(graph, visiblerect, currentSeries, i, startAngle, pointAngle);
                                 }
                                 else if (drawingStyle == StringDecoder.Decode("ᒬᓘᓗᓌᓊᓟᓎ"))
                                 {
-                                    DrawLemonStyle(graph, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                    DrawLemonStyle(graph, visiblerect, currentSeries, i, startAngle, pointAngle);
                                 }
                                 else if (drawingStyle == StringDecoder.Decode("ᒼᓑᓒᓖᓖᓎᓛ"))
                                 {
-                                    DrawCutStyle(graph, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                    DrawCutStyle(graph, visiblerect, currentSeries, i, startAngle, pointAngle);
                                 }
                                 else if (drawingStyle == StringDecoder.Decode("ᒫᓎᓟᓎᓕᓀᓎᓍᓐᓎ"))
                                 {
-                                    DrawTargetStyle(graph, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                    DrawTargetStyle(graph, visiblerect, currentSeries, i, startAngle, pointAngle);
                                 }
                                 else if (drawingStyle == StringDecoder.Decode("ᒵᓒᓐᓑᓝᒼᓘᓞᓛᓌᓎ"))
                                 {
-                                    DrawGemStyle(graph, chartRect, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                    DrawGemStyle(graph, chartRect, visiblerect, currentSeries, i, startAngle, pointAngle);
                                 }
                                 else if (drawingStyle == StringDecoder.Decode("ᒸᓞᓝᓕᓒᓗᓎ"))
                                 {
-                                    DrawShadowStyle(graph, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                    DrawShadowStyle(graph, visiblerect, currentSeries, i, startAngle, pointAngle);
                                 }
                                 else if (drawingStyle == StringDecoder.Decode("ᒲᓗᓟᓎᓛᓜᓎᒸᓞᓝᓕᓒᓗᓎ"))
                                 {
-                                    DrawHighlightStyle(graph, chartRect, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                    DrawHighlightStyle(graph, chartRect, visiblerect, currentSeries, i, startAngle, pointAngle);
                                 }
                                 else if (drawingStyle == StringDecoder.Decode("ᒬᓘᓗᓟᓎᓡ"))
                                 {
-                                    DrawDonutStyle(graph, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                    DrawDonutStyle(graph, visiblerect, currentSeries, i, startAngle, pointAngle);
                                 }
                                 else if (drawingStyle == StringDecoder.Decode("ᒬᓛᓎᓜᓌᓎᓗᓝ"))
                                 {
-                                    DrawEdgeShadowStyle(graph, chartRect, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                    DrawEdgeShadowStyle(graph, chartRect, visiblerect, currentSeries, i, startAngle, pointAngle);
                                 }
                                 else
                                 {
-                                    DrawPieStyle(graph, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                    DrawPieStyle(graph, visiblerect, currentSeries, i, startAngle, pointAngle);
                                 }
                             }
                             else
                             {
-                                DrawPieStyle(graph, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                DrawPieStyle(graph, visiblerect, currentSeries, i, startAngle, pointAngle);
                             }
                             #endregion // DrawStyle
                             // With one point the slice is a full circle. Its outline is drawn once
                             // after the loop with the series border instead.
                             if (currentSeries.Points.Count > 1)
                             {
-                                DrawBorders(graph, visiblerect, chartHeight, pointPercent, currentSeries, i);
+                                DrawBorders(graph, visiblerect, startAngle, pointAngle, currentSeries, i);
                             }
                             // The four values come from chartRect, so every slice shares the same
                             // bounds values. The exact shape of each slice is given by
@@ -398,13 +397,13 @@ namespace Dundas.Extensions
                             resultRegion.StartFigure();
                             // The hit area uses visiblerect, so it follows an exploded slice to
                             // its moved position.
-                            resultRegion.AddPie(visiblerect.X, visiblerect.Y, visiblerect.Width, visiblerect.Height, chartHeight, pointPercent);
+                            resultRegion.AddPie(visiblerect.X, visiblerect.Y, visiblerect.Width, visiblerect.Height, startAngle, pointAngle);
                             resultRegion.CloseFigure();
                             CustomChartTypeHelper.AddHotRegion(common.HotRegionsList, graph, resultRegion, false, hotRegionPoints, currentPoint, currentSeries.Name, i);
                             // Safe to dispose here only if AddHotRegion keeps no reference to the
                             // path; this code gives it only the one call.
                             resultRegion.Dispose();
-                            chartHeight = chartHeight + pointPercent;
+                            startAngle = startAngle + pointAngle;
                         }
                     }
                     if (currentSeries.Points.Count == 1)
@@ -414,18 +413,18 @@ namespace Dundas.Extensions
                     #region External Labels
                     // Label pass. It must run after all slices are drawn so the labels and lines
                     // sit on top of them.
-                    chartHeight = GetSeriesPiePlusStartAngle(currentSeries);
+                    startAngle = GetSeriesPiePlusStartAngle(currentSeries);
                     for (int i = 0; i < currentSeries.Points.Count; i++)
                     {
                         currentPoint = currentSeries.Points[i];
                         if (!currentPoint.Empty)
                         {
-                            effect = GetExternalLabelString(currentPoint);
-                            pointPercent = (float)(currentPoint.YValues[0] / total) * (float)360;
+                            labelText = GetExternalLabelString(currentPoint);
+                            pointAngle = (float)(currentPoint.YValues[0] / total) * 360.0f;
                             explodeOffset = new PointF();
                             if (currentPoint[StringDecoder.Decode("ᒮᓡᓙᓕᓘᓍᓎᓍ")] == true.ToString())
                             {
-                                explodeOffset = GetExplodeOffset(chartHeight, pointPercent, explodeMargin);
+                                explodeOffset = GetExplodeOffset(startAngle, pointAngle, explodeMargin);
                             }
                             visiblerect = new RectangleF();
                             visiblerect.X = chartRect.X + explodeOffset.X;
@@ -434,60 +433,60 @@ namespace Dundas.Extensions
                             visiblerect.Height = chartRect.Height;
                             // Points with no label text draw no line and are not added to the
                             // callout lists.
-                            if (!String.IsNullOrEmpty(effect))
+                            if (!String.IsNullOrEmpty(labelText))
                             {
                                 #region Effect
                                 string labelStyle = currentPoint[StringDecoder.Decode("ᒹᓒᓎᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")];
                                 if (labelStyle == StringDecoder.Decode("ᒲᓗᓜᓒᓍᓎ"))
                                 {
-                                    DrawLabelStyleInner(chartReference, graph, common, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                    DrawLabelStyleInner(chartReference, graph, common, visiblerect, currentSeries, i, startAngle, pointAngle);
                                 }
                                 else if (labelStyle == StringDecoder.Decode("ᒸᓞᓝᓜᓒᓍᓎ"))
                                 {
-                                    DrawLabelStyleShape(chartReference, graph, common, visiblerect, chartRectangle, currentSeries, i, chartHeight, pointPercent);
+                                    DrawLabelStyleShape(chartReference, graph, common, visiblerect, chartRectangle, currentSeries, i, startAngle, pointAngle);
                                 }
                                 else if (labelStyle == StringDecoder.Decode("ᒮᓕᓕᓒᓙᓜᓎ"))
                                 {
-                                    DrawLabelStyleSolidLine(chartReference, graph, common, visiblerect, currentSeries, i, chartHeight, pointPercent);
+                                    DrawLabelStyleSolidLine(chartReference, graph, common, visiblerect, currentSeries, i, startAngle, pointAngle);
                                 }
                                 else if (labelStyle == StringDecoder.Decode("ᒼᓒᓍᓎ"))
                                 {
                                     // These two branches only record an anchor point. The lines
                                     // and text for them are drawn after the loop, once every
                                     // anchor is known.
-                                    DrawMarkerImage(visiblerect, i, chartHeight, pointPercent);
-                                    shouldDrawLabelStyleIntelligentShapes = true;
+                                    AddSideLabelAnchor(visiblerect, i, startAngle, pointAngle);
+                                    drawSideColumnCallouts = true;
                                 }
                                 else if (labelStyle == StringDecoder.Decode("ᒬᓘᓛᓗᓎᓛ"))
                                 {
-                                    DrawMarkerImage2(visiblerect, i, chartHeight, pointPercent);
-                                    otherCalloutStyleIntelligentShapes = true;
+                                    AddCornerLabelAnchor(visiblerect, i, startAngle, pointAngle);
+                                    drawCornerCallouts = true;
                                 }
                                 #endregion // Effect
                             }
-                            chartHeight = chartHeight + pointPercent;
+                            startAngle = startAngle + pointAngle;
                         }
                     }
                     // Anchors are split by the screen quadrant of each slice's mid angle. The
                     // names follow GDI+ angles, which run clockwise from the positive X axis with
                     // Y pointing down, so 0 to 90 degrees is lower right (Southeast).
-                    if (otherCalloutStyleIntelligentShapes || shouldDrawLabelStyleIntelligentShapes)
+                    if (drawCornerCallouts || drawSideColumnCallouts)
                     {
-                        List<ExternalLabelItem> small1 = GetExternalLabelItemList(Quadrant.Southeast);
+                        List<ExternalLabelItem> southeastItems = GetExternalLabelItemList(Quadrant.Southeast);
                         // Each quadrant list is sorted using ExternalLabelItem's own comparison;
                         // the drawing code below relies on that order.
-                        small1.Sort();
-                        List<ExternalLabelItem> small2 = GetExternalLabelItemList(Quadrant.Southwest);
-                        small2.Sort();
-                        List<ExternalLabelItem> big1 = GetExternalLabelItemList(Quadrant.Northwest);
-                        big1.Sort();
-                        List<ExternalLabelItem> big2 = GetExternalLabelItemList(Quadrant.Northeast);
-                        big2.Sort();
-                        if (otherCalloutStyleIntelligentShapes)
+                        southeastItems.Sort();
+                        List<ExternalLabelItem> southwestItems = GetExternalLabelItemList(Quadrant.Southwest);
+                        southwestItems.Sort();
+                        List<ExternalLabelItem> northwestItems = GetExternalLabelItemList(Quadrant.Northwest);
+                        northwestItems.Sort();
+                        List<ExternalLabelItem> northeastItems = GetExternalLabelItemList(Quadrant.Northeast);
+                        northeastItems.Sort();
+                        if (drawCornerCallouts)
                         {
-                            int maxCount = Math.Max(small1.Count, small2.Count);
-                            maxCount = Math.Max(maxCount, big1.Count);
-                            maxCount = Math.Max(maxCount, big2.Count);
+                            int maxCount = Math.Max(southeastItems.Count, southwestItems.Count);
+                            maxCount = Math.Max(maxCount, northwestItems.Count);
+                            maxCount = Math.Max(maxCount, northeastItems.Count);
                             // Vertical inset for the corner columns: 15% of the half-height left
                             // after stacking maxCount labels. Example: height 300, label height
                             // 20, 3 labels: (150 - 60) * 0.15 = 13.5 px. It turns negative when
@@ -498,51 +497,51 @@ namespace Dundas.Extensions
                             // bottom and move up; the northern ones start at the top and move
                             // down.
                             PointF southeastPos = new PointF(chartRectangle.X + chartRectangle.Width - labelSize.Width, chartRectangle.Y + chartRectangle.Height - verticalMargin);
-                            DrawLabelIntelligentShape(chartReference, graph, common, currentSeries, southeastPos, small1, Quadrant.Southeast, labelSize, chartRectangle);
+                            DrawLabelIntelligentShape(chartReference, graph, common, currentSeries, southeastPos, southeastItems, Quadrant.Southeast, labelSize, chartRectangle);
                             PointF southwestPos = new PointF(chartRectangle.X + labelSize.Width, chartRectangle.Y + chartRectangle.Height - verticalMargin);
-                            DrawLabelIntelligentShape(chartReference, graph, common, currentSeries, southwestPos, small2, Quadrant.Southwest, labelSize, chartRectangle);
+                            DrawLabelIntelligentShape(chartReference, graph, common, currentSeries, southwestPos, southwestItems, Quadrant.Southwest, labelSize, chartRectangle);
                             PointF northwestPos = new PointF(chartRectangle.X + labelSize.Width, chartRectangle.Y + verticalMargin);
-                            DrawLabelIntelligentShape(chartReference, graph, common, currentSeries, northwestPos, big1, Quadrant.Northwest, labelSize, chartRectangle);
+                            DrawLabelIntelligentShape(chartReference, graph, common, currentSeries, northwestPos, northwestItems, Quadrant.Northwest, labelSize, chartRectangle);
                             PointF northeastPos = new PointF(chartRectangle.X + chartRectangle.Width - labelSize.Width, chartRectangle.Y + verticalMargin);
-                            DrawLabelIntelligentShape(chartReference, graph, common, currentSeries, northeastPos, big2, Quadrant.Northeast, labelSize, chartRectangle);
+                            DrawLabelIntelligentShape(chartReference, graph, common, currentSeries, northeastPos, northeastItems, Quadrant.Northeast, labelSize, chartRectangle);
                         }
                         else
                         {
                             // Side column layout: the right column takes the Northeast then
                             // Southeast labels and the left column the Southwest then Northwest
                             // labels. Each count is the number of rows in its column.
-                            int numLayers = big2.Count + small1.Count;
-                            int numLayers2 = big1.Count + small2.Count;
+                            int rightRowCount = northeastItems.Count + southeastItems.Count;
+                            int leftRowCount = northwestItems.Count + southwestItems.Count;
                             PointF startingPos = new PointF(chartRectangle.X + chartRectangle.Width - labelSize.Width, chartRect.Y);
                             SizeF newSize = new SizeF();
                             newSize.Width = labelSize.Width;
                             // One row per label over the pie's height. If that is shorter than a
                             // label, rows spread over the whole plot height instead and start half
                             // a label down from the top.
-                            newSize.Height = chartRect.Height / numLayers;
+                            newSize.Height = chartRect.Height / rightRowCount;
                             if(newSize.Height < labelSize.Height)
                             {
-                                newSize.Height = chartRectangle.Height / numLayers;
+                                newSize.Height = chartRectangle.Height / rightRowCount;
                                 startingPos.Y = chartRectangle.Y + labelSize.Height * 0.5f;
                             }
-                            DrawLabelIntelligentShape(chartReference, graph, common,currentSeries, big2, small1,newSize, startingPos, chartRectangle);
+                            DrawLabelIntelligentShape(chartReference, graph, common,currentSeries, northeastItems, southeastItems,newSize, startingPos, chartRectangle);
                             // The left column starts at the pie's bottom edge (half a label up
                             // from the plot bottom when its rows spread) and moves upward, because
                             // the row step below is multiplied by GetCos, which is -1 on the left
                             // side.
                             startingPos = new PointF(chartRectangle.X + labelSize.Width, chartRect.Y + chartRect.Height);
-                            newSize.Height = chartRect.Height / numLayers2;
+                            newSize.Height = chartRect.Height / leftRowCount;
                             if(newSize.Height < labelSize.Height)
                             {
-                                newSize.Height = chartRectangle.Height / numLayers2;
+                                newSize.Height = chartRectangle.Height / leftRowCount;
                                 startingPos.Y = chartRectangle.Y + chartRectangle.Height - labelSize.Height * 0.5f;
                             }
-                            DrawLabelIntelligentShape(chartReference, graph, common, currentSeries, small2, big1, newSize, startingPos, chartRectangle);
+                            DrawLabelIntelligentShape(chartReference, graph, common, currentSeries, southwestItems, northwestItems, newSize, startingPos, chartRectangle);
                         }
                         // Cleared so the next series, or the next Paint call, does not reuse these
                         // anchors.
-                        otherCalloutStyleIntelligentShapes = false;
-                        shouldDrawLabelStyleIntelligentShapes = false;
+                        drawCornerCallouts = false;
+                        drawSideColumnCallouts = false;
                         intelligentShapeList.Clear();
                     }
                     #endregion // External Labels
@@ -601,16 +600,16 @@ namespace Dundas.Extensions
         {
             try
             {
-                int r1, g1, b1, a1;
+                int alpha, red, green, blue;
                 // The pattern supplies the four capture groups read below. The numbers are parsed
                 // with the current culture.
                 Regex r = new Regex(StringDecoder.Decode("ᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒ"));
                 MatchCollection m = r.Matches(color);
-                r1 = Convert.ToInt32(m[0].Groups[1].Value, CultureInfo.CurrentCulture);
-                g1 = Convert.ToInt32(m[0].Groups[2].Value, CultureInfo.CurrentCulture);
-                b1 = Convert.ToInt32(m[0].Groups[3].Value, CultureInfo.CurrentCulture);
-                a1 = Convert.ToInt32(m[0].Groups[4].Value, CultureInfo.CurrentCulture);
-                return Color.FromArgb(r1, g1, b1, a1);
+                alpha = Convert.ToInt32(m[0].Groups[1].Value, CultureInfo.CurrentCulture);
+                red = Convert.ToInt32(m[0].Groups[2].Value, CultureInfo.CurrentCulture);
+                green = Convert.ToInt32(m[0].Groups[3].Value, CultureInfo.CurrentCulture);
+                blue = Convert.ToInt32(m[0].Groups[4].Value, CultureInfo.CurrentCulture);
+                return Color.FromArgb(alpha, red, green, blue);
             }
             catch (Exception)
             {
@@ -866,8 +865,8 @@ namespace Dundas.Extensions
             Color color2 = GetColorFromString(currentSeries.Points[currentPoint][StringDecoder.Decode("ᒼᓑᓒᓖᓖᓎᓛᒮᓗᓍᒬᓘᓕᓘᓛ")]);
             // The gradient angle and the band rotation are numbers in the current culture. A
             // missing value converts to 0.
-            float angle = Convert.ToSingle(currentSeries.Points[currentPoint][StringDecoder.Decode("ᒼᓑᓒᓖᓖᓎᓛᒰᓛᓊᓍᓒᓎᓗᓝᒪᓗᓐᓕᓎ")], CultureInfo.CurrentCulture);
-            float size = Convert.ToSingle(currentSeries.Points[currentPoint][StringDecoder.Decode("ᒼᓑᓒᓖᓖᓎᓛᒪᓗᓐᓕᓎ")], CultureInfo.CurrentCulture);
+            float gradientAngle = Convert.ToSingle(currentSeries.Points[currentPoint][StringDecoder.Decode("ᒼᓑᓒᓖᓖᓎᓛᒰᓛᓊᓍᓒᓎᓗᓝᒪᓗᓐᓕᓎ")], CultureInfo.CurrentCulture);
+            float bandRotation = Convert.ToSingle(currentSeries.Points[currentPoint][StringDecoder.Decode("ᒼᓑᓒᓖᓖᓎᓛᒪᓗᓐᓕᓎ")], CultureInfo.CurrentCulture);
             GraphicsPath gp2 = new GraphicsPath(FillMode.Alternate);
             gp2.StartFigure();
             gp2.AddLine(new PointF(piePos.X, piePos.Y + piePos.Height * 0.2f), new PointF(piePos.X + piePos.Width, piePos.Y + piePos.Height * 0.2f));
@@ -882,11 +881,11 @@ namespace Dundas.Extensions
             gp2.AddLine(new PointF(piePos.X, piePos.Y + piePos.Height * 0.6f), new PointF(piePos.X, piePos.Y + piePos.Height * 0.53f));
             gp2.CloseFigure();
             Matrix objmatrixTranslate = new Matrix(1, 0, 0, 1, 0, 0);
-            // The angle read into size is the band rotation in degrees, not a size.
-            objmatrixTranslate.RotateAt(size, new PointF(piePos.X + piePos.Width * 0.5f, piePos.Y + piePos.Height * 0.5f));
+            // The band rotation is in degrees.
+            objmatrixTranslate.RotateAt(bandRotation, new PointF(piePos.X + piePos.Width * 0.5f, piePos.Y + piePos.Height * 0.5f));
             gp2.Transform(objmatrixTranslate);
             objmatrixTranslate.Dispose();
-            LinearGradientBrush br = new LinearGradientBrush(gp2.GetBounds(), color1, color2, angle, false);
+            LinearGradientBrush br = new LinearGradientBrush(gp2.GetBounds(), color1, color2, gradientAngle, false);
             graph.SetClip(gp, CombineMode.Intersect);
             graph.FillPath(br, gp2);
             graph.ResetClip();
@@ -985,7 +984,7 @@ namespace Dundas.Extensions
             }
             // Arrow tip at the slice edge: 0 degrees points right for the right column and 180
             // degrees points left for the left column.
-            DrawString(graph, arrowAngle, listItem.SliceEdge, linecolor, dataPoint, chartRectangle);
+            DrawArrowHead(graph, arrowAngle, listItem.SliceEdge, linecolor, dataPoint, chartRectangle);
             CustomChartTypeHelper.DrawLabels(chartReference, chartReference.ChartAreas[currentSeries.ChartArea], graph, common, graph.GetRelativePoint(target), currentSeries.MarkerSize, dataPoint, currentSeries, listItem.DataPointIndex, 0, 0);
         }
         /// <summary>
@@ -1017,7 +1016,7 @@ namespace Dundas.Extensions
                 PointF last = new PointF();
                 // The horizontal part of each leader gets shorter down the list. Example with 3
                 // labels: 3/4, 1/2, then 1/4 of the horizontal gap between slice edge and column.
-                float length = Math.Abs(currentListItem.SliceEdge.X - startingPos.X) * (1 - (float)linecount / (float)(list.Count + 1));
+                float length = Math.Abs(currentListItem.SliceEdge.X - startingPos.X) * (1 - (float)linecount / (list.Count + 1));
                 last.X = startingPos.X - GetCos(currentListItem.Angle) * length;
                 last.Y = startingPos.Y;
                 if (dataPoint[StringDecoder.Decode("ᒾᓜᓎᒼᓙᓕᓒᓗᓎᒵᓒᓗᓎ")] != null && dataPoint[StringDecoder.Decode("ᒾᓜᓎᒼᓙᓕᓒᓗᓎᒵᓒᓗᓎ")] == true.ToString())
@@ -1030,15 +1029,14 @@ namespace Dundas.Extensions
                     graph.DrawLine(p, last, startingPos);
                 }
                 p.Dispose();
-                var pointc = currentListItem.SliceEdge;
-                float diffy = Math.Abs(pointc.Y - last.Y);
+                float diffy = Math.Abs(currentListItem.SliceEdge.Y - last.Y);
                 float diffx = Math.Abs(currentListItem.SliceEdge.X - last.X);
                 // Float division: with diffx = 0 the quotient is infinite and Atan gives 90
                 // degrees. Both differences being 0 gives NaN.
                 var angle = Convert.ToSingle(GetAngle(Math.Atan(diffy / diffx)));
                 // Turns the acute angle into a screen direction for the arrow tip: Southeast keeps
                 // it, Northeast 360 - a, Northwest 180 + a, Southwest 180 - a.
-                switch (GetQuadrant2(currentListItem.Angle))
+                switch (GetQuadrant(currentListItem.Angle))
                 {
                     case Quadrant.Southeast:
                         break;
@@ -1052,12 +1050,12 @@ namespace Dundas.Extensions
                         angle = 90 - angle + 90;
                         break;
                 }
-                DrawString(graph, angle, currentListItem.SliceEdge, linecolor, dataPoint, chartRectangle);
+                DrawArrowHead(graph, angle, currentListItem.SliceEdge, linecolor, dataPoint, chartRectangle);
                 CustomChartTypeHelper.DrawLabels(chartReference, chartReference.ChartAreas[currentSeries.ChartArea], graph, common, graph.GetRelativePoint(startingPos), currentSeries.MarkerSize, currentSeries.Points[currentListItem.DataPointIndex], currentSeries, currentListItem.DataPointIndex, 0, 0);
-                // GetQuadrant is +1 for mid angles from 180 to 360 (upper half), so northern
+                // GetUpperHalfSign is +1 for mid angles from 180 to 360 (upper half), so northern
                 // columns move down and southern ones move up. Rows are spaced at 105% of the row
                 // height.
-                startingPos.Y = startingPos.Y + GetQuadrant(currentListItem.Angle) * (newSize.Height * 1.05f);
+                startingPos.Y = startingPos.Y + GetUpperHalfSign(currentListItem.Angle) * (newSize.Height * 1.05f);
                 linecount++;
             }
         }
@@ -1091,7 +1089,7 @@ namespace Dundas.Extensions
             p.Dispose();
             #endregion StyleStuff
             #region Set label position
-            SizeF labelSize = GetDataPointMarkerSize(graph, dataPoint);
+            SizeF labelSize = MeasureExternalLabel(graph, dataPoint);
             // The label centre moves a further half a label size outward along the same ray, so
             // the centred text clears the tick end.
             float xlabel = Xcenter + (float)((lineLength + minraxis + labelSize.Width * 0.5f) * cosAngle);
@@ -1105,26 +1103,26 @@ namespace Dundas.Extensions
         /// Leader from the slice edge, out along the radius by the radial offset, then sideways by
         /// the horizontal offset toward the label. The label is aligned away from the pie.
         /// </summary>
-        private static void DrawLabelStyleShape(Chart chartReference, ChartGraphics graph, CommonElements common, RectangleF piePos, RectangleF chartRect, Series currentSeries, int currentPoint, float startAngle, float pointAngle)
+        private static void DrawLabelStyleShape(Chart chartReference, ChartGraphics graph, CommonElements common, RectangleF piePos, RectangleF chartRectangle, Series currentSeries, int currentPoint, float startAngle, float pointAngle)
         {
             #region StyleStuff
             float minraxis = piePos.Width * 0.5f;
             float middleAngle = startAngle + pointAngle * 0.5f;
-            float quadrant = GetCos(middleAngle);
-            var currentPoint2 = currentSeries.Points[currentPoint];
+            float direction = GetCos(middleAngle);
+            var dataPoint = currentSeries.Points[currentPoint];
             // The optional per-point offset in pixels is added only to the bend point; the tick
             // start stays on the slice edge.
-            float labelPositionX = GetSeriesPiePlusStartX(currentPoint2);
-            float labelPositionY = GetSeriesPiePlusStartY(currentPoint2);
+            float labelPositionX = GetLabelOffsetX(dataPoint);
+            float labelPositionY = GetLabelOffsetY(dataPoint);
             float Xcenter = piePos.X + piePos.Width * 0.5f;
             float Ycenter = piePos.Y + piePos.Height * 0.5f;
             double radialangle = GetRadians(middleAngle);
-            // Each offset is in units of 5% of the pie's shorter side and defaults to 1. Example:
-            // 2 on a 300 px pie gives 30 px.
-            var extLabelXOffset = (currentPoint2[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒱᓘᓛᓒᓣᓘᓗᓝᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")] == null) ? 1f : Convert.ToSingle(currentPoint2[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒱᓘᓛᓒᓣᓘᓗᓝᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")], CultureInfo.CurrentCulture);
-            var extLabelYOffset = (currentPoint2[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒻᓊᓍᓒᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")] == null) ? 1f : Convert.ToSingle(currentPoint2[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒻᓊᓍᓒᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")], CultureInfo.CurrentCulture);
-            var labelOffsetX = extLabelXOffset * Math.Min(chartRect.Width, chartRect.Height) * 0.05f;
-            var labelOffsetY = extLabelYOffset * Math.Min(chartRect.Width, chartRect.Height) * 0.05f;
+            // Each offset is in units of 5% of the plot's shorter side and defaults to 1. Example:
+            // 2 on a 300 px side gives 30 px.
+            var extLabelXOffset = (dataPoint[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒱᓘᓛᓒᓣᓘᓗᓝᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")] == null) ? 1f : Convert.ToSingle(dataPoint[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒱᓘᓛᓒᓣᓘᓗᓝᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")], CultureInfo.CurrentCulture);
+            var extLabelYOffset = (dataPoint[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒻᓊᓍᓒᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")] == null) ? 1f : Convert.ToSingle(dataPoint[StringDecoder.Decode("ᒵᓊᓋᓎᓕᓜᒻᓊᓍᓒᓊᓕᒵᓒᓗᓎᒼᓒᓣᓎ")], CultureInfo.CurrentCulture);
+            var labelOffsetX = extLabelXOffset * Math.Min(chartRectangle.Width, chartRectangle.Height) * 0.05f;
+            var labelOffsetY = extLabelYOffset * Math.Min(chartRectangle.Width, chartRectangle.Height) * 0.05f;
             var cosAngle = Math.Cos(radialangle);
             var sinAngle = Math.Sin(radialangle);
             float xstart = Xcenter + (float)(minraxis * cosAngle);
@@ -1133,13 +1131,13 @@ namespace Dundas.Extensions
             float xmiddle = labelPositionX + Xcenter + (float)((labelOffsetY + minraxis) * cosAngle);
             float ymiddle = labelPositionY + Ycenter + (float)((labelOffsetY + minraxis) * sinAngle);
             PointF middle = new PointF(xmiddle, ymiddle);
-            float xfinal = xmiddle + quadrant * labelOffsetX;
+            float xfinal = xmiddle + direction * labelOffsetX;
             float yfinal = ymiddle;
 
             PointF final = new PointF(xfinal, yfinal);
-            Color linecolor = GetPointColor(currentPoint2);
+            Color linecolor = GetPointColor(dataPoint);
             Pen p = new Pen(linecolor);
-            if (currentPoint2[StringDecoder.Decode("ᒾᓜᓎᒼᓙᓕᓒᓗᓎᒵᓒᓗᓎ")] != null && currentPoint2[StringDecoder.Decode("ᒾᓜᓎᒼᓙᓕᓒᓗᓎᒵᓒᓗᓎ")] == true.ToString())
+            if (dataPoint[StringDecoder.Decode("ᒾᓜᓎᒼᓙᓕᓒᓗᓎᒵᓒᓗᓎ")] != null && dataPoint[StringDecoder.Decode("ᒾᓜᓎᒼᓙᓕᓒᓗᓎᒵᓒᓗᓎ")] == true.ToString())
             {
                 graph.DrawCurve(p, new PointF[] { start, middle, final }, 0, 2, 0.5f);
             }
@@ -1152,8 +1150,8 @@ namespace Dundas.Extensions
             #endregion StyleStuff
             #region Set label position
             // The arrow is drawn at the slice edge, pointing along the mid angle.
-            DrawString(graph, middleAngle, start, linecolor, currentSeries.Points[currentPoint], chartRect);
-            if (quadrant > 0)
+            DrawArrowHead(graph, middleAngle, start, linecolor, currentSeries.Points[currentPoint], chartRectangle);
+            if (direction > 0)
             {
                 currentSeries.Points[currentPoint][StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")] = StringDecoder.Decode("ᒻᓒᓐᓑᓝ");
             }
@@ -1174,22 +1172,22 @@ namespace Dundas.Extensions
             float Xcenter = piePos.X + piePos.Width * 0.5f;
             float Ycenter = piePos.Y + piePos.Height * 0.5f;
             double radialangle = GetRadians(startAngle + pointAngle * 0.5f);
-            float xpos = GetSeriesPiePlusStartX(currentSeries.Points[currentPoint]) + Xcenter + (float)(minraxis * Math.Cos(radialangle) * 0.5);
-            float ypos = GetSeriesPiePlusStartY(currentSeries.Points[currentPoint]) + Ycenter + (float)(minraxis * Math.Sin(radialangle) * 0.5);
+            float xpos = GetLabelOffsetX(currentSeries.Points[currentPoint]) + Xcenter + (float)(minraxis * Math.Cos(radialangle) * 0.5);
+            float ypos = GetLabelOffsetY(currentSeries.Points[currentPoint]) + Ycenter + (float)(minraxis * Math.Sin(radialangle) * 0.5);
             PointF labelPosition = new PointF(xpos, ypos);
             currentSeries.Points[currentPoint][StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")] = StringDecoder.Decode("ᒬᓎᓗᓝᓎᓛ");
             CustomChartTypeHelper.DrawLabels(chartReference, chartReference.ChartAreas[currentSeries.ChartArea], graph, common, graph.GetRelativePoint(labelPosition), currentSeries.MarkerSize, currentSeries.Points[currentPoint], currentSeries, currentPoint, 0, 0);
         }
         /// <summary>
-        /// Draws an arrow tip at start pointing along middlePosition. Its size is 2.5% of the pie's
+        /// Draws an arrow tip at start pointing along middlePosition. Its size is 2.5% of the plot's
         /// shorter side times an optional multiplier. With the style missing or unrecognised,
         /// margin stays 0 and nothing is drawn.
         /// </summary>
-        private static void DrawString(ChartGraphics graph, float middlePosition, PointF start, Color color, DataPoint point, RectangleF chartRect)
+        private static void DrawArrowHead(ChartGraphics graph, float middlePosition, PointF start, Color color, DataPoint point, RectangleF chartRectangle)
         {
             var labelStyle = point[StringDecoder.Decode("ᒹᓒᓎᒵᓒᓗᓎᒪᓛᓛᓘᓠᒽᓢᓙᓎ")] == null ? StringDecoder.Decode("ᒷᓘᓗᓎ") : point[StringDecoder.Decode("ᒹᓒᓎᒵᓒᓗᓎᒪᓛᓛᓘᓠᒽᓢᓙᓎ")];
             double multiplier = point[StringDecoder.Decode("ᒹᓒᓎᒵᓒᓗᓎᒪᓛᓛᓘᓠᒼᓒᓣᓎ")] == null ? 1.0 : Convert.ToDouble(point[StringDecoder.Decode("ᒹᓒᓎᒵᓒᓗᓎᒪᓛᓛᓘᓠᒼᓒᓣᓎ")], CultureInfo.CurrentCulture);
-            float diameter = Math.Min(chartRect.Width, chartRect.Height) * 0.025f * (float)multiplier;
+            float diameter = Math.Min(chartRectangle.Width, chartRectangle.Height) * 0.025f * (float)multiplier;
             float margin = 0;
             if (labelStyle == StringDecoder.Decode("ᒵᓒᓗᓎᓜ"))
             {
@@ -1295,7 +1293,7 @@ namespace Dundas.Extensions
             brush.Dispose();
             gp.Dispose();
         }
-        private static SizeF GetDataPointMarkerSize(ChartGraphics graph, DataPoint point)
+        private static SizeF MeasureExternalLabel(ChartGraphics graph, DataPoint point)
         {
             return graph.MeasureString(GetExternalLabelString(point), point.Font);
         }
@@ -1303,7 +1301,7 @@ namespace Dundas.Extensions
         /// +1 for angles 180 to 360, the upper half of the screen, otherwise -1. The loop only
         /// brings large angles down; negative angles are not wrapped.
         /// </summary>
-        private static int GetQuadrant(float a)
+        private static int GetUpperHalfSign(float a)
         {
             while (a >= 360)
             {
@@ -1335,7 +1333,7 @@ namespace Dundas.Extensions
         /// GDI+ angles run clockwise with Y down, so 0 to 90 degrees is lower right (Southeast) and
         /// 270 to 360 is upper right (Northeast).
         /// </summary>
-        private static Quadrant GetQuadrant2(float a)
+        private static Quadrant GetQuadrant(float a)
         {
             while (a >= 360)
             {
@@ -1356,15 +1354,15 @@ namespace Dundas.Extensions
             return Quadrant.Northeast;
         }
         /// <summary>
-        /// Offset of half of m along the bisector of a slice starting at a and sweeping l. Example:
-        /// a = 0, l = 90, m = 40 gives about (14.1, 14.1).
+        /// Offset of half of distance along the bisector of a slice starting at startAngle and
+        /// sweeping pointAngle. Example: 0, 90 and 40 give about (14.1, 14.1).
         /// </summary>
-        private static PointF GetExplodeOffset(float a, float l, float m)
+        private static PointF GetExplodeOffset(float startAngle, float pointAngle, float distance)
         {
             PointF result = new PointF();
-            double rad = GetRadians(a + l / 2);
-            var x = (float)(m * Math.Cos(rad) / 2);
-            var y = (float)(m * Math.Sin(rad) / 2);
+            double rad = GetRadians(startAngle + pointAngle / 2);
+            var x = (float)(distance * Math.Cos(rad) / 2);
+            var y = (float)(distance * Math.Sin(rad) / 2);
             result.X = x;
             result.Y = y;
             return result;
@@ -1397,7 +1395,7 @@ namespace Dundas.Extensions
         /// The offset property has the form "x:y", parsed with the current culture. Without a
         /// colon, reading Y fails with an index error.
         /// </summary>
-        private static float GetSeriesPiePlusStartX(DataPoint point)
+        private static float GetLabelOffsetX(DataPoint point)
         {
             if (point[StringDecoder.Decode("ᒹᓒᓎᒵᓊᓋᓎᓕᒸᓏᓏᓜᓎᓝ")] == null)
             {
@@ -1406,7 +1404,7 @@ namespace Dundas.Extensions
             string[] words = point[StringDecoder.Decode("ᒹᓒᓎᒵᓊᓋᓎᓕᒸᓏᓏᓜᓎᓝ")].Split(':');
             return Convert.ToSingle(words[0], CultureInfo.CurrentCulture);
         }
-        private static float GetSeriesPiePlusStartY(DataPoint point)
+        private static float GetLabelOffsetY(DataPoint point)
         {
             if (point[StringDecoder.Decode("ᒹᓒᓎᒵᓊᓋᓎᓕᒸᓏᓏᓜᓎᓝ")] == null)
             {
@@ -1494,7 +1492,7 @@ namespace Dundas.Extensions
         /// Records the slice-edge point at the mid angle for the side column layout; nothing is
         /// drawn here.
         /// </summary>
-        private void DrawMarkerImage(RectangleF piePos, int dataPointIndex, float startAngle, float pointAngle)
+        private void AddSideLabelAnchor(RectangleF piePos, int dataPointIndex, float startAngle, float pointAngle)
         {
             float r = piePos.Width * 0.5f;
             float middlePos = startAngle + pointAngle * 0.5f;
@@ -1508,9 +1506,9 @@ namespace Dundas.Extensions
             intelligentShapeList.Add(externalLabelItem);
         }
         /// <summary>
-        /// Same anchor as DrawMarkerImage, used by the corner layout; the two lists are shared.
+        /// Same anchor as AddSideLabelAnchor, used by the corner layout; the two lists are shared.
         /// </summary>
-        private void DrawMarkerImage2(RectangleF piePos, int dataPointIndex, float startAngle, float pointAngle)
+        private void AddCornerLabelAnchor(RectangleF piePos, int dataPointIndex, float startAngle, float pointAngle)
         {
             float r = piePos.Width * 0.5f;
             float middlePos = startAngle + pointAngle * 0.5f;
@@ -1532,7 +1530,7 @@ namespace Dundas.Extensions
             List<ExternalLabelItem> list = new List<ExternalLabelItem>();
             for (int i = 0; i < intelligentShapeList.Count; i++)
             {
-                if (GetQuadrant2(intelligentShapeList[i].Angle) == q)
+                if (GetQuadrant(intelligentShapeList[i].Angle) == q)
                 {
                     list.Add(intelligentShapeList[i]);
                 }
