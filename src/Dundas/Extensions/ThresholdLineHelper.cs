@@ -225,17 +225,17 @@ namespace Dundas.Extensions
 			// Check if the axis are currently zoomed in/out by 
 			// the user. If so, clip out any part of the series 
 			// that is outside the chart area.
-			bool _topScrolled = false;
+			bool axesZoomed = false;
 
 			// Clipping is set only when either primary axis is zoomed, and it is reset at the end
 			// under the same flag; both calls must stay paired.
 			if ( !area.AxisX.View.IsZoomed && !area.AxisY.View.IsZoomed )
 			{
-				_topScrolled = false;
+				axesZoomed = false;
 			}
 			else
 			{
-				_topScrolled = true;
+				axesZoomed = true;
 				// The clip must be set before any drawing; it is removed only at the end of the
 				// method, so an exception part-way through leaves it set.
 				graph.SetClip( plottingArea );
@@ -365,7 +365,7 @@ namespace Dundas.Extensions
 			}
 
 			// If the axes were zoomed, we need to turn off the clip
-			if ( _topScrolled )
+			if ( axesZoomed )
 			{
 				graph.ResetClip();
 			}
@@ -459,15 +459,15 @@ namespace Dundas.Extensions
 			// Check if the axis are currently zoomed in/out by 
 			// the user. If so, clip out any part of the series 
 			// that is outside the chart area.
-			bool _topScrolled = false;
+			bool axesZoomed = false;
 
 			if ( !area.AxisX.View.IsZoomed && !area.AxisY.View.IsZoomed )
 			{
-				_topScrolled = false;
+				axesZoomed = false;
 			}
 			else
 			{
-				_topScrolled = true;
+				axesZoomed = true;
 				graph.SetClip( plottingArea );
 			}
 
@@ -594,7 +594,7 @@ namespace Dundas.Extensions
 			}
 
 			// If the axes were zoomed, we need to turn off the clip
-			if ( _topScrolled )
+			if ( axesZoomed )
 			{
 				graph.ResetClip();
 			}
@@ -651,15 +651,15 @@ namespace Dundas.Extensions
 			// Check if the axis are currently zoomed in/out by 
 			// the user. If so, clip out any part of the series 
 			// that is outside the chart area.
-			bool _topScrolled = false;
+			bool axesZoomed = false;
 
 			if ( !area.AxisX.View.IsZoomed && !area.AxisY.View.IsZoomed )
 			{
-				_topScrolled = false;
+				axesZoomed = false;
 			}
 			else
 			{
-				_topScrolled = true;
+				axesZoomed = true;
 				graph.SetClip( plottingArea );
 			}
 
@@ -737,7 +737,7 @@ namespace Dundas.Extensions
 			}
 
 			// If the axes were zoomed, we need to turn off the clip
-			if ( _topScrolled )
+			if ( axesZoomed )
 			{
 				graph.ResetClip();
 			}
@@ -823,15 +823,15 @@ namespace Dundas.Extensions
 			// Check if the axis are currently zoomed in/out by 
 			// the user. If so, clip out any part of the series 
 			// that is outside the chart area.
-			bool _topScrolled = false;
+			bool axesZoomed = false;
 
 			if ( !area.AxisX.View.IsZoomed && !area.AxisY.View.IsZoomed )
 			{
-				_topScrolled = false;
+				axesZoomed = false;
 			}
 			else
 			{
-				_topScrolled = true;
+				axesZoomed = true;
 				graph.SetClip( plottingArea );
 			}
 
@@ -904,7 +904,7 @@ namespace Dundas.Extensions
 			}
 
 			// If the axes were zoomed, we need to turn off the clip
-			if ( _topScrolled )
+			if ( axesZoomed )
 			{
 				graph.ResetClip();
 			}
