@@ -291,20 +291,20 @@ namespace Dundas.Extensions
 				{
 					// Only reached when exactly one end is above the threshold, so the two pixel Y
 					// values differ and the interpolation never divides by zero.
-					PointF halfwayPoint = FindHalfwayPoint( point1, point2, thresholdPixel );
+					PointF intersectionPoint = FindThresholdIntersection( point1, point2, thresholdPixel );
 
 					if ( series.Points[index].YValues[0] > yThreshold )
 					{
 						if ( overlayLocation == ThresholdOverlayLocation.Above )
 						{
-							DrawLine( graph, overlayStyle, point1, halfwayPoint );
+							DrawLine( graph, overlayStyle, point1, intersectionPoint );
 						}
 					}
 					else
 					{
 						if ( overlayLocation == ThresholdOverlayLocation.Below )
 						{
-							DrawLine( graph, overlayStyle, point1, halfwayPoint );
+							DrawLine( graph, overlayStyle, point1, intersectionPoint );
 						}
 					}
 
@@ -312,14 +312,14 @@ namespace Dundas.Extensions
 					{
 						if ( overlayLocation == ThresholdOverlayLocation.Above )
 						{
-							DrawLine( graph, overlayStyle, halfwayPoint, point2 );
+							DrawLine( graph, overlayStyle, intersectionPoint, point2 );
 						}
 					}
 					else
 					{
 						if ( overlayLocation == ThresholdOverlayLocation.Below )
 						{
-							DrawLine( graph, overlayStyle, halfwayPoint, point2 );
+							DrawLine( graph, overlayStyle, intersectionPoint, point2 );
 						}
 					}
 				}
@@ -1030,7 +1030,7 @@ namespace Dundas.Extensions
 		/// <param name="thresholdPixel">Pixel value of the Y-axis at where the Y-axis threshold line is 
 		/// drawn.</param>
 		/// <returns>PointF containing the pixel values of the intersection point.</returns>
-		private static PointF FindHalfwayPoint( PointF first, PointF second, float thresholdPixel )
+		private static PointF FindThresholdIntersection( PointF first, PointF second, float thresholdPixel )
 		{
 			PointF point = new PointF();
 
@@ -1052,7 +1052,7 @@ namespace Dundas.Extensions
 		/// <param name="thresholdPixel">Pixel value of the X-axis at where the X-axis threshold line is 
 		/// drawn.</param>
 		/// <returns>PointF containing the pixel values of the intersection point.</returns>
-		private static PointF VerticalFindHalfwayPoint( PointF first, PointF second, float thresholdPixel )
+		private static PointF FindVerticalThresholdIntersection( PointF first, PointF second, float thresholdPixel )
 		{
 			PointF point = new PointF();
 
@@ -1111,7 +1111,7 @@ namespace Dundas.Extensions
 		private static void DrawThresholdLinesOnLine( ChartGraphics graph, Series series,
 			PointF first, PointF last, float thresholdPixel, ThresholdOverlayLocation overlayLocation, Pen pen )
 		{
-			PointF intersectionPoint = FindHalfwayPoint( first, last, thresholdPixel );
+			PointF intersectionPoint = FindThresholdIntersection( first, last, thresholdPixel );
 
 			// Pixel Y at or under the threshold pixel means the value is at or above the threshold
 			// on screen, which is why <= goes with Above.
@@ -1241,7 +1241,7 @@ namespace Dundas.Extensions
 				}
 				else
 				{
-					PointF intersectionPoint = FindHalfwayPoint( point1, point2, thresholdPixel );
+					PointF intersectionPoint = FindThresholdIntersection( point1, point2, thresholdPixel );
 
 					if ( series.Points[index].YValues[0] <= yThreshold )
 					{
@@ -1385,7 +1385,7 @@ namespace Dundas.Extensions
 				}
 				else
 				{
-					PointF intersectionPoint = FindHalfwayPoint( point1, point2, thresholdPixel );
+					PointF intersectionPoint = FindThresholdIntersection( point1, point2, thresholdPixel );
 
 					if ( series.Points[index].YValues[0] >= yThreshold )
 					{
