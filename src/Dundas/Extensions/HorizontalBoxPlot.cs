@@ -236,7 +236,7 @@ namespace Dundas.Extensions
                         path.AddLine(p1, p2);
 
                         // Create average line
-                        bool showAverage = Convert.ToBoolean(GetValueByName(boxPlotSeries, "ShowAverage", true));
+                        bool showAverage = GetValueByName(boxPlotSeries, "ShowAverage", true);
                         if (showAverage)
                         {
                             p1 = new PointF((float)axisY.ValueToPixelPosition(point.YValues[4]), boxrect.Y);
@@ -249,7 +249,7 @@ namespace Dundas.Extensions
                         }
 
                         // Show/Hide median line
-                        bool showMedian = Convert.ToBoolean(GetValueByName(boxPlotSeries, "ShowMedian", true));
+                        bool showMedian = GetValueByName(boxPlotSeries, "ShowMedian", true);
                         if (showMedian)
                         {
                             p1 = new PointF((float)axisY.ValueToPixelPosition(point.YValues[5]), boxrect.Y);
@@ -289,7 +289,7 @@ namespace Dundas.Extensions
                                             label,
                                             point.Font,
                                             fontBrush,
-                                            new PointF((float)boxrect.X + boxrect.Width + xPixelCorrection, (float)(boxrect.Y + boxrect.Height / 2.0f) - textSize.Height / 2.0f),
+                                            new PointF(boxrect.X + boxrect.Width + xPixelCorrection, boxrect.Y + boxrect.Height / 2.0f - textSize.Height / 2.0f),
                                             pointStringFormat);
                                     }
                                 }
@@ -297,7 +297,7 @@ namespace Dundas.Extensions
                         }
 
                         // Outliers
-                        bool showOutliers = Convert.ToBoolean(GetValueByName(boxPlotSeries, "ShowUnusualValues", false));
+                        bool showOutliers = GetValueByName(boxPlotSeries, "ShowUnusualValues", false);
                         if (showOutliers)
                         {
                             // Y values from index 6 on are the outliers appended by

@@ -473,7 +473,7 @@ namespace Dundas.Extensions
 
 			float thresholdPixel = (float)y.ValueToPixelPosition( yThreshold );
 
-			using ( Pen pen = new Pen( overlayStyle.Color, (float)overlayStyle.Width ) )
+			using ( Pen pen = new Pen( overlayStyle.Color, overlayStyle.Width ) )
 			{
 				if ( overlayStyle.Style == ChartDashStyle.NotSet )
 				{
@@ -1144,7 +1144,7 @@ namespace Dundas.Extensions
 		private static void DrawLine( ChartGraphics graph, LineStyle style, PointF first, PointF second )
 		{
 			// A new pen is created and disposed for every segment.
-			using ( Pen pen = new Pen( style.Color, (float)style.Width ) )
+			using ( Pen pen = new Pen( style.Color, style.Width ) )
 			{
 				if ( style.Style == ChartDashStyle.NotSet )
 				{
