@@ -114,11 +114,11 @@ namespace Dundas.Extensions
                 bool indexed = CheckSeriesIndexed(boxPlotSeries);
 
                 // Calculate box height
-                double xValue = Math.Abs(axisX.ValueToPixelPosition(axisX.Minimum) - axisX.ValueToPixelPosition(axisX.Minimum + axisX.LabelStyle.Interval));
+                double boxHeight = Math.Abs(axisX.ValueToPixelPosition(axisX.Minimum) - axisX.ValueToPixelPosition(axisX.Minimum + axisX.LabelStyle.Interval));
                 // Each category gap is shared by every series in the list, so the per-series
                 // height is the label interval in pixels divided by the series count. Example: a
                 // 60 pixel interval with 3 series gives 20 pixels before BoxWidth is applied.
-                xValue /= arrayBoxPlotSeries.Count;
+                boxHeight /= arrayBoxPlotSeries.Count;
 
                 // Use box width if user specify it. If NaN value, use default BoxWidth.
                 double boxWidthInPixel = GetValueByName(boxPlotSeries, "BoxWidthInPixel", Double.NaN);
@@ -133,13 +133,13 @@ namespace Dundas.Extensions
                         throw new ArgumentOutOfRangeException("BoxWidth attribute must be specified as a value between 0.0 and 2.0.");
                     }
 
-                    xValue *= boxWidth;
+                    boxHeight *= boxWidth;
                 }
                 else
                 {
                     // A pixel width replaces the computed height outright, so it ignores the
                     // series count and the label interval.
-                    xValue = boxWidthInPixel;
+                    boxHeight = boxWidthInPixel;
                 }
 
                 foreach (DataPoint point in boxPlotSeries.Points)
@@ -150,14 +150,14 @@ namespace Dundas.Extensions
                     RectangleF boxrect = new RectangleF();
                     // Boxes for one category are laid side by side along the X axis: the group of
                     // all series is centred on pos and series n takes the n-th slot of height
-                    // xValue. Example: 3 series, xValue 10, pos at pixel 200 gives tops at 185,
-                    // 195 and 205.
-                    boxrect.Y = (float)Math.Floor(axisX.ValueToPixelPosition(pos) - (xValue * arrayBoxPlotSeries.Count) / 2.0 + (seriesIdx * xValue));
+                    // boxHeight. Example: 3 series, boxHeight 10, pos at pixel 200 gives tops at
+                    // 185, 195 and 205.
+                    boxrect.Y = (float)Math.Floor(axisX.ValueToPixelPosition(pos) - (boxHeight * arrayBoxPlotSeries.Count) / 2.0 + (seriesIdx * boxHeight));
                     // Horizontal layout puts the value axis across: YValues[2] and [3] are the box
                     // ends and [0] and [1] are the whisker ends, matching the order
                     // CalculateDataPoint writes.
                     boxrect.X = (float)Math.Floor(axisY.ValueToPixelPosition(point.YValues[2]));
-                    boxrect.Height = (float)xValue;
+                    boxrect.Height = (float)boxHeight;
                     // Width is negative if YValues[3] maps left of YValues[2], as on a reversed
                     // axis.
                     boxrect.Width = (float)(axisY.ValueToPixelPosition(point.YValues[3]) - axisY.ValueToPixelPosition(point.YValues[2]));
@@ -180,9 +180,9 @@ namespace Dundas.Extensions
                         // Calculate box back
                         if (point.BackHatchStyle != ChartHatchStyle.None)
                         {
-                            using (Brush selectionBrush = graph.GetHatchBrush(point.BackHatchStyle, point.Color, point.BackGradientEndColor))
+                            using (Brush hatchBrush = graph.GetHatchBrush(point.BackHatchStyle, point.Color, point.BackGradientEndColor))
                             {
-                                graph.FillRectangle(selectionBrush, boxrect);
+                                graph.FillRectangle(hatchBrush, boxrect);
                             }
                         }		
                         else if (point.BackGradientType != GradientType.None)
@@ -307,13 +307,13 @@ namespace Dundas.Extensions
                             {
                                 if (!Double.IsNaN(point.YValues[i]))
                                 {
-                                    PointF tmpPoint = PointF.Empty;
+                                    PointF markerPosition = PointF.Empty;
                                     // Outlier markers sit on the category centre pos, not on this
                                     // series' slot, so with several series they line up in the
                                     // middle of the group.
-                                    tmpPoint.Y = (float)Math.Floor(axisX.ValueToPixelPosition(pos));
-                                    tmpPoint.X = (float)Math.Floor(axisY.ValueToPixelPosition(point.YValues[i]));
-                                    CustomChartTypeHelper.DrawPointMarkerAbs(graph, boxPlotSeries, point, tmpPoint);
+                                    markerPosition.Y = (float)Math.Floor(axisX.ValueToPixelPosition(pos));
+                                    markerPosition.X = (float)Math.Floor(axisY.ValueToPixelPosition(point.YValues[i]));
+                                    CustomChartTypeHelper.DrawPointMarkerAbs(graph, boxPlotSeries, point, markerPosition);
                                 }
                             }
                         }
@@ -564,13 +564,13 @@ namespace Dundas.Extensions
 
                     if (outliers.Count > 0)
                     {
-                        double[] newDb = new double[dataPoint.YValues.Length + outliers.Count];
-                        dataPoint.YValues.CopyTo(newDb, 0);
+                        double[] yValuesWithOutliers = new double[dataPoint.YValues.Length + outliers.Count];
+                        dataPoint.YValues.CopyTo(yValuesWithOutliers, 0);
                         for (int i = 0; i < outliers.Count; i++)
                         {
-                            newDb[i + dataPoint.YValues.Length] = outliers[i];
+                            yValuesWithOutliers[i + dataPoint.YValues.Length] = outliers[i];
                         }
-                        dataPoint.YValues = newDb;
+                        dataPoint.YValues = yValuesWithOutliers;
                     }
 
                     #endregion
