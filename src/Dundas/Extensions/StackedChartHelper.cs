@@ -116,58 +116,58 @@ namespace Dundas.Extensions
 		{
 			// Working series whose points carry their original index in the "X" attribute, so the
 			// sorted order can be mapped back to the real series.
-			Series s = new Series();
+			Series sortedSeries = new Series();
 
 			int j = 0;
 
 			//Create a Series with sum y-values
-			foreach (DataPoint s2 in chartObj.Series[0].Points)
+			foreach (DataPoint dummyPoint in chartObj.Series[0].Points)
 			{
 				// Assumes every series has at least as many points as the first series, otherwise
 				// indexing fails.
-				s.Points.AddXY(j, 0);
-				s.Points[s.Points.Count - 1]["X"] = j.ToString();
+				sortedSeries.Points.AddXY(j, 0);
+				sortedSeries.Points[sortedSeries.Points.Count - 1]["X"] = j.ToString();
 				j++;
 			}
 			//Adds the y-values of the different series to the newly created series
-			foreach (Series s2 in chartObj.Series)
+			foreach (Series s in chartObj.Series)
 			{
 				int i = 0;
-				foreach (DataPoint dp in s2.Points)
+				foreach (DataPoint dp in s.Points)
 				{
-					s.Points[i].YValues[0] += dp.YValues[0];
+					sortedSeries.Points[i].YValues[0] += dp.YValues[0];
 					i++;
 				}
 				i = 0;
 			}
 			//Sorting the created series
-			chartObj.DataManipulator.Sort(order, s);
+			chartObj.DataManipulator.Sort(order, sortedSeries);
 
 			//Order the real series according to the sorted series
 			//Create an array containing the correct indices
-			int[] origIDs = new int[s.Points.Count];
-			for (int i = 0; i < s.Points.Count; i++)
+			int[] origIDs = new int[sortedSeries.Points.Count];
+			for (int i = 0; i < sortedSeries.Points.Count; i++)
 			{
 				// origIDs[k] is the original index of the point now at position k; for totals {5,
 				// 9, 2} sorted descending this gives {1, 0, 2}.
-				origIDs[i] = Convert.ToInt32(s.Points[i]["X"]);
+				origIDs[i] = Convert.ToInt32(sortedSeries.Points[i]["X"]);
 			}
 			//Order the real series according to the array containing the correct indices
-			foreach (Series s3 in chartObj.Series)
+			foreach (Series s in chartObj.Series)
 			{
-				double[] yvalues = new double[s3.Points.Count];
-				String[] axislabel = new String[s3.Points.Count];
-				for (int j2 = 0; j2 < s3.Points.Count; j2++)
+				double[] yvalues = new double[s.Points.Count];
+				String[] axislabel = new String[s.Points.Count];
+				for (int k = 0; k < s.Points.Count; k++)
 				{
 					// Values are copied into buffers first because writing in place would
 					// overwrite points still to be read.
-					yvalues[j2] = s3.Points[origIDs[j2]].YValues[0];
-					axislabel[j2] = s3.Points[origIDs[j2]].AxisLabel;
+					yvalues[k] = s.Points[origIDs[k]].YValues[0];
+					axislabel[k] = s.Points[origIDs[k]].AxisLabel;
 				}
-				for (int j2 = 0; j2 < s3.Points.Count; j2++)
+				for (int k = 0; k < s.Points.Count; k++)
 				{
-					s3.Points[j2].YValues[0] = yvalues[j2];
-					s3.Points[j2].AxisLabel = axislabel[j2];
+					s.Points[k].YValues[0] = yvalues[k];
+					s.Points[k].AxisLabel = axislabel[k];
 				}
 			}
 		}
@@ -376,15 +376,15 @@ namespace Dundas.Extensions
 			{
 				double[] yvalues = new double[s.Points.Count];
 				String[] axislabel = new String[s.Points.Count];
-				for (int j2 = 0; j2 < s.Points.Count; j2++)
+				for (int k = 0; k < s.Points.Count; k++)
 				{
-					yvalues[j2] = s.Points[origIDs[j2]].YValues[0];
-					axislabel[j2] = s.Points[origIDs[j2]].AxisLabel;
+					yvalues[k] = s.Points[origIDs[k]].YValues[0];
+					axislabel[k] = s.Points[origIDs[k]].AxisLabel;
 				}
-				for (int j2 = 0; j2 < s.Points.Count; j2++)
+				for (int k = 0; k < s.Points.Count; k++)
 				{
-					s.Points[j2].YValues[0] = yvalues[j2];
-					s.Points[j2].AxisLabel = axislabel[j2];
+					s.Points[k].YValues[0] = yvalues[k];
+					s.Points[k].AxisLabel = axislabel[k];
 				}
 			}
 
