@@ -405,19 +405,19 @@ namespace Dundas.Extensions
 		{
 			// Sum of all Y values over all series; the Pareto percentages are shares of this
 			// total.
-			double top = 0f;
+			double total = 0;
 
 			//Calculate the total sum of the points
 			foreach (Series s in chartObj.Series)
 			{
 				foreach (DataPoint dp in s.Points)
 				{
-					top += dp.YValues[0];
+					total += dp.YValues[0];
 				}
 			}
 
 			//Changing the yAxis to a fixed scale
-			chartObj.ChartAreas[0].AxisY2.Maximum = top;
+			chartObj.ChartAreas[0].AxisY2.Maximum = total;
 
 			// Creating secondary Y axis pareto line
 			//The secondary Y axis shows the values in percentage
@@ -441,7 +441,7 @@ namespace Dundas.Extensions
 			{
 				// Running share in percent; for totals {6, 3, 1} this gives 60, 90, 100. A total
 				// of zero gives NaN values.
-				yValue += dp.YValues[0] / top * 100;
+				yValue += dp.YValues[0] / total * 100;
 				pareto.Points.Add(Math.Round(yValue, 2));
 			}
 
