@@ -87,15 +87,13 @@ namespace Dundas.Extensions
             if (xArea == null || yArea == null || xArea != yArea)
                 throw new ArgumentException(StringDecoder.Decode("ᒬᓘᓞᓕᓍᒉᓗᓘᓝᒉᓏᓒᓗᓍᒉᓊᓡᓎᓜᒉᓒᓗᒉᓝᓑᓎᒉᓌᓑᓊᓛᓝ"));
 
-            Dundas.Charting.WinControl.ChartArea area1 = xArea;
-
             #region Find Series in ChartArea
 
             Dundas.Charting.WinControl.Series ser = null;
             // The first enabled series in the area sets the number of spokes and the label order.
             foreach (Dundas.Charting.WinControl.Series s in chart.Series)
             {
-                if (chart.ChartAreas[s.ChartArea].Equals(area1) && s.Enabled)
+                if (chart.ChartAreas[s.ChartArea].Equals(xArea) && s.Enabled)
                 {
                     ser = s;
                     break;

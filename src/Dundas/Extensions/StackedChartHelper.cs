@@ -34,10 +34,9 @@ namespace Dundas.Extensions
 		/// <param name="chartObj"></param>
 		public static void CreatePareto(Chart chartObj)
 		{
-			Series sortedSeries = new Series();
 			// CreateSumSeries also reorders every chart series in place, so callers see the bars
 			// sorted from largest to smallest total.
-			sortedSeries = CreateSumSeries(chartObj);
+			Series sortedSeries = CreateSumSeries(chartObj);
 
 			Series pareto = CreateParetoSeries(chartObj, sortedSeries);
 			chartObj.Series.Add(pareto);
@@ -50,10 +49,8 @@ namespace Dundas.Extensions
 		/// <param name="top"></param>
 		public static void CreatePareto(Chart chartObj, int top)
 		{
-			Series sortedSeries = new Series();
-
 			//Sort the created series
-			sortedSeries = CreateSumSeries(chartObj);
+			Series sortedSeries = CreateSumSeries(chartObj);
 			
 			//Remove all data points after the specified number
 			RemovePoints(chartObj, top);
@@ -445,7 +442,7 @@ namespace Dundas.Extensions
 				pareto.Points.Add(Math.Round(yValue, 2));
 			}
 
-			pareto.Name = "Pareto"; ;
+			pareto.Name = "Pareto";
 			pareto.MarkerStyle = MarkerStyle.Circle;
 			pareto.MarkerColor = Color.Black;
 			pareto.LabelFormat = "###.#";
