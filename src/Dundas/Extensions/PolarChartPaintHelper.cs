@@ -57,13 +57,13 @@ namespace Dundas.Extensions
             if (yAxis == null)
                 throw new ArgumentNullException(StringDecoder.Decode("ᓢᒪᓡᓒᓜ"));
 
-            PointF realPointInAbs = GetAbsoluteCenterPoint(xAxis, yAxis);
+            PointF realCenterPointInAbs = GetAbsoluteCenterPoint(xAxis, yAxis);
             // The arc's diameter is twice the pixel distance of yValue from the Y minimum, so it
             // is the radius of the point.
             float sizeInAbs = (float)Math.Abs(yAxis.ValueToPixelPosition(yValue) - yAxis.ValueToPixelPosition(yAxis.Minimum)) * 2;
             // At the Y minimum the radius is 0: the point is the centre.
             if (sizeInAbs == 0)
-                return realPointInAbs;
+                return realCenterPointInAbs;
             using (GraphicsPath gPath = new GraphicsPath())
             {
                 // The full circle is split evenly over the X range; a range of 0 to 360 gives one
@@ -73,7 +73,7 @@ namespace Dundas.Extensions
                 // right; the first point of a one-degree arc is the point at that angle.
                 float newAngle = (float)(xValue * degreeStep + xAxis.Crossing) - 90;
 
-                gPath.AddArc(realPointInAbs.X - sizeInAbs / 2, realPointInAbs.Y - sizeInAbs / 2, sizeInAbs, sizeInAbs, newAngle, 1);
+                gPath.AddArc(realCenterPointInAbs.X - sizeInAbs / 2, realCenterPointInAbs.Y - sizeInAbs / 2, sizeInAbs, sizeInAbs, newAngle, 1);
                 return gPath.PathPoints[0];
             }
         }
