@@ -149,7 +149,7 @@ namespace Dundas.Extensions
 			for (int i = 0; i < seriesList[0].Points.Count; i++)
 			{
 				double sum = 0;
-				int vaildValuesCount = 0;
+				int validValuesCount = 0;
 
 				for (int z = 0; z < seriesList.Count; z++)
 				{
@@ -171,7 +171,7 @@ namespace Dundas.Extensions
 					else
 					{
 						sum += originalPoint.YValues[0];
-						vaildValuesCount++;
+						validValuesCount++;
 					}
 
 					//Add data point to the original series
@@ -180,7 +180,7 @@ namespace Dundas.Extensions
 
 				// A period with no valid values gets mean 0, and its mean points are marked empty
 				// below.
-				double yMeanValue = (vaildValuesCount == 0 ? 0 : (sum / vaildValuesCount));
+				double yMeanValue = (validValuesCount == 0 ? 0 : (sum / validValuesCount));
 
 				//Add mean series points
 				for (int z = 0; z < seriesList.Count; z++)
@@ -190,7 +190,7 @@ namespace Dundas.Extensions
 					DataPoint point = new DataPoint(xValue, yMeanValue);
 					
 					//Make it transparent if all values are emty
-					if (vaildValuesCount == 0)
+					if (validValuesCount == 0)
 					{
 						point.Empty = true;
 						point.Color = Color.Transparent;
@@ -258,7 +258,7 @@ namespace Dundas.Extensions
 				DateTime startTime = new DateTime(1900, 1, 1);
 				double dayDivider = (float)1 / (seriesList.Count + 1);
 
-				double monthDivider = double.NaN;
+				double currentPeriodX = double.NaN;
 				DateTime oleTime = DateTime.Now;
 				for (int i = 0; i < cycleSeries.Points.Count; i++)
 				{
@@ -267,7 +267,7 @@ namespace Dundas.Extensions
 					if (cycleSeries.Points.Count > seriesList.Count + 1)
 					{
 						//Reacalculate divider based on the first empty point
-						if (cycleSeries.Points[i].XValue != monthDivider)
+						if (cycleSeries.Points[i].XValue != currentPeriodX)
 						{
 							//Calculate number of days in the month
 							DateTime currentTime = startTime.AddMonths((int)cycleSeries.Points[i].XValue);
@@ -278,7 +278,7 @@ namespace Dundas.Extensions
 							// Centres the points of the period on the start of its month.
 							oleTime = startTime.AddMonths((int)cycleSeries.Points[i].XValue - 1).AddDays((-dayDivider * (seriesList.Count) / 2) + dayDivider / 2);
 
-							monthDivider = cycleSeries.Points[i].XValue;
+							currentPeriodX = cycleSeries.Points[i].XValue;
 						}
 
 					}
@@ -334,32 +334,32 @@ namespace Dundas.Extensions
 					}
 				}
 
-				double divider2 = (float)1 / (seriesList.Count + 1);
-				double xValue2 = cycleSeries.Points[0].XValue;
-				double monthDivider = double.NaN;
+				double dayDivider = (float)1 / (seriesList.Count + 1);
+				double oleXValue = cycleSeries.Points[0].XValue;
+				double currentPeriodX = double.NaN;
 
 				for (int i = 0; i < cycleSeries.Points.Count; i++)
 				{
 					if (cycleSeries.Points.Count > seriesList.Count + 1)
 					{
 						//Reacalculate divider based on the first empty point
-						if (cycleSeries.Points[i].XValue != monthDivider)
+						if (cycleSeries.Points[i].XValue != currentPeriodX)
 						{
 							// The step uses the gap between the first two periods for every month,
 							// taken before any point has moved, so periods are assumed to be evenly spaced.
-							if (double.IsNaN(monthDivider))
+							if (double.IsNaN(currentPeriodX))
 							{
-								divider2 = (cycleSeries.Points[seriesList.Count + 1].XValue - cycleSeries.Points[0].XValue) / (seriesList.Count + 1);
+								dayDivider = (cycleSeries.Points[seriesList.Count + 1].XValue - cycleSeries.Points[0].XValue) / (seriesList.Count + 1);
 							}
-							xValue2 = cycleSeries.Points[i].XValue - (((seriesList.Count + 1) / 2f) * divider2 - divider2);
+							oleXValue = cycleSeries.Points[i].XValue - (((seriesList.Count + 1) / 2f) * dayDivider - dayDivider);
 
-							monthDivider = cycleSeries.Points[i].XValue;
+							currentPeriodX = cycleSeries.Points[i].XValue;
 						}
 					}
 
-					cycleSeries.Points[i].XValue = xValue2;
-					cycleMeanSeries.Points[i].XValue = xValue2;
-					xValue2 += divider2;
+					cycleSeries.Points[i].XValue = oleXValue;
+					cycleMeanSeries.Points[i].XValue = oleXValue;
+					oleXValue += dayDivider;
 				}
 			}
 		}
