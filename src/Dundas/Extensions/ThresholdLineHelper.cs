@@ -437,19 +437,19 @@ namespace Dundas.Extensions
 			}
 
 			// Determine the tension value
-			float _tension = 0.5f;
+			float tension = 0.5f;
 
 			if ( series.IsAttributeSet( "Tension" ) )
 			{
 				// The custom "Tension" attribute overrides the 0.5 default; a value that cannot be
 				// read as a number throws here.
-				_tension = (float)Convert.ToDouble( series["Tension"] );
+				tension = (float)Convert.ToDouble( series["Tension"] );
 			}
 
 			// Build the flattened curve of the series
 			GraphicsPath path = new GraphicsPath();
 			// AddCurve needs at least two points; a series with fewer points fails here.
-			path.AddCurve( points.ToArray(), _tension );
+			path.AddCurve( points.ToArray(), tension );
 			// Flattening turns the curve into line segments so each vertex can be tested against
 			// the threshold pixel.
 			path.Flatten();
