@@ -34,10 +34,9 @@ namespace Dundas.Extensions
 		/// <param name="chartObj"></param>
 		public static void CreatePareto(Chart chartObj)
 		{
-			Series sortedSeries = new Series();
 			// CreateSumSeries also reorders every chart series in place, so callers see the bars
 			// sorted from largest to smallest total.
-			sortedSeries = CreateSumSeries(chartObj);
+			Series sortedSeries = CreateSumSeries(chartObj);
 
 			Series pareto = CreateParetoSeries(chartObj, sortedSeries);
 			chartObj.Series.Add(pareto);
@@ -50,10 +49,8 @@ namespace Dundas.Extensions
 		/// <param name="top"></param>
 		public static void CreatePareto(Chart chartObj, int top)
 		{
-			Series sortedSeries = new Series();
-
 			//Sort the created series
-			sortedSeries = CreateSumSeries(chartObj);
+			Series sortedSeries = CreateSumSeries(chartObj);
 			
 			//Remove all data points after the specified number
 			RemovePoints(chartObj, top);
@@ -116,58 +113,58 @@ namespace Dundas.Extensions
 		{
 			// Working series whose points carry their original index in the "X" attribute, so the
 			// sorted order can be mapped back to the real series.
-			Series s = new Series();
+			Series sortedSeries = new Series();
 
 			int j = 0;
 
 			//Create a Series with sum y-values
-			foreach (DataPoint s2 in chartObj.Series[0].Points)
+			foreach (DataPoint dummyPoint in chartObj.Series[0].Points)
 			{
 				// Assumes every series has at least as many points as the first series, otherwise
 				// indexing fails.
-				s.Points.AddXY(j, 0);
-				s.Points[s.Points.Count - 1]["X"] = j.ToString();
+				sortedSeries.Points.AddXY(j, 0);
+				sortedSeries.Points[sortedSeries.Points.Count - 1]["X"] = j.ToString();
 				j++;
 			}
 			//Adds the y-values of the different series to the newly created series
-			foreach (Series s2 in chartObj.Series)
+			foreach (Series s in chartObj.Series)
 			{
 				int i = 0;
-				foreach (DataPoint dp in s2.Points)
+				foreach (DataPoint dp in s.Points)
 				{
-					s.Points[i].YValues[0] += dp.YValues[0];
+					sortedSeries.Points[i].YValues[0] += dp.YValues[0];
 					i++;
 				}
 				i = 0;
 			}
 			//Sorting the created series
-			chartObj.DataManipulator.Sort(order, s);
+			chartObj.DataManipulator.Sort(order, sortedSeries);
 
 			//Order the real series according to the sorted series
 			//Create an array containing the correct indices
-			int[] origIDs = new int[s.Points.Count];
-			for (int i = 0; i < s.Points.Count; i++)
+			int[] origIDs = new int[sortedSeries.Points.Count];
+			for (int i = 0; i < sortedSeries.Points.Count; i++)
 			{
 				// origIDs[k] is the original index of the point now at position k; for totals {5,
 				// 9, 2} sorted descending this gives {1, 0, 2}.
-				origIDs[i] = Convert.ToInt32(s.Points[i]["X"]);
+				origIDs[i] = Convert.ToInt32(sortedSeries.Points[i]["X"]);
 			}
 			//Order the real series according to the array containing the correct indices
-			foreach (Series s3 in chartObj.Series)
+			foreach (Series s in chartObj.Series)
 			{
-				double[] yvalues = new double[s3.Points.Count];
-				String[] axislabel = new String[s3.Points.Count];
-				for (int j2 = 0; j2 < s3.Points.Count; j2++)
+				double[] yvalues = new double[s.Points.Count];
+				String[] axislabel = new String[s.Points.Count];
+				for (int k = 0; k < s.Points.Count; k++)
 				{
 					// Values are copied into buffers first because writing in place would
 					// overwrite points still to be read.
-					yvalues[j2] = s3.Points[origIDs[j2]].YValues[0];
-					axislabel[j2] = s3.Points[origIDs[j2]].AxisLabel;
+					yvalues[k] = s.Points[origIDs[k]].YValues[0];
+					axislabel[k] = s.Points[origIDs[k]].AxisLabel;
 				}
-				for (int j2 = 0; j2 < s3.Points.Count; j2++)
+				for (int k = 0; k < s.Points.Count; k++)
 				{
-					s3.Points[j2].YValues[0] = yvalues[j2];
-					s3.Points[j2].AxisLabel = axislabel[j2];
+					s.Points[k].YValues[0] = yvalues[k];
+					s.Points[k].AxisLabel = axislabel[k];
 				}
 			}
 		}
@@ -376,15 +373,15 @@ namespace Dundas.Extensions
 			{
 				double[] yvalues = new double[s.Points.Count];
 				String[] axislabel = new String[s.Points.Count];
-				for (int j2 = 0; j2 < s.Points.Count; j2++)
+				for (int k = 0; k < s.Points.Count; k++)
 				{
-					yvalues[j2] = s.Points[origIDs[j2]].YValues[0];
-					axislabel[j2] = s.Points[origIDs[j2]].AxisLabel;
+					yvalues[k] = s.Points[origIDs[k]].YValues[0];
+					axislabel[k] = s.Points[origIDs[k]].AxisLabel;
 				}
-				for (int j2 = 0; j2 < s.Points.Count; j2++)
+				for (int k = 0; k < s.Points.Count; k++)
 				{
-					s.Points[j2].YValues[0] = yvalues[j2];
-					s.Points[j2].AxisLabel = axislabel[j2];
+					s.Points[k].YValues[0] = yvalues[k];
+					s.Points[k].AxisLabel = axislabel[k];
 				}
 			}
 
@@ -405,19 +402,19 @@ namespace Dundas.Extensions
 		{
 			// Sum of all Y values over all series; the Pareto percentages are shares of this
 			// total.
-			double top = 0f;
+			double total = 0;
 
 			//Calculate the total sum of the points
 			foreach (Series s in chartObj.Series)
 			{
 				foreach (DataPoint dp in s.Points)
 				{
-					top += dp.YValues[0];
+					total += dp.YValues[0];
 				}
 			}
 
 			//Changing the yAxis to a fixed scale
-			chartObj.ChartAreas[0].AxisY2.Maximum = top;
+			chartObj.ChartAreas[0].AxisY2.Maximum = total;
 
 			// Creating secondary Y axis pareto line
 			//The secondary Y axis shows the values in percentage
@@ -441,11 +438,11 @@ namespace Dundas.Extensions
 			{
 				// Running share in percent; for totals {6, 3, 1} this gives 60, 90, 100. A total
 				// of zero gives NaN values.
-				yValue += dp.YValues[0] / top * 100;
+				yValue += dp.YValues[0] / total * 100;
 				pareto.Points.Add(Math.Round(yValue, 2));
 			}
 
-			pareto.Name = "Pareto"; ;
+			pareto.Name = "Pareto";
 			pareto.MarkerStyle = MarkerStyle.Circle;
 			pareto.MarkerColor = Color.Black;
 			pareto.LabelFormat = "###.#";

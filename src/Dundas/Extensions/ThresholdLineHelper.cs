@@ -225,17 +225,17 @@ namespace Dundas.Extensions
 			// Check if the axis are currently zoomed in/out by 
 			// the user. If so, clip out any part of the series 
 			// that is outside the chart area.
-			bool _topScrolled = false;
+			bool axesZoomed = false;
 
 			// Clipping is set only when either primary axis is zoomed, and it is reset at the end
 			// under the same flag; both calls must stay paired.
 			if ( !area.AxisX.View.IsZoomed && !area.AxisY.View.IsZoomed )
 			{
-				_topScrolled = false;
+				axesZoomed = false;
 			}
 			else
 			{
-				_topScrolled = true;
+				axesZoomed = true;
 				// The clip must be set before any drawing; it is removed only at the end of the
 				// method, so an exception part-way through leaves it set.
 				graph.SetClip( plottingArea );
@@ -291,20 +291,20 @@ namespace Dundas.Extensions
 				{
 					// Only reached when exactly one end is above the threshold, so the two pixel Y
 					// values differ and the interpolation never divides by zero.
-					PointF halfwayPoint = FindHalfwayPoint( point1, point2, thresholdPixel );
+					PointF intersectionPoint = FindThresholdIntersection( point1, point2, thresholdPixel );
 
 					if ( series.Points[index].YValues[0] > yThreshold )
 					{
 						if ( overlayLocation == ThresholdOverlayLocation.Above )
 						{
-							DrawLine( graph, overlayStyle, point1, halfwayPoint );
+							DrawLine( graph, overlayStyle, point1, intersectionPoint );
 						}
 					}
 					else
 					{
 						if ( overlayLocation == ThresholdOverlayLocation.Below )
 						{
-							DrawLine( graph, overlayStyle, point1, halfwayPoint );
+							DrawLine( graph, overlayStyle, point1, intersectionPoint );
 						}
 					}
 
@@ -312,14 +312,14 @@ namespace Dundas.Extensions
 					{
 						if ( overlayLocation == ThresholdOverlayLocation.Above )
 						{
-							DrawLine( graph, overlayStyle, halfwayPoint, point2 );
+							DrawLine( graph, overlayStyle, intersectionPoint, point2 );
 						}
 					}
 					else
 					{
 						if ( overlayLocation == ThresholdOverlayLocation.Below )
 						{
-							DrawLine( graph, overlayStyle, halfwayPoint, point2 );
+							DrawLine( graph, overlayStyle, intersectionPoint, point2 );
 						}
 					}
 				}
@@ -365,7 +365,7 @@ namespace Dundas.Extensions
 			}
 
 			// If the axes were zoomed, we need to turn off the clip
-			if ( _topScrolled )
+			if ( axesZoomed )
 			{
 				graph.ResetClip();
 			}
@@ -437,19 +437,19 @@ namespace Dundas.Extensions
 			}
 
 			// Determine the tension value
-			float _tension = 0.5f;
+			float tension = 0.5f;
 
 			if ( series.IsAttributeSet( "Tension" ) )
 			{
 				// The custom "Tension" attribute overrides the 0.5 default; a value that cannot be
 				// read as a number throws here.
-				_tension = (float)Convert.ToDouble( series["Tension"] );
+				tension = (float)Convert.ToDouble( series["Tension"] );
 			}
 
 			// Build the flattened curve of the series
 			GraphicsPath path = new GraphicsPath();
 			// AddCurve needs at least two points; a series with fewer points fails here.
-			path.AddCurve( points.ToArray(), _tension );
+			path.AddCurve( points.ToArray(), tension );
 			// Flattening turns the curve into line segments so each vertex can be tested against
 			// the threshold pixel.
 			path.Flatten();
@@ -459,21 +459,21 @@ namespace Dundas.Extensions
 			// Check if the axis are currently zoomed in/out by 
 			// the user. If so, clip out any part of the series 
 			// that is outside the chart area.
-			bool _topScrolled = false;
+			bool axesZoomed = false;
 
 			if ( !area.AxisX.View.IsZoomed && !area.AxisY.View.IsZoomed )
 			{
-				_topScrolled = false;
+				axesZoomed = false;
 			}
 			else
 			{
-				_topScrolled = true;
+				axesZoomed = true;
 				graph.SetClip( plottingArea );
 			}
 
 			float thresholdPixel = (float)y.ValueToPixelPosition( yThreshold );
 
-			using ( Pen pen = new Pen( overlayStyle.Color, (float)overlayStyle.Width ) )
+			using ( Pen pen = new Pen( overlayStyle.Color, overlayStyle.Width ) )
 			{
 				if ( overlayStyle.Style == ChartDashStyle.NotSet )
 				{
@@ -594,7 +594,7 @@ namespace Dundas.Extensions
 			}
 
 			// If the axes were zoomed, we need to turn off the clip
-			if ( _topScrolled )
+			if ( axesZoomed )
 			{
 				graph.ResetClip();
 			}
@@ -651,15 +651,15 @@ namespace Dundas.Extensions
 			// Check if the axis are currently zoomed in/out by 
 			// the user. If so, clip out any part of the series 
 			// that is outside the chart area.
-			bool _topScrolled = false;
+			bool axesZoomed = false;
 
 			if ( !area.AxisX.View.IsZoomed && !area.AxisY.View.IsZoomed )
 			{
-				_topScrolled = false;
+				axesZoomed = false;
 			}
 			else
 			{
-				_topScrolled = true;
+				axesZoomed = true;
 				graph.SetClip( plottingArea );
 			}
 
@@ -737,7 +737,7 @@ namespace Dundas.Extensions
 			}
 
 			// If the axes were zoomed, we need to turn off the clip
-			if ( _topScrolled )
+			if ( axesZoomed )
 			{
 				graph.ResetClip();
 			}
@@ -823,15 +823,15 @@ namespace Dundas.Extensions
 			// Check if the axis are currently zoomed in/out by 
 			// the user. If so, clip out any part of the series 
 			// that is outside the chart area.
-			bool _topScrolled = false;
+			bool axesZoomed = false;
 
 			if ( !area.AxisX.View.IsZoomed && !area.AxisY.View.IsZoomed )
 			{
-				_topScrolled = false;
+				axesZoomed = false;
 			}
 			else
 			{
-				_topScrolled = true;
+				axesZoomed = true;
 				graph.SetClip( plottingArea );
 			}
 
@@ -904,7 +904,7 @@ namespace Dundas.Extensions
 			}
 
 			// If the axes were zoomed, we need to turn off the clip
-			if ( _topScrolled )
+			if ( axesZoomed )
 			{
 				graph.ResetClip();
 			}
@@ -1030,7 +1030,7 @@ namespace Dundas.Extensions
 		/// <param name="thresholdPixel">Pixel value of the Y-axis at where the Y-axis threshold line is 
 		/// drawn.</param>
 		/// <returns>PointF containing the pixel values of the intersection point.</returns>
-		private static PointF FindHalfwayPoint( PointF first, PointF second, float thresholdPixel )
+		private static PointF FindThresholdIntersection( PointF first, PointF second, float thresholdPixel )
 		{
 			PointF point = new PointF();
 
@@ -1052,7 +1052,7 @@ namespace Dundas.Extensions
 		/// <param name="thresholdPixel">Pixel value of the X-axis at where the X-axis threshold line is 
 		/// drawn.</param>
 		/// <returns>PointF containing the pixel values of the intersection point.</returns>
-		private static PointF VerticalFindHalfwayPoint( PointF first, PointF second, float thresholdPixel )
+		private static PointF FindVerticalThresholdIntersection( PointF first, PointF second, float thresholdPixel )
 		{
 			PointF point = new PointF();
 
@@ -1111,7 +1111,7 @@ namespace Dundas.Extensions
 		private static void DrawThresholdLinesOnLine( ChartGraphics graph, Series series,
 			PointF first, PointF last, float thresholdPixel, ThresholdOverlayLocation overlayLocation, Pen pen )
 		{
-			PointF intersectionPoint = FindHalfwayPoint( first, last, thresholdPixel );
+			PointF intersectionPoint = FindThresholdIntersection( first, last, thresholdPixel );
 
 			// Pixel Y at or under the threshold pixel means the value is at or above the threshold
 			// on screen, which is why <= goes with Above.
@@ -1144,7 +1144,7 @@ namespace Dundas.Extensions
 		private static void DrawLine( ChartGraphics graph, LineStyle style, PointF first, PointF second )
 		{
 			// A new pen is created and disposed for every segment.
-			using ( Pen pen = new Pen( style.Color, (float)style.Width ) )
+			using ( Pen pen = new Pen( style.Color, style.Width ) )
 			{
 				if ( style.Style == ChartDashStyle.NotSet )
 				{
@@ -1241,7 +1241,7 @@ namespace Dundas.Extensions
 				}
 				else
 				{
-					PointF intersectionPoint = FindHalfwayPoint( point1, point2, thresholdPixel );
+					PointF intersectionPoint = FindThresholdIntersection( point1, point2, thresholdPixel );
 
 					if ( series.Points[index].YValues[0] <= yThreshold )
 					{
@@ -1385,7 +1385,7 @@ namespace Dundas.Extensions
 				}
 				else
 				{
-					PointF intersectionPoint = FindHalfwayPoint( point1, point2, thresholdPixel );
+					PointF intersectionPoint = FindThresholdIntersection( point1, point2, thresholdPixel );
 
 					if ( series.Points[index].YValues[0] >= yThreshold )
 					{
