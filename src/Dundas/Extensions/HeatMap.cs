@@ -544,11 +544,11 @@ namespace Dundas.Extensions
         /// <param name="hasTopLabel"></param>
         private static void DrawBottomSeriesLabel(ChartGraphics graph, Series series, ref RectangleF bounds, ref SizeF size, bool hasTopLabel)
         {
-            string whereLabels = series[StringDecoder.Decode("ᒯᓛᓘᓖᒽᓎᓡᓝ")];
+            string minLabel = series[StringDecoder.Decode("ᒯᓛᓘᓖᒽᓎᓡᓝ")];
             string maxLabel = series[StringDecoder.Decode("ᒽᓘᒽᓎᓡᓝ")];
-            whereLabels = Dundas.Charting.Utilities.CustomChartTypeHelper.ReplaceKeywords(series, whereLabels);
+            minLabel = Dundas.Charting.Utilities.CustomChartTypeHelper.ReplaceKeywords(series, minLabel);
             maxLabel = Dundas.Charting.Utilities.CustomChartTypeHelper.ReplaceKeywords(series, maxLabel);
-            SizeF whereSize = graph.MeasureString(whereLabels, series.Font);
+            SizeF minSize = graph.MeasureString(minLabel, series.Font);
             SizeF maxSize = graph.MeasureString(maxLabel, series.Font);
 
             int padding = Convert.ToInt32(series[StringDecoder.Decode("ᒶᓊᓛᓐᓒᓗ")]);
@@ -558,9 +558,9 @@ namespace Dundas.Extensions
             // when one is shown. For example, bounds width 300, name 60, min label 40, max label
             // 40 and padding 5 give a strip 300 - 60 - 10 - 40 - 40 = 150 wide.
             if (hasTopLabel)
-                sectionBounds = new RectangleF(bounds.X + size.Width + padding + whereSize.Width, bounds.Y - size.Height, bounds.Width - size.Width - (padding * 2) - whereSize.Width - maxSize.Width, size.Height);
+                sectionBounds = new RectangleF(bounds.X + size.Width + padding + minSize.Width, bounds.Y - size.Height, bounds.Width - size.Width - (padding * 2) - minSize.Width - maxSize.Width, size.Height);
             else
-                sectionBounds = new RectangleF(bounds.X + whereSize.Width + padding, bounds.Y - size.Height, bounds.Width - whereSize.Width - maxSize.Width - (padding * 2), size.Height);
+                sectionBounds = new RectangleF(bounds.X + minSize.Width + padding, bounds.Y - size.Height, bounds.Width - minSize.Width - maxSize.Width - (padding * 2), size.Height);
 
 
             Pen border = new Pen(series.LabelBorderColor, series.LabelBorderWidth);
@@ -581,16 +581,16 @@ namespace Dundas.Extensions
 
             //determine the bounds of the labels
             RectangleF maxBounds;
-            RectangleF whereBounds;
+            RectangleF minBounds;
             if (hasTopLabel)
             {
-                whereBounds = new RectangleF(bounds.X + size.Width, bounds.Y - size.Height, whereSize.Width + padding, whereSize.Height);
+                minBounds = new RectangleF(bounds.X + size.Width, bounds.Y - size.Height, minSize.Width + padding, minSize.Height);
                 maxBounds = new RectangleF(bounds.X + bounds.Width - maxSize.Width, bounds.Y - size.Height, maxSize.Width + padding, maxSize.Height);
 
             }
             else
             {
-                whereBounds = new RectangleF(bounds.X, bounds.Y - size.Height, whereSize.Width + padding, whereSize.Height);
+                minBounds = new RectangleF(bounds.X, bounds.Y - size.Height, minSize.Width + padding, minSize.Height);
                 maxBounds = new RectangleF(bounds.X + bounds.Width - maxSize.Width, bounds.Y - size.Height, maxSize.Width + padding, maxSize.Height);
             }
 
@@ -598,20 +598,20 @@ namespace Dundas.Extensions
             graph.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
 
             //enlarge the fill color parts
-            graph.FillRectangle(eBrush, new RectangleF(whereBounds.X + (padding / 2), whereBounds.Y, whereBounds.Width - (padding / 2), whereBounds.Height)); //draw the background of the label
+            graph.FillRectangle(eBrush, new RectangleF(minBounds.X + (padding / 2), minBounds.Y, minBounds.Width - (padding / 2), minBounds.Height)); //draw the background of the label
             // The max label background is shifted left by the padding so it meets the strip.
             graph.FillRectangle(eBrush, new RectangleF(maxBounds.X - padding, maxBounds.Y, maxBounds.Width, maxBounds.Height)); //draw the background of the label
 
 
             //time to add the borders back in
-            graph.DrawRectangle(border, whereBounds.X + (padding / 2), whereBounds.Y, whereBounds.Width - (padding / 2), whereBounds.Height); //draw the background of the label
+            graph.DrawRectangle(border, minBounds.X + (padding / 2), minBounds.Y, minBounds.Width - (padding / 2), minBounds.Height); //draw the background of the label
             graph.DrawRectangle(border, maxBounds.X - padding, maxBounds.Y, maxBounds.Width, maxBounds.Height); //draw the background of the label
 
 
-            //draw the where label, adjust position for look
+            //draw the min label, adjust position for look
             if (hasTopLabel)
-                whereBounds.X = whereBounds.X + padding / 2;
-            graph.DrawString(whereLabels, series.Font, sBrush, whereBounds, StringFormat.GenericDefault);//draw the text label 
+                minBounds.X = minBounds.X + padding / 2;
+            graph.DrawString(minLabel, series.Font, sBrush, minBounds, StringFormat.GenericDefault);//draw the text label 
 
             //draw the max value, kinda regardless of situation
             graph.DrawString(maxLabel, series.Font, sBrush, maxBounds, StringFormat.GenericDefault);//draw the text label 
@@ -720,7 +720,7 @@ namespace Dundas.Extensions
             //wordwrap attributes
             bool wordWrap = Convert.ToBoolean(series[StringDecoder.Decode("ᒽᓛᓞᓗᓌᓊᓝᓎᒵᓊᓋᓎᓕᓜ")]); //wordwrap u?
             // Maximum number of characters kept on each label line when wrapping is on.
-            int wdwdw = Convert.ToInt32(series[StringDecoder.Decode("ᒶᓊᓡᒬᓑᓊᓛᓊᓌᓝᓎᓛᓜ")]);
+            int maxLineLength = Convert.ToInt32(series[StringDecoder.Decode("ᒶᓊᓡᒬᓑᓊᓛᓊᓌᓝᓎᓛᓜ")]);
 
             string overrideText = "";
 
@@ -740,7 +740,7 @@ namespace Dundas.Extensions
             Color oldBorderColor = series.LabelBorderColor; //store label border color
 
             Font origFont = point.Font; //save font temporarily
-            string origerLabel = point.Label;
+            string origPointLabel = point.Label;
             int origFontAngle = point.FontAngle; //save existing font angle
 
             //handle character-wrap place holder
@@ -749,16 +749,16 @@ namespace Dundas.Extensions
                 // Each line longer than the limit is cut and given a trailing "...". For example,
                 // with a limit of 10, "abcdefghijklm" becomes "abcdefghij...". Rebuilding the text
                 // adds a newline after every line, including the last.
-                string[] ve = overrideText.Split('\n');
-                for (int h = 0; h < ve.Length; h++)
+                string[] lines = overrideText.Split('\n');
+                for (int h = 0; h < lines.Length; h++)
                 {
-                    if (ve[h].Length > wdwdw)
+                    if (lines[h].Length > maxLineLength)
                     {
-                        ve[h] = ve[h].Substring(0, wdwdw) + "...";
+                        lines[h] = lines[h].Substring(0, maxLineLength) + "...";
                     }
                 }
                 overrideText = "";
-                foreach (string s in ve)
+                foreach (string s in lines)
                     overrideText = overrideText + s + "\n";
             }
 
@@ -817,7 +817,7 @@ namespace Dundas.Extensions
             if (point.Font != origFont)
                 point.Font.Dispose(); //the shrunk font was made for this label alone
             point.Font = origFont;
-            point.Label = origerLabel;
+            point.Label = origPointLabel;
             point.FontAngle = origFontAngle;
         }
 
