@@ -310,12 +310,12 @@ namespace Dundas.Extensions
 
 
                     //paint and render the hotspots as needed
-                    float[] relativeRect; //used for the hotspots
-                    GetRelativeRectangle(graph, rect, out relativeRect);
+                    float[] hotspotCoords; //used for the hotspots
+                    GetPointsFromRectangle(graph, rect, out hotspotCoords);
                     GraphicsPath hotspotPath = new GraphicsPath();
                     hotspotPath.AddRectangle(rect);
                     Dundas.Charting.Utilities.CustomChartTypeHelper.AddHotRegion(common.HotRegionsList, graph,
-                       hotspotPath, false, relativeRect, point, series.Name, pointIndex);
+                       hotspotPath, false, hotspotCoords, point, series.Name, pointIndex);
 
                     Color borderColor;
                     if (point.BorderColor == Color.Empty)
@@ -843,13 +843,13 @@ namespace Dundas.Extensions
         /// The array order is X, Y, bottom and right. The hot region call at 284 receives the
         /// values in this order.
         /// </summary>
-        private void GetRelativeRectangle(ChartGraphics graph, RectangleF rectangle, out float[] relativeRect)
+        private void GetPointsFromRectangle(ChartGraphics graph, RectangleF rectangle, out float[] hotspotCoords)
         {
-            relativeRect = new float[4];
-            relativeRect[0] = rectangle.X;
-            relativeRect[1] = rectangle.Y;
-            relativeRect[2] = rectangle.Y + rectangle.Height;
-            relativeRect[3] = rectangle.X + rectangle.Width;
+            hotspotCoords = new float[4];
+            hotspotCoords[0] = rectangle.X;
+            hotspotCoords[1] = rectangle.Y;
+            hotspotCoords[2] = rectangle.Y + rectangle.Height;
+            hotspotCoords[3] = rectangle.X + rectangle.Width;
         }
 
         /// <summary>
