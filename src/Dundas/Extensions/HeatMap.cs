@@ -350,7 +350,7 @@ namespace Dundas.Extensions
 
                     // Chart and GDI+ dash styles are mapped by enum name. NotSet has no GDI+
                     // equivalent, so in that case the pen keeps its default solid style.
-                    string borderStyle = System.Enum.GetName(typeof(ChartDashStyle), ((ChartDashStyle)(point.BorderStyle == series.BorderStyle ? series.BorderStyle : point.BorderStyle)));
+                    string borderStyle = System.Enum.GetName(typeof(ChartDashStyle), point.BorderStyle == series.BorderStyle ? series.BorderStyle : point.BorderStyle);
                     if (borderStyle != "NotSet")
                         borderPen.DashStyle = (DashStyle)System.Enum.Parse(typeof(DashStyle), borderStyle);
 
@@ -411,7 +411,7 @@ namespace Dundas.Extensions
                 {
                     Pen borderPen = new Pen(point.BorderColor, point.BorderWidth); //pen for the borders
 
-                    string borderStyle = System.Enum.GetName(typeof(ChartDashStyle), ((ChartDashStyle)(point.BorderStyle == series.BorderStyle ? series.BorderStyle : point.BorderStyle)));
+                    string borderStyle = System.Enum.GetName(typeof(ChartDashStyle), point.BorderStyle == series.BorderStyle ? series.BorderStyle : point.BorderStyle);
                     if (borderStyle != "NotSet")
                         borderPen.DashStyle = (DashStyle)System.Enum.Parse(typeof(DashStyle), borderStyle);
 
@@ -474,7 +474,7 @@ namespace Dundas.Extensions
                 g = Convert.ToInt32(mc[0].Groups[3].Value);
                 b = Convert.ToInt32(mc[0].Groups[4].Value);
                 // When the series has no gradient end color, red is used as the far end of the
-                // color range. The same rule applies at 427 and in the legend strip.
+                // color range. The same rule applies in the else branch and in the legend strip.
                 engine.GetColors(series.Color, series.BackGradientEndColor == Color.Empty ? Color.Red : series.BackGradientEndColor, Color.FromArgb(a, r, g, b), Convert.ToDouble(series[StringDecoder.Decode("ᒼᓌᓊᓕᓎᒶᓒᓗ")]), Convert.ToDouble(series[StringDecoder.Decode("ᒼᓌᓊᓕᓎᒶᓊᓡ")])); //pass and get the colors
             }
             else
@@ -566,7 +566,6 @@ namespace Dundas.Extensions
             Pen border = new Pen(series.LabelBorderColor, series.LabelBorderWidth);
             SolidBrush sBrush = new SolidBrush(series.FontColor);
             SolidBrush eBrush = new SolidBrush(series.LabelBackColor);
-            Pen cBorder = new Pen(series.LabelBorderColor, series.LabelBorderWidth);
 
             string toBorderStyle = System.Enum.GetName(typeof(ChartDashStyle), series.LabelBorderStyle);
             if (toBorderStyle != "NotSet")
@@ -621,7 +620,6 @@ namespace Dundas.Extensions
             gBrush.Dispose();
             sBrush.Dispose();
             eBrush.Dispose();
-            cBorder.Dispose();
         }
 
         /// <summary>
@@ -840,7 +838,7 @@ namespace Dundas.Extensions
         }
 
         /// <summary>
-        /// The array order is X, Y, bottom and right. The hot region call at 284 receives the
+        /// The array order is X, Y, bottom and right. The hot region call in PaintInternal receives the
         /// values in this order.
         /// </summary>
         private void GetPointsFromRectangle(ChartGraphics graph, RectangleF rectangle, out float[] hotspotCoords)
@@ -888,7 +886,7 @@ namespace Dundas.Extensions
 
             if (color.GetBrightness() < .15)
                 return color;
-            int avgColorInt = (int)(color.R + color.G + color.B) / 3; //determine the average of all the rgb values of the current color
+            int avgColorInt = (color.R + color.G + color.B) / 3; //determine the average of all the rgb values of the current color
             int red;
             int green;
             int blue;
