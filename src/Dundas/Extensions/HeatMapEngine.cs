@@ -84,16 +84,16 @@ namespace Dundas.Extensions
             {
                 if (p.YValues[0] > 0)
                 {
-                    DataPoint p1 = new DataPoint(m_secondSeries);
-                    p1.YValues[0] = p.YValues[0];
+                    DataPoint copy = new DataPoint(m_secondSeries);
+                    copy.YValues[0] = p.YValues[0];
                     if (p.YValues.Length > 1)
                     {
-                        p1.YValues[1] = p.YValues[1];
+                        copy.YValues[1] = p.YValues[1];
                     }
-                    p1.AxisLabel = p.AxisLabel;
+                    copy.AxisLabel = p.AxisLabel;
 
-                    m_secondSeries.Points.Add(p1);
-                    m_baseSeries.Points.Add(p1);
+                    m_secondSeries.Points.Add(copy);
+                    m_baseSeries.Points.Add(copy);
                 }
                 // Only add points with value YValues[0] above zero to lookup tables. This sort of simple fix, 
                 // is a lot harder with the current engine layout its fair to say... but a simple fix is none the less implemented.
@@ -166,14 +166,14 @@ namespace Dundas.Extensions
             }
 
             // Highest rank, one less than the number of distinct secondary values
-            int count = -1;
+            int maxRank = -1;
             // NaN never equals any value, so the first point always starts a new rank.
             double lastValue = double.NaN;
             foreach (DataPoint p in m_baseSeries.Points)
             {
                 if (!p.YValues[1].Equals(lastValue))
                 {
-                    count++;
+                    maxRank++;
                 }
                 lastValue = p.YValues[1];
             }
@@ -181,18 +181,18 @@ namespace Dundas.Extensions
             lastValue = double.NaN;
             int rank = -1;
             int pointIndex = -1;
-            foreach (DataPoint p1 in m_baseSeries.Points)
+            foreach (DataPoint p in m_baseSeries.Points)
             {
-                if (!p1.YValues[1].Equals(lastValue))
+                if (!p.YValues[1].Equals(lastValue))
                 {
                     rank++;
                 }
                 pointIndex++;
-                lastValue = p1.YValues[1];
+                lastValue = p.YValues[1];
                 // Rank over the highest rank spreads points across the gradient: with 3 distinct
                 // values the ranks 0, 1 and 2 map to 0, 0.5 and 1. With a single distinct value
                 // this is 0/0, which gives NaN and is forced to the start colour.
-                double iPercent = (float)rank / (float)count;
+                double iPercent = (float)rank / (float)maxRank;
                 if (double.IsNaN(iPercent))
                 {
                     iPercent = 0;
@@ -415,7 +415,7 @@ namespace Dundas.Extensions
             }
 
             // Layout the current line
-            float currY = 0;
+            float offset = 0;
             // Each point gets a slice proportional to its share of the range sum; the offset grows
             // by each slice, so the slices tile the rectangle without gaps.
             for (int i = from; i <= to; i++) 
@@ -428,17 +428,17 @@ namespace Dundas.Extensions
                 // Calculate current rectangle
                 if (drawHorizontal) 
                 {
-                    area.Y = freeRect.Y + currY;
+                    area.Y = freeRect.Y + offset;
                     area.Height = freeRect.Height * scale;
                     roundUp(ref area);
-                    currY += area.Height;
+                    offset += area.Height;
                 } 
                 else 
                 {
-                    area.X = freeRect.X + currY;
+                    area.X = freeRect.X + offset;
                     area.Width = freeRect.Width * scale;
                     roundUp(ref area);
-                    currY += area.Width;
+                    offset += area.Width;
                 }
 
                 // Store the Rectangle
@@ -492,8 +492,8 @@ namespace Dundas.Extensions
             // Maps each current position to the tag written in the constructor.
             for (int i = 0; i < this.m_baseSeries.Points.Count; i++)
             {
-                int IndexLabel = Convert.ToInt32( m_baseSeries.Points[i]["DATA_INDEX"]);
-                this.m_IndexLookup.Add(i, IndexLabel);
+                int indexLabel = Convert.ToInt32( m_baseSeries.Points[i]["DATA_INDEX"]);
+                this.m_IndexLookup.Add(i, indexLabel);
             }
         }
 
