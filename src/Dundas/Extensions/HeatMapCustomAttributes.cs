@@ -71,9 +71,8 @@ namespace Dundas.Extensions
             {
                 // Enum.Parse is case-sensitive here. Values written by the setter always
                 // round-trip, because they come from value.ToString().
-                HeatMapLayoutStyle _layout = (HeatMapLayoutStyle)Enum.Parse(typeof(HeatMapLayoutStyle),
+                return (HeatMapLayoutStyle)Enum.Parse(typeof(HeatMapLayoutStyle),
                     selectedSeries[ "LayoutStyle" ]);
-                return _layout;
             }
             set
             {

@@ -109,8 +109,7 @@ namespace Dundas.Extensions
                     return LabelAlignment.Center;
                 // Enum.Parse is case-sensitive and throws on any name that is not in
                 // LabelAlignment, so stored text must match a member name exactly.
-                LabelAlignment lStyle = (LabelAlignment)System.Enum.Parse(typeof(LabelAlignment), _SelectedSeries[StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")]);
-                return lStyle;
+                return (LabelAlignment)System.Enum.Parse(typeof(LabelAlignment), _SelectedSeries[StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")]);
             }
             set
             {
@@ -196,8 +195,7 @@ namespace Dundas.Extensions
                 // text must be an exact ChartDashStyle name, or the parse throws.
                 if (_SelectedSeries[StringDecoder.Decode("ᒼᓙᓎᓌᓒᓊᓕᒬᓎᓕᓕᒵᓒᓗᓎᒽᓢᓙᓎ")] == null || _SelectedSeries[StringDecoder.Decode("ᒼᓙᓎᓌᓒᓊᓕᒬᓎᓕᓕᒵᓒᓗᓎᒽᓢᓙᓎ")] == StringDecoder.Decode("ᒪᓞᓝᓘ"))
                     return ChartDashStyle.Solid;
-                ChartDashStyle lType = (ChartDashStyle)System.Enum.Parse(typeof(ChartDashStyle), _SelectedSeries[StringDecoder.Decode("ᒼᓙᓎᓌᓒᓊᓕᒬᓎᓕᓕᒵᓒᓗᓎᒽᓢᓙᓎ")]);
-                return lType;
+                return (ChartDashStyle)System.Enum.Parse(typeof(ChartDashStyle), _SelectedSeries[StringDecoder.Decode("ᒼᓙᓎᓌᓒᓊᓕᒬᓎᓕᓕᒵᓒᓗᓎᒽᓢᓙᓎ")]);
             }
             set
             {
@@ -338,8 +336,7 @@ namespace Dundas.Extensions
                 // to the series.
                 if (_SelectedSeries[StringDecoder.Decode("ᒬᓎᓕᓕᒽᓢᓙᓎ")] == null)
                     return CellStyle.SparkLine;
-                CellStyle style = (CellStyle)System.Enum.Parse(typeof(CellStyle), _SelectedSeries[StringDecoder.Decode("ᒬᓎᓕᓕᒽᓢᓙᓎ")]);
-                return style;
+                return (CellStyle)System.Enum.Parse(typeof(CellStyle), _SelectedSeries[StringDecoder.Decode("ᒬᓎᓕᓕᒽᓢᓙᓎ")]);
             }
             set
             {
@@ -814,8 +811,7 @@ namespace Dundas.Extensions
                 // gives Center.
                 if (_SelectedSeries[StringDecoder.Decode("ᒽᓒᓝᓕᓎᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")] == null || _SelectedSeries[StringDecoder.Decode("ᒽᓒᓝᓕᓎᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")] == StringDecoder.Decode("ᒪᓞᓝᓘ"))
                     return LabelAlignment.Center;
-                LabelAlignment lStyle = (LabelAlignment)System.Enum.Parse(typeof(LabelAlignment), _SelectedSeries[StringDecoder.Decode("ᒽᓒᓝᓕᓎᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")]);
-                return lStyle;
+                return (LabelAlignment)System.Enum.Parse(typeof(LabelAlignment), _SelectedSeries[StringDecoder.Decode("ᒽᓒᓝᓕᓎᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")]);
             }
             set
             {
