@@ -157,7 +157,7 @@ namespace Dundas.Extensions
                 if (_SelectedSeries[StringDecoder.Decode("ᒼᓙᓎᓌᓒᓊᓕᒬᓎᓕᓕᒬᓘᓕᓘᓛ")] == null)
                     _SelectedSeries[StringDecoder.Decode("ᒼᓙᓎᓌᓒᓊᓕᒬᓎᓕᓕᒬᓘᓕᓘᓛ")] = (StringDecoder.Decode("ᒛᒞᒞᒕᒉᒙᒕᒉᒙᒕᒉᒙ"));
 
-                int aa, bb, cc, dd;
+                int a, r, g, b;
                 Regex expr;
                 // The pattern has four capture groups, taken in order as alpha, red, green and
                 // blue. If the stored text does not match, mc[0] throws. If a number is outside 0
@@ -165,11 +165,11 @@ namespace Dundas.Extensions
                 expr = new Regex(StringDecoder.Decode("ᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒ"));
                 MatchCollection mc = expr.Matches(_SelectedSeries[StringDecoder.Decode("ᒼᓙᓎᓌᓒᓊᓕᒬᓎᓕᓕᒬᓘᓕᓘᓛ")]);
                 // Only the first match is used; any text after it is ignored.
-                aa = Convert.ToInt32(mc[0].Groups[1].Value);
-                bb = Convert.ToInt32(mc[0].Groups[2].Value);
-                cc = Convert.ToInt32(mc[0].Groups[3].Value);
-                dd = Convert.ToInt32(mc[0].Groups[4].Value);
-                return Color.FromArgb(aa, bb, cc, dd);
+                a = Convert.ToInt32(mc[0].Groups[1].Value);
+                r = Convert.ToInt32(mc[0].Groups[2].Value);
+                g = Convert.ToInt32(mc[0].Groups[3].Value);
+                b = Convert.ToInt32(mc[0].Groups[4].Value);
+                return Color.FromArgb(a, r, g, b);
 
             }
             set
@@ -302,17 +302,17 @@ namespace Dundas.Extensions
                 // the series before parsing it.
                 if (_SelectedSeries[StringDecoder.Decode("ᒷᓘᓛᓖᓊᓕᒫᓊᓗᓍᒬᓘᓕᓘᓛ")] == null)
                     _SelectedSeries[StringDecoder.Decode("ᒷᓘᓛᓖᓊᓕᒫᓊᓗᓍᒬᓘᓕᓘᓛ")] = (StringDecoder.Decode("ᒚᒙᒙᒕᒉᒛᒛᒝᒕᒉᒛᒛᒝᒕᒉᒛᒛᒝ"));
-                int aa, bb, cc, dd;
+                int a, r, g, b;
                 Regex expr;
                 // The parse expects the same four-part text that the setter writes, in the same
                 // alpha, red, green, blue order.
                 expr = new Regex(StringDecoder.Decode("ᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒ"));
                 MatchCollection mc = expr.Matches(_SelectedSeries[StringDecoder.Decode("ᒷᓘᓛᓖᓊᓕᒫᓊᓗᓍᒬᓘᓕᓘᓛ")]);
-                aa = Convert.ToInt32(mc[0].Groups[1].Value);
-                bb = Convert.ToInt32(mc[0].Groups[2].Value);
-                cc = Convert.ToInt32(mc[0].Groups[3].Value);
-                dd = Convert.ToInt32(mc[0].Groups[4].Value);
-                return Color.FromArgb(aa, bb, cc, dd);
+                a = Convert.ToInt32(mc[0].Groups[1].Value);
+                r = Convert.ToInt32(mc[0].Groups[2].Value);
+                g = Convert.ToInt32(mc[0].Groups[3].Value);
+                b = Convert.ToInt32(mc[0].Groups[4].Value);
+                return Color.FromArgb(a, r, g, b);
             }
             set
             {
@@ -381,15 +381,15 @@ namespace Dundas.Extensions
                 // setter runs.
                 if (_SelectedSeries[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒬᓘᓕᓘᓛᒚ")] == null)
                     _SelectedSeries[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒬᓘᓕᓘᓛᒚ")] = (StringDecoder.Decode("ᒛᒞᒞᒕᒉᒚᒜᒟᒕᒉᒚᒟᒡᒕᒉᒚᒟᒙ"));
-                int aa, bb, cc, dd;
+                int a, r, g, b;
                 Regex expr;
                 expr = new Regex(StringDecoder.Decode("ᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒ"));
                 MatchCollection mc = expr.Matches(_SelectedSeries[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒬᓘᓕᓘᓛᒚ")]);
-                aa = Convert.ToInt32(mc[0].Groups[1].Value);
-                bb = Convert.ToInt32(mc[0].Groups[2].Value);
-                cc = Convert.ToInt32(mc[0].Groups[3].Value);
-                dd = Convert.ToInt32(mc[0].Groups[4].Value);
-                return Color.FromArgb(aa, bb, cc, dd);
+                a = Convert.ToInt32(mc[0].Groups[1].Value);
+                r = Convert.ToInt32(mc[0].Groups[2].Value);
+                g = Convert.ToInt32(mc[0].Groups[3].Value);
+                b = Convert.ToInt32(mc[0].Groups[4].Value);
+                return Color.FromArgb(a, r, g, b);
             }
             set
             {
@@ -416,15 +416,15 @@ namespace Dundas.Extensions
                 // changes the series.
                 if (_SelectedSeries[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒬᓘᓕᓘᓛᒛ")] == null)
                     _SelectedSeries[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒬᓘᓕᓘᓛᒛ")] = (StringDecoder.Decode("ᒛᒛᒞᒕᒉᒛᒛᒝᒕᒉᒛᒜᒟᒕᒉᒛᒜᒛ"));
-                int aa, bb, cc, dd;
+                int a, r, g, b;
                 Regex expr;
                 expr = new Regex(StringDecoder.Decode("ᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒ"));
                 MatchCollection mc = expr.Matches(_SelectedSeries[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒬᓘᓕᓘᓛᒛ")]);
-                aa = Convert.ToInt32(mc[0].Groups[1].Value);
-                bb = Convert.ToInt32(mc[0].Groups[2].Value);
-                cc = Convert.ToInt32(mc[0].Groups[3].Value);
-                dd = Convert.ToInt32(mc[0].Groups[4].Value);
-                return Color.FromArgb(aa, bb, cc, dd);
+                a = Convert.ToInt32(mc[0].Groups[1].Value);
+                r = Convert.ToInt32(mc[0].Groups[2].Value);
+                g = Convert.ToInt32(mc[0].Groups[3].Value);
+                b = Convert.ToInt32(mc[0].Groups[4].Value);
+                return Color.FromArgb(a, r, g, b);
             }
             set
             {
@@ -451,15 +451,15 @@ namespace Dundas.Extensions
             {
                 if (_SelectedSeries[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒬᓘᓕᓘᓛᒜ")] == null)
                     _SelectedSeries[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒬᓘᓕᓘᓛᒜ")] = (StringDecoder.Decode("ᒛᒞᒞᒕᒉᒛᒙᒙᒕᒉᒛᒚᒟᒕᒉᒛᒙᒡ"));
-                int aa, bb, cc, dd;
+                int a, r, g, b;
                 Regex expr;
                 expr = new Regex(StringDecoder.Decode("ᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒ"));
                 MatchCollection mc = expr.Matches(_SelectedSeries[StringDecoder.Decode("ᒫᓞᓕᓕᓎᓝᒻᓊᓗᓐᓎᒬᓘᓕᓘᓛᒜ")]);
-                aa = Convert.ToInt32(mc[0].Groups[1].Value);
-                bb = Convert.ToInt32(mc[0].Groups[2].Value);
-                cc = Convert.ToInt32(mc[0].Groups[3].Value);
-                dd = Convert.ToInt32(mc[0].Groups[4].Value);
-                return Color.FromArgb(aa, bb, cc, dd);
+                a = Convert.ToInt32(mc[0].Groups[1].Value);
+                r = Convert.ToInt32(mc[0].Groups[2].Value);
+                g = Convert.ToInt32(mc[0].Groups[3].Value);
+                b = Convert.ToInt32(mc[0].Groups[4].Value);
+                return Color.FromArgb(a, r, g, b);
             }
             set
             {
@@ -635,15 +635,15 @@ namespace Dundas.Extensions
                 // A missing value gets a stored default on the series before it is parsed.
                 if (_SelectedSeries[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒚ")] == null)
                     _SelectedSeries[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒚ")] = (StringDecoder.Decode("ᒛᒞᒞᒕᒉᒛᒚᒡᒕᒉᒛᒝᒠᒕᒉᒛᒚᒢ"));
-                int aa, bb, cc, dd;
+                int a, r, g, b;
                 Regex expr;
                 expr = new Regex(StringDecoder.Decode("ᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒ"));
                 MatchCollection mc = expr.Matches(_SelectedSeries[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒚ")]);
-                aa = Convert.ToInt32(mc[0].Groups[1].Value);
-                bb = Convert.ToInt32(mc[0].Groups[2].Value);
-                cc = Convert.ToInt32(mc[0].Groups[3].Value);
-                dd = Convert.ToInt32(mc[0].Groups[4].Value);
-                return Color.FromArgb(aa, bb, cc, dd);
+                a = Convert.ToInt32(mc[0].Groups[1].Value);
+                r = Convert.ToInt32(mc[0].Groups[2].Value);
+                g = Convert.ToInt32(mc[0].Groups[3].Value);
+                b = Convert.ToInt32(mc[0].Groups[4].Value);
+                return Color.FromArgb(a, r, g, b);
             }
             set
             {
@@ -668,15 +668,15 @@ namespace Dundas.Extensions
             {
                 if (_SelectedSeries[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒛ")] == null)
                     _SelectedSeries[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒛ")] = (StringDecoder.Decode("ᒛᒞᒞᒕᒉᒚᒠᒝᒕᒉᒛᒝᒠᒕᒉᒚᒡᒟ"));
-                int aa, bb, cc, dd;
+                int a, r, g, b;
                 Regex expr;
                 expr = new Regex(StringDecoder.Decode("ᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒ"));
                 MatchCollection mc = expr.Matches(_SelectedSeries[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒛ")]);
-                aa = Convert.ToInt32(mc[0].Groups[1].Value);
-                bb = Convert.ToInt32(mc[0].Groups[2].Value);
-                cc = Convert.ToInt32(mc[0].Groups[3].Value);
-                dd = Convert.ToInt32(mc[0].Groups[4].Value);
-                return Color.FromArgb(aa, bb, cc, dd);
+                a = Convert.ToInt32(mc[0].Groups[1].Value);
+                r = Convert.ToInt32(mc[0].Groups[2].Value);
+                g = Convert.ToInt32(mc[0].Groups[3].Value);
+                b = Convert.ToInt32(mc[0].Groups[4].Value);
+                return Color.FromArgb(a, r, g, b);
             }
             set
             {
@@ -699,15 +699,15 @@ namespace Dundas.Extensions
             {
                 if (_SelectedSeries[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒜ")] == null)
                     _SelectedSeries[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒜ")] = (StringDecoder.Decode("ᒛᒞᒞᒕᒉᒚᒜᒙᒕᒉᒛᒝᒡᒕᒉᒚᒞᒝ"));
-                int aa, bb, cc, dd;
+                int a, r, g, b;
                 Regex expr;
                 expr = new Regex(StringDecoder.Decode("ᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒ"));
                 MatchCollection mc = expr.Matches(_SelectedSeries[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒜ")]);
-                aa = Convert.ToInt32(mc[0].Groups[1].Value);
-                bb = Convert.ToInt32(mc[0].Groups[2].Value);
-                cc = Convert.ToInt32(mc[0].Groups[3].Value);
-                dd = Convert.ToInt32(mc[0].Groups[4].Value);
-                return Color.FromArgb(aa, bb, cc, dd);
+                a = Convert.ToInt32(mc[0].Groups[1].Value);
+                r = Convert.ToInt32(mc[0].Groups[2].Value);
+                g = Convert.ToInt32(mc[0].Groups[3].Value);
+                b = Convert.ToInt32(mc[0].Groups[4].Value);
+                return Color.FromArgb(a, r, g, b);
             }
             set
             {
@@ -730,15 +730,15 @@ namespace Dundas.Extensions
             {
                 if (_SelectedSeries[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒝ")] == null)
                     _SelectedSeries[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒝ")] = (StringDecoder.Decode("ᒛᒞᒞᒕᒉᒜᒝᒕᒉᒚᒠᒞᒕᒉᒟᒜ"));
-                int aa, bb, cc, dd;
+                int a, r, g, b;
                 Regex expr;
                 expr = new Regex(StringDecoder.Decode("ᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒ"));
                 MatchCollection mc = expr.Matches(_SelectedSeries[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒝ")]);
-                aa = Convert.ToInt32(mc[0].Groups[1].Value);
-                bb = Convert.ToInt32(mc[0].Groups[2].Value);
-                cc = Convert.ToInt32(mc[0].Groups[3].Value);
-                dd = Convert.ToInt32(mc[0].Groups[4].Value);
-                return Color.FromArgb(aa, bb, cc, dd);
+                a = Convert.ToInt32(mc[0].Groups[1].Value);
+                r = Convert.ToInt32(mc[0].Groups[2].Value);
+                g = Convert.ToInt32(mc[0].Groups[3].Value);
+                b = Convert.ToInt32(mc[0].Groups[4].Value);
+                return Color.FromArgb(a, r, g, b);
             }
             set
             {
@@ -761,15 +761,15 @@ namespace Dundas.Extensions
             {
                 if (_SelectedSeries[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒞ")] == null)
                     _SelectedSeries[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒞ")] = (StringDecoder.Decode("ᒛᒞᒞᒕᒉᒛᒠᒕᒉᒛᒙᒠᒕᒉᒞᒠ"));
-                int aa, bb, cc, dd;
+                int a, r, g, b;
                 Regex expr;
                 expr = new Regex(StringDecoder.Decode("ᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒᒕᒉᒑᓅᓍᒓᒒ"));
                 MatchCollection mc = expr.Matches(_SelectedSeries[StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒬᓘᓕᓘᓛᒞ")]);
-                aa = Convert.ToInt32(mc[0].Groups[1].Value);
-                bb = Convert.ToInt32(mc[0].Groups[2].Value);
-                cc = Convert.ToInt32(mc[0].Groups[3].Value);
-                dd = Convert.ToInt32(mc[0].Groups[4].Value);
-                return Color.FromArgb(aa, bb, cc, dd);
+                a = Convert.ToInt32(mc[0].Groups[1].Value);
+                r = Convert.ToInt32(mc[0].Groups[2].Value);
+                g = Convert.ToInt32(mc[0].Groups[3].Value);
+                b = Convert.ToInt32(mc[0].Groups[4].Value);
+                return Color.FromArgb(a, r, g, b);
             }
             set
             {
