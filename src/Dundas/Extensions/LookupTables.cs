@@ -10,6 +10,6 @@ namespace Dundas.Extensions
         /// <summary>
         /// Index of each label style name; null until Scorecard fills it on first use.
         /// </summary>
-        internal static Dictionary<string, int> MemberNameIndex;
+        internal static Dictionary<string, int> LabelStyleIndex;
     }
 }

@@ -1854,7 +1854,7 @@ namespace Dundas.Extensions
             {
                 // The lookup table is built once and kept in a shared static, so later calls reuse
                 // it.
-                if (LookupTables.MemberNameIndex == null)
+                if (LookupTables.LabelStyleIndex == null)
                 {
                     Dictionary<string, int> valueDictionary = new Dictionary<string, int>(9);
                     valueDictionary.Add(StringDecoder.Decode("ᒬᓎᓗᓝᓎᓛ"), 0);
@@ -1866,11 +1866,11 @@ namespace Dundas.Extensions
                     valueDictionary.Add(StringDecoder.Decode("ᒽᓘᓙᒵᓎᓏᓝ"), 6);
                     valueDictionary.Add(StringDecoder.Decode("ᒽᓘᓙᒻᓒᓐᓑᓝ"), 7);
                     valueDictionary.Add(StringDecoder.Decode("ᒽᓘᓙ"), 8);
-                    LookupTables.MemberNameIndex = valueDictionary;
+                    LookupTables.LabelStyleIndex = valueDictionary;
                 }
 
                 int labelValue;
-                if (LookupTables.MemberNameIndex.TryGetValue(key, out labelValue))
+                if (LookupTables.LabelStyleIndex.TryGetValue(key, out labelValue))
                 {
                     // Each case places the label centre so the text stays inside the rectangle: at
                     // the middle, an edge or a corner.
