@@ -170,24 +170,24 @@ namespace Dundas.Extensions
                 for (int i = 0; i < seriesGroups.Count; i++)
                 {
                     bool fixedRow = IsGroupCollapsed(seriesGroups[i]);
-                    float difTotal = 0f;
+                    float columnOffset = 0f;
                     foreach (Series series in seriesGroups[i])
                     {
                         NormalizeSeriesAttributeOfNull(series);
                         ((DataPointAttributes)series)[StringDecoder.Decode("ᒽᓒᓝᓕᓎᒬᓎᓕᓕᒱᓎᓒᓐᓑᓝ")] = ((DataPointAttributes)seriesGroups[i][0])[StringDecoder.Decode("ᒽᓒᓝᓕᓎᒬᓎᓕᓕᒱᓎᓒᓐᓑᓝ")];
                         // The row height is split by point count, so each point becomes one cell
                         // stacked vertically in its column.
-                        float seriesYVal = series.Points.Count;
+                        float cellCount = series.Points.Count;
                          
                         // add extra space for the label
                         if (HasLabels(seriesGroups[i]))
                         {
                             // The title cell takes one extra slot when any series in the group has
                             // a label.
-                            seriesYVal += 1f;
+                            cellCount += 1f;
                         }
                         
-                        double seriesTotal = rect.Width;
+                        double freeWidth = rect.Width;
                         
                         // Setup row widths
                         int numberFlexibleRowsOverrideCountPerGroup = 0;
@@ -203,7 +203,7 @@ namespace Dundas.Extensions
                                 // Convert.ToInt32 throws a FormatException on non-numeric text, so
                                 // the attribute must hold an integer string.
                                 double rowOverrideValue = Convert.ToInt32(((DataPointAttributes)autoSeries)[StringDecoder.Decode("ᒬᓎᓕᓕᓀᓒᓍᓝᓑ")]);
-                                seriesTotal -= rowOverrideValue;
+                                freeWidth -= rowOverrideValue;
                                 ((DataPointAttributes)autoSeries)[StringDecoder.Decode("ᒬᓊᓕᓌᓞᓕᓊᓝᓎᓍᓀᓒᓍᓝᓑ")] = rowOverrideValue.ToString();
                                 numberFlexibleRowsOverrideCountPerGroup++;
                             }
@@ -212,7 +212,7 @@ namespace Dundas.Extensions
                         // Cells with their own width are subtracted first and the rest is shared
                         // by the remaining cells. For example, width 600 with one cell fixed at
                         // 150 among four cells gives (600 - 150) / 3 = 150 for each of the others.
-                        float rowWidth = (float)seriesTotal / (seriesGroups[i].Count - numberFlexibleRowsOverrideCountPerGroup);
+                        float rowWidth = (float)freeWidth / (seriesGroups[i].Count - numberFlexibleRowsOverrideCountPerGroup);
                         
                         float rowHeight = 0;
 
@@ -224,17 +224,17 @@ namespace Dundas.Extensions
                         else if (HasLabels(seriesGroups[i]))
                         {
                             // With a title cell, the title height is taken off the section and the
-                            // rest is shared by the points. seriesYVal was raised by one for the
-                            // title, so dividing by seriesYVal - 1 divides by the point count. For
+                            // rest is shared by the points. cellCount was raised by one for the
+                            // title, so dividing by cellCount - 1 divides by the point count. For
                             // example, a section of 90 with a title of 30 and 3 points gives (90 -
                             // 30) / 3 = 20.
-                            rowHeight = (autoSectionHeight - Convert.ToInt32(((DataPointAttributes)seriesGroups[i][0])[StringDecoder.Decode("ᒽᓒᓝᓕᓎᒬᓎᓕᓕᒱᓎᓒᓐᓑᓝ")])) / (seriesYVal - 1);
+                            rowHeight = (autoSectionHeight - Convert.ToInt32(((DataPointAttributes)seriesGroups[i][0])[StringDecoder.Decode("ᒽᓒᓝᓕᓎᒬᓎᓕᓕᒱᓎᓒᓐᓑᓝ")])) / (cellCount - 1);
                         }
                         else
                         {
                             // Without a title cell every point gets an equal share. For example,
                             // 90 / 3 points = 30.
-                            rowHeight = autoSectionHeight / seriesYVal;
+                            rowHeight = autoSectionHeight / cellCount;
                         }
                         
                         // Get row width from custom field if specified
@@ -253,11 +253,11 @@ namespace Dundas.Extensions
                         
                         // The area passed here is the one being iterated, not the area parameter
                         // of Paint, so every scorecard area is drawn on each call.
-                        DoStackedBar(graph, ca, common, chart, rect, series, ca, rowHeight, rowWidth, difTotal, posBar.Y, HasLabels(seriesGroups[i]), fixedRow);
+                        DoStackedBar(graph, ca, common, chart, rect, series, ca, rowHeight, rowWidth, columnOffset, posBar.Y, HasLabels(seriesGroups[i]), fixedRow);
                         
-                        // difTotal moves the next series one column to the right. Columns are laid
+                        // columnOffset moves the next series one column to the right. Columns are laid
                         // out left to right in the order the series were added.
-                        difTotal += rowWidth;
+                        columnOffset += rowWidth;
                     }
                     
                     // Collapsed groups advance by their title height only, expanded ones by the
