@@ -843,12 +843,12 @@ namespace Dundas.Extensions
                 }
                 else if (((DataPointAttributes)series.Points[pointIndex]).BackImageAlign == ChartImageAlign.Center)
                 {
-                    RectangleF originalRect2 = originalRect;
-                    originalRect2.X += originalRect.Width / 2;
-                    originalRect2.X -= bitmap.Width / 2f;
-                    originalRect2.Y += originalRect.Height / 2;
-                    originalRect2.Y -= bitmap.Height / 2f;
-                    graph.Graphics.DrawImageUnscaled(bitmap, (int)originalRect2.X, (int)originalRect2.Y);
+                    RectangleF centeredRect = originalRect;
+                    centeredRect.X += originalRect.Width / 2;
+                    centeredRect.X -= bitmap.Width / 2f;
+                    centeredRect.Y += originalRect.Height / 2;
+                    centeredRect.Y -= bitmap.Height / 2f;
+                    graph.Graphics.DrawImageUnscaled(bitmap, (int)centeredRect.X, (int)centeredRect.Y);
                 }
                 else
                 {
@@ -1360,7 +1360,7 @@ namespace Dundas.Extensions
                 // colour.
                 Color backBorderColor = ((DataPointAttributes)series).LabelBorderColor == Color.Empty ? ((DataPointAttributes)series).BorderColor : ((DataPointAttributes)series).LabelBorderColor;
                 Color backColor = ((DataPointAttributes)series).LabelBackColor == Color.Empty ? ((DataPointAttributes)series).Color : ((DataPointAttributes)series).LabelBackColor;
-                Brush piceColor = GetBrush(pieceRect, backColor, ((DataPointAttributes)series).BackGradientEndColor, ((DataPointAttributes)series).BackGradientType);
+                Brush pieceColor = GetBrush(pieceRect, backColor, ((DataPointAttributes)series).BackGradientEndColor, ((DataPointAttributes)series).BackGradientType);
                 Pen piecePen = new Pen(backBorderColor, (float)((DataPointAttributes)series).LabelBorderWidth);
                 if (((DataPointAttributes)series).LabelBorderStyle == ChartDashStyle.NotSet)
                 {
@@ -1372,13 +1372,13 @@ namespace Dundas.Extensions
                 }
 
                 graph.SmoothingMode = SmoothingMode.None;
-                graph.FillRectangle(piceColor, pieceRect);
+                graph.FillRectangle(pieceColor, pieceRect);
                 graph.DrawRectangle(piecePen, pieceRect.X, pieceRect.Y, pieceRect.Width, pieceRect.Height);
                 graph.SmoothingMode = SmoothingMode.AntiAlias;
 
                 // the label is drawn through the first point, so its values are backed up
-                string originalStripLineLabelStyle = ((DataPointAttributes)series)[StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")];
-                string originalAttribLabelStyle = ((DataPointAttributes)series.Points[0])[StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")];
+                string originalSeriesLabelStyle = ((DataPointAttributes)series)[StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")];
+                string originalPointLabelStyle = ((DataPointAttributes)series.Points[0])[StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")];
                 Color originalBackColor = ((DataPointAttributes)series.Points[0]).LabelBackColor;
                 ChartDashStyle originalBorderStyle = ((DataPointAttributes)series.Points[0]).LabelBorderStyle;
                 Color originalBorderColor = ((DataPointAttributes)series.Points[0]).LabelBorderColor;
@@ -1407,8 +1407,8 @@ namespace Dundas.Extensions
 
                 CustomChartTypeHelper.DrawLabels(chart, area, graph, common, pieceMidPoint, ((DataPointAttributes)series).MarkerSize, series.Points[0], series, 0, 0, 0);
 
-                ((DataPointAttributes)series)[StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")] = originalStripLineLabelStyle;
-                ((DataPointAttributes)series.Points[0])[StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")] = originalAttribLabelStyle;
+                ((DataPointAttributes)series)[StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")] = originalSeriesLabelStyle;
+                ((DataPointAttributes)series.Points[0])[StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")] = originalPointLabelStyle;
                 ((DataPointAttributes)series.Points[0]).LabelBackColor = originalBackColor;
                 ((DataPointAttributes)series.Points[0]).LabelBorderStyle = originalBorderStyle;
                 ((DataPointAttributes)series.Points[0]).LabelBorderColor = originalBorderColor;
@@ -1417,7 +1417,7 @@ namespace Dundas.Extensions
                     ((DataPointAttributes)series.Points[0]).Font.Dispose(); // made by GetFont for the title
                 ((DataPointAttributes)series.Points[0]).Font = originalFont;
                 piecePen.Dispose();
-                piceColor.Dispose();
+                pieceColor.Dispose();
             }
         }
 
@@ -1508,15 +1508,15 @@ namespace Dundas.Extensions
         /// </summary>
         private bool HasLabels(List<Series> seriesInGroup)
         {
-            bool hasOnePanel = false;
+            bool hasLabel = false;
             foreach (Series currentSeries in seriesInGroup)
             {
                 if (((DataPointAttributes)currentSeries).Label != StringDecoder.Decode(""))
                 {
-                    hasOnePanel = true;
+                    hasLabel = true;
                 }
             }
-            return hasOnePanel;
+            return hasLabel;
         }
 
         /// <summary>
@@ -1785,29 +1785,29 @@ namespace Dundas.Extensions
             string labelText = ((DataPointAttributes)series.Points[pointIndex]).Label;
             // prepare control rectangle
             var controlArea = graph.MeasureString(labelText, ((DataPointAttributes)series.Points[pointIndex]).Font);
-            float fixedFontSize = ((DataPointAttributes)series.Points[pointIndex]).Font.Size;
+            float fontSize = ((DataPointAttributes)series.Points[pointIndex]).Font.Size;
 
             // draw using maximum font size smaller than the bounding rectangle
             while (!(controlArea.Height < rect.Height && controlArea.Width < rect.Width))
             {
                 // don't let the font get shrunk below 3
-                if (fixedFontSize <= 3f)
+                if (fontSize <= 3f)
                 {
                     // At 3 points or smaller the shrinking stops and that size is used even if the
                     // text still does not fit.
-                    return new Font(((DataPointAttributes)series.Points[pointIndex]).Font.FontFamily, fixedFontSize);
+                    return new Font(((DataPointAttributes)series.Points[pointIndex]).Font.FontFamily, fontSize);
                 }
 
-                fixedFontSize -= 0.2f;
-                using (Font measureFont = new Font(((DataPointAttributes)series.Points[pointIndex]).Font.FontFamily, fixedFontSize))
+                fontSize -= 0.2f;
+                using (Font measureFont = new Font(((DataPointAttributes)series.Points[pointIndex]).Font.FontFamily, fontSize))
                     controlArea = graph.MeasureString(labelText, measureFont);
                 if (controlArea.Height < rect.Height && controlArea.Width < rect.Width)
                 {
-                    return new Font(((DataPointAttributes)series.Points[pointIndex]).Font.FontFamily, fixedFontSize);
+                    return new Font(((DataPointAttributes)series.Points[pointIndex]).Font.FontFamily, fontSize);
                 }
             }
 
-            return new Font(((DataPointAttributes)series.Points[pointIndex]).Font.FontFamily, fixedFontSize);
+            return new Font(((DataPointAttributes)series.Points[pointIndex]).Font.FontFamily, fontSize);
         }
 
         /// <summary>
@@ -1819,21 +1819,21 @@ namespace Dundas.Extensions
         {
             // Any collapsed series collapses the whole group. Every series is then written with
             // the same flag, so later reads agree.
-            bool has = false;
+            bool collapsed = false;
             foreach (Series currentSeries in seriesInGroup)
             {
                 if (((DataPointAttributes)currentSeries)[StringDecoder.Decode("ᒬᓘᓕᓕᓊᓙᓜᓎᓍ")] == StringDecoder.Decode("ᒽᓛᓞᓎ"))
                 {
-                    has = true;
+                    collapsed = true;
                 }
             }
 
             foreach (Series currentSeries in seriesInGroup)
             {
-                ((DataPointAttributes)currentSeries)[StringDecoder.Decode("ᒬᓘᓕᓕᓊᓙᓜᓎᓍ")] = has ? StringDecoder.Decode("ᒽᓛᓞᓎ") : StringDecoder.Decode("ᒯᓊᓕᓜᓎ");
+                ((DataPointAttributes)currentSeries)[StringDecoder.Decode("ᒬᓘᓕᓕᓊᓙᓜᓎᓍ")] = collapsed ? StringDecoder.Decode("ᒽᓛᓞᓎ") : StringDecoder.Decode("ᒯᓊᓕᓜᓎ");
             }
 
-            return has;
+            return collapsed;
         }
 
         /// <summary>
