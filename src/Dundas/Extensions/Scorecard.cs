@@ -1498,8 +1498,7 @@ namespace Dundas.Extensions
 
             // Convert byte[] to Image
             ms.Write(imageBytes, 0, imageBytes.Length);
-            var image = Image.FromStream(ms, true);
-            return image;
+            return Image.FromStream(ms, true);
         }
 
         /// <summary>
@@ -1712,13 +1711,13 @@ namespace Dundas.Extensions
                 {
                     // A half-size brush with TileFlipX mirrors the gradient, so the colour runs
                     // out from the centre and back again.
-                    extendedRect.Height = ((float)(extendedRect.Height / 2));
+                    extendedRect.Height = extendedRect.Height / 2;
                     brush = new LinearGradientBrush(extendedRect, color1, color2, gradientAngle);
                     ((LinearGradientBrush)brush).WrapMode = WrapMode.TileFlipX;
                 }
                 else if (type == GradientType.VerticalCenter)
                 {
-                    extendedRect.Width = ((float)(extendedRect.Width / 2));
+                    extendedRect.Width = extendedRect.Width / 2;
                     brush = new LinearGradientBrush(extendedRect, color1, color2, gradientAngle);
                     ((LinearGradientBrush)brush).WrapMode = WrapMode.TileFlipX;
                 }
