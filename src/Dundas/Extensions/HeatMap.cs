@@ -310,12 +310,12 @@ namespace Dundas.Extensions
 
 
                     //paint and render the hotspots as needed
-                    float[] relativeRect; //used for the hotspots
-                    GetRelativeRectangle(graph, rect, out relativeRect);
+                    float[] hotspotCoords; //used for the hotspots
+                    GetPointsFromRectangle(graph, rect, out hotspotCoords);
                     GraphicsPath hotspotPath = new GraphicsPath();
                     hotspotPath.AddRectangle(rect);
                     Dundas.Charting.Utilities.CustomChartTypeHelper.AddHotRegion(common.HotRegionsList, graph,
-                       hotspotPath, false, relativeRect, point, series.Name, pointIndex);
+                       hotspotPath, false, hotspotCoords, point, series.Name, pointIndex);
 
                     Color borderColor;
                     if (point.BorderColor == Color.Empty)
@@ -350,7 +350,7 @@ namespace Dundas.Extensions
 
                     // Chart and GDI+ dash styles are mapped by enum name. NotSet has no GDI+
                     // equivalent, so in that case the pen keeps its default solid style.
-                    string borderStyle = System.Enum.GetName(typeof(ChartDashStyle), ((ChartDashStyle)(point.BorderStyle == series.BorderStyle ? series.BorderStyle : point.BorderStyle)));
+                    string borderStyle = System.Enum.GetName(typeof(ChartDashStyle), point.BorderStyle == series.BorderStyle ? series.BorderStyle : point.BorderStyle);
                     if (borderStyle != "NotSet")
                         borderPen.DashStyle = (DashStyle)System.Enum.Parse(typeof(DashStyle), borderStyle);
 
@@ -411,7 +411,7 @@ namespace Dundas.Extensions
                 {
                     Pen borderPen = new Pen(point.BorderColor, point.BorderWidth); //pen for the borders
 
-                    string borderStyle = System.Enum.GetName(typeof(ChartDashStyle), ((ChartDashStyle)(point.BorderStyle == series.BorderStyle ? series.BorderStyle : point.BorderStyle)));
+                    string borderStyle = System.Enum.GetName(typeof(ChartDashStyle), point.BorderStyle == series.BorderStyle ? series.BorderStyle : point.BorderStyle);
                     if (borderStyle != "NotSet")
                         borderPen.DashStyle = (DashStyle)System.Enum.Parse(typeof(DashStyle), borderStyle);
 
@@ -474,7 +474,7 @@ namespace Dundas.Extensions
                 g = Convert.ToInt32(mc[0].Groups[3].Value);
                 b = Convert.ToInt32(mc[0].Groups[4].Value);
                 // When the series has no gradient end color, red is used as the far end of the
-                // color range. The same rule applies at 427 and in the legend strip.
+                // color range. The same rule applies in the else branch and in the legend strip.
                 engine.GetColors(series.Color, series.BackGradientEndColor == Color.Empty ? Color.Red : series.BackGradientEndColor, Color.FromArgb(a, r, g, b), Convert.ToDouble(series[StringDecoder.Decode("ᒼᓌᓊᓕᓎᒶᓒᓗ")]), Convert.ToDouble(series[StringDecoder.Decode("ᒼᓌᓊᓕᓎᒶᓊᓡ")])); //pass and get the colors
             }
             else
@@ -544,11 +544,11 @@ namespace Dundas.Extensions
         /// <param name="hasTopLabel"></param>
         private static void DrawBottomSeriesLabel(ChartGraphics graph, Series series, ref RectangleF bounds, ref SizeF size, bool hasTopLabel)
         {
-            string whereLabels = series[StringDecoder.Decode("ᒯᓛᓘᓖᒽᓎᓡᓝ")];
+            string minLabel = series[StringDecoder.Decode("ᒯᓛᓘᓖᒽᓎᓡᓝ")];
             string maxLabel = series[StringDecoder.Decode("ᒽᓘᒽᓎᓡᓝ")];
-            whereLabels = Dundas.Charting.Utilities.CustomChartTypeHelper.ReplaceKeywords(series, whereLabels);
+            minLabel = Dundas.Charting.Utilities.CustomChartTypeHelper.ReplaceKeywords(series, minLabel);
             maxLabel = Dundas.Charting.Utilities.CustomChartTypeHelper.ReplaceKeywords(series, maxLabel);
-            SizeF whereSize = graph.MeasureString(whereLabels, series.Font);
+            SizeF minSize = graph.MeasureString(minLabel, series.Font);
             SizeF maxSize = graph.MeasureString(maxLabel, series.Font);
 
             int padding = Convert.ToInt32(series[StringDecoder.Decode("ᒶᓊᓛᓐᓒᓗ")]);
@@ -558,15 +558,14 @@ namespace Dundas.Extensions
             // when one is shown. For example, bounds width 300, name 60, min label 40, max label
             // 40 and padding 5 give a strip 300 - 60 - 10 - 40 - 40 = 150 wide.
             if (hasTopLabel)
-                sectionBounds = new RectangleF(bounds.X + size.Width + padding + whereSize.Width, bounds.Y - size.Height, bounds.Width - size.Width - (padding * 2) - whereSize.Width - maxSize.Width, size.Height);
+                sectionBounds = new RectangleF(bounds.X + size.Width + padding + minSize.Width, bounds.Y - size.Height, bounds.Width - size.Width - (padding * 2) - minSize.Width - maxSize.Width, size.Height);
             else
-                sectionBounds = new RectangleF(bounds.X + whereSize.Width + padding, bounds.Y - size.Height, bounds.Width - whereSize.Width - maxSize.Width - (padding * 2), size.Height);
+                sectionBounds = new RectangleF(bounds.X + minSize.Width + padding, bounds.Y - size.Height, bounds.Width - minSize.Width - maxSize.Width - (padding * 2), size.Height);
 
 
             Pen border = new Pen(series.LabelBorderColor, series.LabelBorderWidth);
             SolidBrush sBrush = new SolidBrush(series.FontColor);
             SolidBrush eBrush = new SolidBrush(series.LabelBackColor);
-            Pen cBorder = new Pen(series.LabelBorderColor, series.LabelBorderWidth);
 
             string toBorderStyle = System.Enum.GetName(typeof(ChartDashStyle), series.LabelBorderStyle);
             if (toBorderStyle != "NotSet")
@@ -581,16 +580,16 @@ namespace Dundas.Extensions
 
             //determine the bounds of the labels
             RectangleF maxBounds;
-            RectangleF whereBounds;
+            RectangleF minBounds;
             if (hasTopLabel)
             {
-                whereBounds = new RectangleF(bounds.X + size.Width, bounds.Y - size.Height, whereSize.Width + padding, whereSize.Height);
+                minBounds = new RectangleF(bounds.X + size.Width, bounds.Y - size.Height, minSize.Width + padding, minSize.Height);
                 maxBounds = new RectangleF(bounds.X + bounds.Width - maxSize.Width, bounds.Y - size.Height, maxSize.Width + padding, maxSize.Height);
 
             }
             else
             {
-                whereBounds = new RectangleF(bounds.X, bounds.Y - size.Height, whereSize.Width + padding, whereSize.Height);
+                minBounds = new RectangleF(bounds.X, bounds.Y - size.Height, minSize.Width + padding, minSize.Height);
                 maxBounds = new RectangleF(bounds.X + bounds.Width - maxSize.Width, bounds.Y - size.Height, maxSize.Width + padding, maxSize.Height);
             }
 
@@ -598,20 +597,20 @@ namespace Dundas.Extensions
             graph.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
 
             //enlarge the fill color parts
-            graph.FillRectangle(eBrush, new RectangleF(whereBounds.X + (padding / 2), whereBounds.Y, whereBounds.Width - (padding / 2), whereBounds.Height)); //draw the background of the label
+            graph.FillRectangle(eBrush, new RectangleF(minBounds.X + (padding / 2), minBounds.Y, minBounds.Width - (padding / 2), minBounds.Height)); //draw the background of the label
             // The max label background is shifted left by the padding so it meets the strip.
             graph.FillRectangle(eBrush, new RectangleF(maxBounds.X - padding, maxBounds.Y, maxBounds.Width, maxBounds.Height)); //draw the background of the label
 
 
             //time to add the borders back in
-            graph.DrawRectangle(border, whereBounds.X + (padding / 2), whereBounds.Y, whereBounds.Width - (padding / 2), whereBounds.Height); //draw the background of the label
+            graph.DrawRectangle(border, minBounds.X + (padding / 2), minBounds.Y, minBounds.Width - (padding / 2), minBounds.Height); //draw the background of the label
             graph.DrawRectangle(border, maxBounds.X - padding, maxBounds.Y, maxBounds.Width, maxBounds.Height); //draw the background of the label
 
 
-            //draw the where label, adjust position for look
+            //draw the min label, adjust position for look
             if (hasTopLabel)
-                whereBounds.X = whereBounds.X + padding / 2;
-            graph.DrawString(whereLabels, series.Font, sBrush, whereBounds, StringFormat.GenericDefault);//draw the text label 
+                minBounds.X = minBounds.X + padding / 2;
+            graph.DrawString(minLabel, series.Font, sBrush, minBounds, StringFormat.GenericDefault);//draw the text label 
 
             //draw the max value, kinda regardless of situation
             graph.DrawString(maxLabel, series.Font, sBrush, maxBounds, StringFormat.GenericDefault);//draw the text label 
@@ -621,7 +620,6 @@ namespace Dundas.Extensions
             gBrush.Dispose();
             sBrush.Dispose();
             eBrush.Dispose();
-            cBorder.Dispose();
         }
 
         /// <summary>
@@ -720,7 +718,7 @@ namespace Dundas.Extensions
             //wordwrap attributes
             bool wordWrap = Convert.ToBoolean(series[StringDecoder.Decode("ᒽᓛᓞᓗᓌᓊᓝᓎᒵᓊᓋᓎᓕᓜ")]); //wordwrap u?
             // Maximum number of characters kept on each label line when wrapping is on.
-            int wdwdw = Convert.ToInt32(series[StringDecoder.Decode("ᒶᓊᓡᒬᓑᓊᓛᓊᓌᓝᓎᓛᓜ")]);
+            int maxLineLength = Convert.ToInt32(series[StringDecoder.Decode("ᒶᓊᓡᒬᓑᓊᓛᓊᓌᓝᓎᓛᓜ")]);
 
             string overrideText = "";
 
@@ -740,7 +738,7 @@ namespace Dundas.Extensions
             Color oldBorderColor = series.LabelBorderColor; //store label border color
 
             Font origFont = point.Font; //save font temporarily
-            string origerLabel = point.Label;
+            string origPointLabel = point.Label;
             int origFontAngle = point.FontAngle; //save existing font angle
 
             //handle character-wrap place holder
@@ -749,16 +747,16 @@ namespace Dundas.Extensions
                 // Each line longer than the limit is cut and given a trailing "...". For example,
                 // with a limit of 10, "abcdefghijklm" becomes "abcdefghij...". Rebuilding the text
                 // adds a newline after every line, including the last.
-                string[] ve = overrideText.Split('\n');
-                for (int h = 0; h < ve.Length; h++)
+                string[] lines = overrideText.Split('\n');
+                for (int h = 0; h < lines.Length; h++)
                 {
-                    if (ve[h].Length > wdwdw)
+                    if (lines[h].Length > maxLineLength)
                     {
-                        ve[h] = ve[h].Substring(0, wdwdw) + "...";
+                        lines[h] = lines[h].Substring(0, maxLineLength) + "...";
                     }
                 }
                 overrideText = "";
-                foreach (string s in ve)
+                foreach (string s in lines)
                     overrideText = overrideText + s + "\n";
             }
 
@@ -817,7 +815,7 @@ namespace Dundas.Extensions
             if (point.Font != origFont)
                 point.Font.Dispose(); //the shrunk font was made for this label alone
             point.Font = origFont;
-            point.Label = origerLabel;
+            point.Label = origPointLabel;
             point.FontAngle = origFontAngle;
         }
 
@@ -840,16 +838,16 @@ namespace Dundas.Extensions
         }
 
         /// <summary>
-        /// The array order is X, Y, bottom and right. The hot region call at 284 receives the
+        /// The array order is X, Y, bottom and right. The hot region call in PaintInternal receives the
         /// values in this order.
         /// </summary>
-        private void GetRelativeRectangle(ChartGraphics graph, RectangleF rectangle, out float[] relativeRect)
+        private void GetPointsFromRectangle(ChartGraphics graph, RectangleF rectangle, out float[] hotspotCoords)
         {
-            relativeRect = new float[4];
-            relativeRect[0] = rectangle.X;
-            relativeRect[1] = rectangle.Y;
-            relativeRect[2] = rectangle.Y + rectangle.Height;
-            relativeRect[3] = rectangle.X + rectangle.Width;
+            hotspotCoords = new float[4];
+            hotspotCoords[0] = rectangle.X;
+            hotspotCoords[1] = rectangle.Y;
+            hotspotCoords[2] = rectangle.Y + rectangle.Height;
+            hotspotCoords[3] = rectangle.X + rectangle.Width;
         }
 
         /// <summary>
@@ -888,7 +886,7 @@ namespace Dundas.Extensions
 
             if (color.GetBrightness() < .15)
                 return color;
-            int avgColorInt = (int)(color.R + color.G + color.B) / 3; //determine the average of all the rgb values of the current color
+            int avgColorInt = (color.R + color.G + color.B) / 3; //determine the average of all the rgb values of the current color
             int red;
             int green;
             int blue;

@@ -170,24 +170,24 @@ namespace Dundas.Extensions
                 for (int i = 0; i < seriesGroups.Count; i++)
                 {
                     bool fixedRow = IsGroupCollapsed(seriesGroups[i]);
-                    float difTotal = 0f;
+                    float columnOffset = 0f;
                     foreach (Series series in seriesGroups[i])
                     {
                         NormalizeSeriesAttributeOfNull(series);
                         ((DataPointAttributes)series)[StringDecoder.Decode("ᒽᓒᓝᓕᓎᒬᓎᓕᓕᒱᓎᓒᓐᓑᓝ")] = ((DataPointAttributes)seriesGroups[i][0])[StringDecoder.Decode("ᒽᓒᓝᓕᓎᒬᓎᓕᓕᒱᓎᓒᓐᓑᓝ")];
                         // The row height is split by point count, so each point becomes one cell
                         // stacked vertically in its column.
-                        float seriesYVal = series.Points.Count;
+                        float cellCount = series.Points.Count;
                          
                         // add extra space for the label
                         if (HasLabels(seriesGroups[i]))
                         {
                             // The title cell takes one extra slot when any series in the group has
                             // a label.
-                            seriesYVal += 1f;
+                            cellCount += 1f;
                         }
                         
-                        double seriesTotal = rect.Width;
+                        double freeWidth = rect.Width;
                         
                         // Setup row widths
                         int numberFlexibleRowsOverrideCountPerGroup = 0;
@@ -203,7 +203,7 @@ namespace Dundas.Extensions
                                 // Convert.ToInt32 throws a FormatException on non-numeric text, so
                                 // the attribute must hold an integer string.
                                 double rowOverrideValue = Convert.ToInt32(((DataPointAttributes)autoSeries)[StringDecoder.Decode("ᒬᓎᓕᓕᓀᓒᓍᓝᓑ")]);
-                                seriesTotal -= rowOverrideValue;
+                                freeWidth -= rowOverrideValue;
                                 ((DataPointAttributes)autoSeries)[StringDecoder.Decode("ᒬᓊᓕᓌᓞᓕᓊᓝᓎᓍᓀᓒᓍᓝᓑ")] = rowOverrideValue.ToString();
                                 numberFlexibleRowsOverrideCountPerGroup++;
                             }
@@ -212,7 +212,7 @@ namespace Dundas.Extensions
                         // Cells with their own width are subtracted first and the rest is shared
                         // by the remaining cells. For example, width 600 with one cell fixed at
                         // 150 among four cells gives (600 - 150) / 3 = 150 for each of the others.
-                        float rowWidth = (float)seriesTotal / (seriesGroups[i].Count - numberFlexibleRowsOverrideCountPerGroup);
+                        float rowWidth = (float)freeWidth / (seriesGroups[i].Count - numberFlexibleRowsOverrideCountPerGroup);
                         
                         float rowHeight = 0;
 
@@ -224,17 +224,17 @@ namespace Dundas.Extensions
                         else if (HasLabels(seriesGroups[i]))
                         {
                             // With a title cell, the title height is taken off the section and the
-                            // rest is shared by the points. seriesYVal was raised by one for the
-                            // title, so dividing by seriesYVal - 1 divides by the point count. For
+                            // rest is shared by the points. cellCount was raised by one for the
+                            // title, so dividing by cellCount - 1 divides by the point count. For
                             // example, a section of 90 with a title of 30 and 3 points gives (90 -
                             // 30) / 3 = 20.
-                            rowHeight = (autoSectionHeight - Convert.ToInt32(((DataPointAttributes)seriesGroups[i][0])[StringDecoder.Decode("ᒽᓒᓝᓕᓎᒬᓎᓕᓕᒱᓎᓒᓐᓑᓝ")])) / (seriesYVal - 1);
+                            rowHeight = (autoSectionHeight - Convert.ToInt32(((DataPointAttributes)seriesGroups[i][0])[StringDecoder.Decode("ᒽᓒᓝᓕᓎᒬᓎᓕᓕᒱᓎᓒᓐᓑᓝ")])) / (cellCount - 1);
                         }
                         else
                         {
                             // Without a title cell every point gets an equal share. For example,
                             // 90 / 3 points = 30.
-                            rowHeight = autoSectionHeight / seriesYVal;
+                            rowHeight = autoSectionHeight / cellCount;
                         }
                         
                         // Get row width from custom field if specified
@@ -253,11 +253,11 @@ namespace Dundas.Extensions
                         
                         // The area passed here is the one being iterated, not the area parameter
                         // of Paint, so every scorecard area is drawn on each call.
-                        DoStackedBar(graph, ca, common, chart, rect, series, ca, rowHeight, rowWidth, difTotal, posBar.Y, HasLabels(seriesGroups[i]), fixedRow);
+                        DoStackedBar(graph, ca, common, chart, rect, series, ca, rowHeight, rowWidth, columnOffset, posBar.Y, HasLabels(seriesGroups[i]), fixedRow);
                         
-                        // difTotal moves the next series one column to the right. Columns are laid
+                        // columnOffset moves the next series one column to the right. Columns are laid
                         // out left to right in the order the series were added.
-                        difTotal += rowWidth;
+                        columnOffset += rowWidth;
                     }
                     
                     // Collapsed groups advance by their title height only, expanded ones by the
@@ -843,12 +843,12 @@ namespace Dundas.Extensions
                 }
                 else if (((DataPointAttributes)series.Points[pointIndex]).BackImageAlign == ChartImageAlign.Center)
                 {
-                    RectangleF originalRect2 = originalRect;
-                    originalRect2.X += originalRect.Width / 2;
-                    originalRect2.X -= bitmap.Width / 2f;
-                    originalRect2.Y += originalRect.Height / 2;
-                    originalRect2.Y -= bitmap.Height / 2f;
-                    graph.Graphics.DrawImageUnscaled(bitmap, (int)originalRect2.X, (int)originalRect2.Y);
+                    RectangleF centeredRect = originalRect;
+                    centeredRect.X += originalRect.Width / 2;
+                    centeredRect.X -= bitmap.Width / 2f;
+                    centeredRect.Y += originalRect.Height / 2;
+                    centeredRect.Y -= bitmap.Height / 2f;
+                    graph.Graphics.DrawImageUnscaled(bitmap, (int)centeredRect.X, (int)centeredRect.Y);
                 }
                 else
                 {
@@ -1360,7 +1360,7 @@ namespace Dundas.Extensions
                 // colour.
                 Color backBorderColor = ((DataPointAttributes)series).LabelBorderColor == Color.Empty ? ((DataPointAttributes)series).BorderColor : ((DataPointAttributes)series).LabelBorderColor;
                 Color backColor = ((DataPointAttributes)series).LabelBackColor == Color.Empty ? ((DataPointAttributes)series).Color : ((DataPointAttributes)series).LabelBackColor;
-                Brush piceColor = GetBrush(pieceRect, backColor, ((DataPointAttributes)series).BackGradientEndColor, ((DataPointAttributes)series).BackGradientType);
+                Brush pieceColor = GetBrush(pieceRect, backColor, ((DataPointAttributes)series).BackGradientEndColor, ((DataPointAttributes)series).BackGradientType);
                 Pen piecePen = new Pen(backBorderColor, (float)((DataPointAttributes)series).LabelBorderWidth);
                 if (((DataPointAttributes)series).LabelBorderStyle == ChartDashStyle.NotSet)
                 {
@@ -1372,13 +1372,13 @@ namespace Dundas.Extensions
                 }
 
                 graph.SmoothingMode = SmoothingMode.None;
-                graph.FillRectangle(piceColor, pieceRect);
+                graph.FillRectangle(pieceColor, pieceRect);
                 graph.DrawRectangle(piecePen, pieceRect.X, pieceRect.Y, pieceRect.Width, pieceRect.Height);
                 graph.SmoothingMode = SmoothingMode.AntiAlias;
 
                 // the label is drawn through the first point, so its values are backed up
-                string originalStripLineLabelStyle = ((DataPointAttributes)series)[StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")];
-                string originalAttribLabelStyle = ((DataPointAttributes)series.Points[0])[StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")];
+                string originalSeriesLabelStyle = ((DataPointAttributes)series)[StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")];
+                string originalPointLabelStyle = ((DataPointAttributes)series.Points[0])[StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")];
                 Color originalBackColor = ((DataPointAttributes)series.Points[0]).LabelBackColor;
                 ChartDashStyle originalBorderStyle = ((DataPointAttributes)series.Points[0]).LabelBorderStyle;
                 Color originalBorderColor = ((DataPointAttributes)series.Points[0]).LabelBorderColor;
@@ -1407,8 +1407,8 @@ namespace Dundas.Extensions
 
                 CustomChartTypeHelper.DrawLabels(chart, area, graph, common, pieceMidPoint, ((DataPointAttributes)series).MarkerSize, series.Points[0], series, 0, 0, 0);
 
-                ((DataPointAttributes)series)[StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")] = originalStripLineLabelStyle;
-                ((DataPointAttributes)series.Points[0])[StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")] = originalAttribLabelStyle;
+                ((DataPointAttributes)series)[StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")] = originalSeriesLabelStyle;
+                ((DataPointAttributes)series.Points[0])[StringDecoder.Decode("ᒵᓊᓋᓎᓕᒼᓝᓢᓕᓎ")] = originalPointLabelStyle;
                 ((DataPointAttributes)series.Points[0]).LabelBackColor = originalBackColor;
                 ((DataPointAttributes)series.Points[0]).LabelBorderStyle = originalBorderStyle;
                 ((DataPointAttributes)series.Points[0]).LabelBorderColor = originalBorderColor;
@@ -1417,7 +1417,7 @@ namespace Dundas.Extensions
                     ((DataPointAttributes)series.Points[0]).Font.Dispose(); // made by GetFont for the title
                 ((DataPointAttributes)series.Points[0]).Font = originalFont;
                 piecePen.Dispose();
-                piceColor.Dispose();
+                pieceColor.Dispose();
             }
         }
 
@@ -1498,8 +1498,7 @@ namespace Dundas.Extensions
 
             // Convert byte[] to Image
             ms.Write(imageBytes, 0, imageBytes.Length);
-            var image = Image.FromStream(ms, true);
-            return image;
+            return Image.FromStream(ms, true);
         }
 
         /// <summary>
@@ -1508,15 +1507,15 @@ namespace Dundas.Extensions
         /// </summary>
         private bool HasLabels(List<Series> seriesInGroup)
         {
-            bool hasOnePanel = false;
+            bool hasLabel = false;
             foreach (Series currentSeries in seriesInGroup)
             {
                 if (((DataPointAttributes)currentSeries).Label != StringDecoder.Decode(""))
                 {
-                    hasOnePanel = true;
+                    hasLabel = true;
                 }
             }
-            return hasOnePanel;
+            return hasLabel;
         }
 
         /// <summary>
@@ -1712,13 +1711,13 @@ namespace Dundas.Extensions
                 {
                     // A half-size brush with TileFlipX mirrors the gradient, so the colour runs
                     // out from the centre and back again.
-                    extendedRect.Height = ((float)(extendedRect.Height / 2));
+                    extendedRect.Height = extendedRect.Height / 2;
                     brush = new LinearGradientBrush(extendedRect, color1, color2, gradientAngle);
                     ((LinearGradientBrush)brush).WrapMode = WrapMode.TileFlipX;
                 }
                 else if (type == GradientType.VerticalCenter)
                 {
-                    extendedRect.Width = ((float)(extendedRect.Width / 2));
+                    extendedRect.Width = extendedRect.Width / 2;
                     brush = new LinearGradientBrush(extendedRect, color1, color2, gradientAngle);
                     ((LinearGradientBrush)brush).WrapMode = WrapMode.TileFlipX;
                 }
@@ -1785,29 +1784,29 @@ namespace Dundas.Extensions
             string labelText = ((DataPointAttributes)series.Points[pointIndex]).Label;
             // prepare control rectangle
             var controlArea = graph.MeasureString(labelText, ((DataPointAttributes)series.Points[pointIndex]).Font);
-            float fixedFontSize = ((DataPointAttributes)series.Points[pointIndex]).Font.Size;
+            float fontSize = ((DataPointAttributes)series.Points[pointIndex]).Font.Size;
 
             // draw using maximum font size smaller than the bounding rectangle
             while (!(controlArea.Height < rect.Height && controlArea.Width < rect.Width))
             {
                 // don't let the font get shrunk below 3
-                if (fixedFontSize <= 3f)
+                if (fontSize <= 3f)
                 {
                     // At 3 points or smaller the shrinking stops and that size is used even if the
                     // text still does not fit.
-                    return new Font(((DataPointAttributes)series.Points[pointIndex]).Font.FontFamily, fixedFontSize);
+                    return new Font(((DataPointAttributes)series.Points[pointIndex]).Font.FontFamily, fontSize);
                 }
 
-                fixedFontSize -= 0.2f;
-                using (Font measureFont = new Font(((DataPointAttributes)series.Points[pointIndex]).Font.FontFamily, fixedFontSize))
+                fontSize -= 0.2f;
+                using (Font measureFont = new Font(((DataPointAttributes)series.Points[pointIndex]).Font.FontFamily, fontSize))
                     controlArea = graph.MeasureString(labelText, measureFont);
                 if (controlArea.Height < rect.Height && controlArea.Width < rect.Width)
                 {
-                    return new Font(((DataPointAttributes)series.Points[pointIndex]).Font.FontFamily, fixedFontSize);
+                    return new Font(((DataPointAttributes)series.Points[pointIndex]).Font.FontFamily, fontSize);
                 }
             }
 
-            return new Font(((DataPointAttributes)series.Points[pointIndex]).Font.FontFamily, fixedFontSize);
+            return new Font(((DataPointAttributes)series.Points[pointIndex]).Font.FontFamily, fontSize);
         }
 
         /// <summary>
@@ -1819,21 +1818,21 @@ namespace Dundas.Extensions
         {
             // Any collapsed series collapses the whole group. Every series is then written with
             // the same flag, so later reads agree.
-            bool has = false;
+            bool collapsed = false;
             foreach (Series currentSeries in seriesInGroup)
             {
                 if (((DataPointAttributes)currentSeries)[StringDecoder.Decode("ᒬᓘᓕᓕᓊᓙᓜᓎᓍ")] == StringDecoder.Decode("ᒽᓛᓞᓎ"))
                 {
-                    has = true;
+                    collapsed = true;
                 }
             }
 
             foreach (Series currentSeries in seriesInGroup)
             {
-                ((DataPointAttributes)currentSeries)[StringDecoder.Decode("ᒬᓘᓕᓕᓊᓙᓜᓎᓍ")] = has ? StringDecoder.Decode("ᒽᓛᓞᓎ") : StringDecoder.Decode("ᒯᓊᓕᓜᓎ");
+                ((DataPointAttributes)currentSeries)[StringDecoder.Decode("ᒬᓘᓕᓕᓊᓙᓜᓎᓍ")] = collapsed ? StringDecoder.Decode("ᒽᓛᓞᓎ") : StringDecoder.Decode("ᒯᓊᓕᓜᓎ");
             }
 
-            return has;
+            return collapsed;
         }
 
         /// <summary>
@@ -1854,7 +1853,7 @@ namespace Dundas.Extensions
             {
                 // The lookup table is built once and kept in a shared static, so later calls reuse
                 // it.
-                if (LookupTables.MemberNameIndex == null)
+                if (LookupTables.LabelStyleIndex == null)
                 {
                     Dictionary<string, int> valueDictionary = new Dictionary<string, int>(9);
                     valueDictionary.Add(StringDecoder.Decode("ᒬᓎᓗᓝᓎᓛ"), 0);
@@ -1866,11 +1865,11 @@ namespace Dundas.Extensions
                     valueDictionary.Add(StringDecoder.Decode("ᒽᓘᓙᒵᓎᓏᓝ"), 6);
                     valueDictionary.Add(StringDecoder.Decode("ᒽᓘᓙᒻᓒᓐᓑᓝ"), 7);
                     valueDictionary.Add(StringDecoder.Decode("ᒽᓘᓙ"), 8);
-                    LookupTables.MemberNameIndex = valueDictionary;
+                    LookupTables.LabelStyleIndex = valueDictionary;
                 }
 
                 int labelValue;
-                if (LookupTables.MemberNameIndex.TryGetValue(key, out labelValue))
+                if (LookupTables.LabelStyleIndex.TryGetValue(key, out labelValue))
                 {
                     // Each case places the label centre so the text stays inside the rectangle: at
                     // the middle, an edge or a corner.
