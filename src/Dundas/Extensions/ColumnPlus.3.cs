@@ -20,7 +20,7 @@ namespace Dundas.Extensions
         /// <param name="ser">Related series.</param>
         /// <param name="pointIndex">Data point index.</param>
         /// <param name="chart">Chart object.</param>
-        private void DrawDataPoint(ChartGraphics graph, RectangleF rect, Series ser, int pointIndex, Chart chart)
+        private void DrawCloudColumn(ChartGraphics graph, RectangleF rect, Series ser, int pointIndex, Chart chart)
         {
             // Cloud design constructed from bezier curves.
             GraphicsPath cloudPath = new GraphicsPath(FillMode.Alternate);

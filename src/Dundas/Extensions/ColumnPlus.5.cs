@@ -13,7 +13,7 @@ namespace Dundas.Extensions
     /// drawing units and then stretched to fill columnArea. The layers are painted in order, so a
     /// later layer covers an earlier one.
     /// </summary>
-    private void DrawGradientColumn2 (ChartGraphics graph, System.Drawing.RectangleF columnArea, Series ser, int index, Chart chart) 
+    private void DrawSketchedColumn(ChartGraphics graph, System.Drawing.RectangleF columnArea, Series ser, int index, Chart chart) 
     {
       // The Alternate mode passed here is replaced on the next line. Winding is the rule that
       // takes effect.

@@ -10,7 +10,7 @@ namespace Dundas.Extensions
     public partial class ColumnPlus : IChartType
     {
         // Draw gradient column with highlight
-        private void DrawGradientColumn3(ChartGraphics graph, RectangleF                      rect, Series series, int pointIndex, Chart chart)
+        private void DrawHighlightedColumn(ChartGraphics graph, RectangleF                      rect, Series series, int pointIndex, Chart chart)
         {
 
             // Create path for column

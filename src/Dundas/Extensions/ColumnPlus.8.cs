@@ -20,7 +20,7 @@ namespace Dundas.Extensions
         /// which is read on entry. A negative pos height marks a hanging column: it is normalised
         /// first, then drawn turned by 180 degrees.
         /// </summary>
-        private void PaintGradientColumn2(ChartGraphics graph, RectangleF pos, Series series, int point, Chart chart)
+        private void PaintRandomGradientColumn(ChartGraphics graph, RectangleF pos, Series series, int point, Chart chart)
         {
             // The sign is recorded before pos is rewritten, because after normalisation the height
             // alone no longer shows which way the column points. A zero height is not treated as

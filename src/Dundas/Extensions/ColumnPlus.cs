@@ -131,11 +131,11 @@ namespace Dundas.Extensions
                                 else if (effectType == StringDecoder.Decode("ᒰᓎᓖᓜᓝᓘᓗᓎ"))
                                     PaintThreeToneColumn(graph, rectSkewer, s, pointIndex, chart);
                                 else if (effectType == StringDecoder.Decode("ᒼᓗᓘᓠ"))
-                                    DrawGradientColumn2(graph, rectSkewer, s, pointIndex, chart);
+                                    DrawSketchedColumn(graph, rectSkewer, s, pointIndex, chart);
                                 else if (effectType == StringDecoder.Decode("ᓀᓘᓘᓍ"))
                                     DrawAlternateColumn(graph, rectSkewer, s, pointIndex, chart);
                                 else if (effectType == StringDecoder.Decode("ᒰᓕᓊᓣᓎᓍ"))
-                                    DrawGradientColumn3(graph, rectSkewer, s, pointIndex, chart);
+                                    DrawHighlightedColumn(graph, rectSkewer, s, pointIndex, chart);
                                 else if (effectType == StringDecoder.Decode("ᒫᓊᓛᓋᓎᓛ"))
                                     DrawStripedColumn(graph, rectSkewer, s, pointIndex, chart);
                                 else if (effectType == StringDecoder.Decode("ᒻᓊᓌᓒᓗᓐ"))
@@ -291,7 +291,7 @@ namespace Dundas.Extensions
                 }
                 else
                 {
-                    DrawDataPoint(c, r, s3, pointIndex, chart);
+                    DrawCloudColumn(c, r, s3, pointIndex, chart);
                 }
             }
             else
@@ -304,7 +304,7 @@ namespace Dundas.Extensions
                 }
                 else
                 {
-                    DrawDataPoint(c, r, s3, pointIndex, chart);
+                    DrawCloudColumn(c, r, s3, pointIndex, chart);
                 }
             }
         }
