@@ -76,19 +76,19 @@ namespace Dundas.Extensions
                     random = new Random(123);
                     for (int pointIndex = 0; pointIndex < s.Points.Count; pointIndex++)
                     {
-                        RectangleF rectSkewer = GetColumnPosition(pointIndex, seriesIndex, CountSeriesOfType(chart.Series, s, Name), graph, chart);
+                        RectangleF columnRect = GetColumnPosition(pointIndex, seriesIndex, CountSeriesOfType(chart.Series, s, Name), graph, chart);
                         // Zero-height columns are skipped entirely: no shadow, fill, border, hot
                         // region or marker is drawn for them.
-                        if (rectSkewer.Height != 0)
+                        if (columnRect.Height != 0)
                         {
                             graph.Graphics.PixelOffsetMode = PixelOffsetMode.HighQuality;
-                            DrawColumnShadow(graph, rectSkewer, s, pointIndex, chart);
+                            DrawColumnShadow(graph, columnRect, s, pointIndex, chart);
                             float[] y;
-                            GetRectangleEdges(graph, rectSkewer, out y);
+                            GetRectangleEdges(graph, columnRect, out y);
                             GraphicsPath path = new GraphicsPath();
-                            if (rectSkewer.Height < 0)
+                            if (columnRect.Height < 0)
                             {
-                                RectangleF r = new RectangleF(rectSkewer.X, rectSkewer.Y, rectSkewer.Width, rectSkewer.Height);
+                                RectangleF r = new RectangleF(columnRect.X, columnRect.Y, columnRect.Width, columnRect.Height);
                                 // For a negative column the rectangle height is negative; moving Y
                                 // by the height and flipping the sign gives a positive-height
                                 // rectangle covering the same area, so the hot region path has a
@@ -99,7 +99,7 @@ namespace Dundas.Extensions
                             }
                             else
                             {
-                                path.AddRectangle(rectSkewer);
+                                path.AddRectangle(columnRect);
                             }
                             // The hot region is registered before the effect is painted, so the
                             // clickable area always matches the full column rectangle whatever
@@ -113,33 +113,33 @@ namespace Dundas.Extensions
                             {
                                 string effectType = s[StringDecoder.Decode("ᒭᓛᓊᓠᓒᓗᓐᒼᓝᓢᓕᓎ")];
                                 if (effectType == StringDecoder.Decode("ᒮᓍᓐᓎᓍ"))
-                                    DrawGradientColumn(graph, rectSkewer, s, pointIndex, chart);
+                                    DrawGradientColumn(graph, columnRect, s, pointIndex, chart);
                                 else if (effectType == StringDecoder.Decode("ᒰᓕᓎᓊᓖ"))
-                                    PaintCylinderColumn(graph, rectSkewer, s, pointIndex, chart);
+                                    PaintCylinderColumn(graph, columnRect, s, pointIndex, chart);
                                 else if (effectType == StringDecoder.Decode("ᒬᓑᓊᓙᓎᓊᓞ"))
-                                    PaintBandedColumn(graph, rectSkewer, s, pointIndex, chart);
+                                    PaintBandedColumn(graph, columnRect, s, pointIndex, chart);
                                 else if (effectType == StringDecoder.Decode("ᒭᓎᓏᓊᓞᓕᓝ"))
-                                    PaintSolidGradientColumn(graph, rectSkewer, s, pointIndex, chart);
+                                    PaintSolidGradientColumn(graph, columnRect, s, pointIndex, chart);
                                 else if (effectType == StringDecoder.Decode("ᒹᓘᓕᓒᓜᓑᓎᓍ"))
-                                    PaintRoundedTopColumn(graph, rectSkewer, s, pointIndex, chart);
+                                    PaintRoundedTopColumn(graph, columnRect, s, pointIndex, chart);
                                 else if (effectType == StringDecoder.Decode("ᒵᓒᓐᓑᓝᒼᓘᓞᓛᓌᓎ"))
-                                    PaintCenterGlowMarker(graph, rectSkewer, s, pointIndex, chart);
+                                    PaintCenterGlowMarker(graph, columnRect, s, pointIndex, chart);
                                 else if (effectType == StringDecoder.Decode("ᒬᓘᓖᓒᓌᒫᓘᓘᓔ"))
-                                    DrawStyledColumn(graph, rectSkewer, s, pointIndex, chart);
+                                    DrawStyledColumn(graph, columnRect, s, pointIndex, chart);
                                 else if (effectType == StringDecoder.Decode("ᒯᓘᓐ"))
-                                    PaintRadialHighlight(graph, rectSkewer, s, pointIndex, chart);
+                                    PaintRadialHighlight(graph, columnRect, s, pointIndex, chart);
                                 else if (effectType == StringDecoder.Decode("ᒰᓎᓖᓜᓝᓘᓗᓎ"))
-                                    PaintThreeToneColumn(graph, rectSkewer, s, pointIndex, chart);
+                                    PaintThreeToneColumn(graph, columnRect, s, pointIndex, chart);
                                 else if (effectType == StringDecoder.Decode("ᒼᓗᓘᓠ"))
-                                    DrawSketchedColumn(graph, rectSkewer, s, pointIndex, chart);
+                                    DrawSketchedColumn(graph, columnRect, s, pointIndex, chart);
                                 else if (effectType == StringDecoder.Decode("ᓀᓘᓘᓍ"))
-                                    DrawAlternateColumn(graph, rectSkewer, s, pointIndex, chart);
+                                    DrawAlternateColumn(graph, columnRect, s, pointIndex, chart);
                                 else if (effectType == StringDecoder.Decode("ᒰᓕᓊᓣᓎᓍ"))
-                                    DrawHighlightedColumn(graph, rectSkewer, s, pointIndex, chart);
+                                    DrawHighlightedColumn(graph, columnRect, s, pointIndex, chart);
                                 else if (effectType == StringDecoder.Decode("ᒫᓊᓛᓋᓎᓛ"))
-                                    DrawStripedColumn(graph, rectSkewer, s, pointIndex, chart);
+                                    DrawStripedColumn(graph, columnRect, s, pointIndex, chart);
                                 else if (effectType == StringDecoder.Decode("ᒻᓊᓌᓒᓗᓐ"))
-                                    DrawShadedColumn(graph, rectSkewer, s, pointIndex, chart);
+                                    DrawShadedColumn(graph, columnRect, s, pointIndex, chart);
                             }
 
                             ((ChartRenderingEngine)graph).ResetClip();
@@ -147,10 +147,10 @@ namespace Dundas.Extensions
                             // the border is drawn with default offset. Each point sets high
                             // quality again before its fills.
                             graph.Graphics.PixelOffsetMode = PixelOffsetMode.Default;
-                            DrawColumnBorder(graph, rectSkewer, s, chart, s.Points[pointIndex]);
+                            DrawColumnBorder(graph, columnRect, s, chart, s.Points[pointIndex]);
 
-                            float xMarker = rectSkewer.X + rectSkewer.Width / 2;
-                            float yMarker = rectSkewer.Y;
+                            float xMarker = columnRect.X + columnRect.Width / 2;
+                            float yMarker = columnRect.Y;
                             // The marker shape is appended to the hot-region path after it was
                             // already registered, so it does not change the clickable area.
                             if (s.Points[pointIndex].MarkerStyle != MarkerStyle.None)
@@ -186,9 +186,9 @@ namespace Dundas.Extensions
                 // skipped, so each of their points gets a label position.
                 for (int pointIndex = 0; s.ChartType == Name && s.ChartArea == area.Name && pointIndex < s.Points.Count; pointIndex++)
                 {
-                    RectangleF rectSkewer2 = GetColumnPosition(pointIndex, seriesIndex, CountSeriesOfType(chart.Series, s, Name), graph, chart);
-                    float xMarker = rectSkewer2.X + rectSkewer2.Width / 2;
-                    float yMarker = rectSkewer2.Y;
+                    RectangleF columnRect = GetColumnPosition(pointIndex, seriesIndex, CountSeriesOfType(chart.Series, s, Name), graph, chart);
+                    float xMarker = columnRect.X + columnRect.Width / 2;
+                    float yMarker = columnRect.Y;
                     CustomChartTypeHelper.DrawLabels(chart, chart.ChartAreas[s.ChartArea], graph, common, graph.GetRelativePoint(new PointF(xMarker, yMarker)), ((DataPointAttributes)s).MarkerSize, s.Points[pointIndex], s, pointIndex, 0, 0);
                 }
                 seriesIndex++;
@@ -203,28 +203,28 @@ namespace Dundas.Extensions
         /// Fills the column with a vertical gradient, then an inset inner shape with a second
         /// gradient on top.
         /// </summary>
-        void DrawGradientColumn(ChartGraphics c, RectangleF r, Series s3, int pointIndex, Chart chart)
+        void DrawGradientColumn(ChartGraphics c, RectangleF r, Series series, int pointIndex, Chart chart)
         {
-            bool isNagetive = false;
+            bool isNegative = false;
             // Negative columns are normalised to positive height so brushes get a valid rectangle;
             // the outline is then rotated 180 degrees about the column centre so the shape points
             // downward.
             if (r.Height < 0)
             {
-                isNagetive = true;
+                isNegative = true;
                 r.Height = Math.Abs(r.Height);
                 r.Y -= r.Height;
             }
             // When the point has no gradient end colour, a slightly darkened point colour is used
             // instead.
-            Color seriesBackSecondColor = s3.Points[pointIndex].BackGradientEndColor;
-            if (s3.Points[pointIndex].BackGradientEndColor.IsEmpty)
-                seriesBackSecondColor = DarkenColor(s3.Points[pointIndex].Color, 10);
-            Color seriesBackColor = s3.Points[pointIndex].Color;
+            Color seriesBackSecondColor = series.Points[pointIndex].BackGradientEndColor;
+            if (series.Points[pointIndex].BackGradientEndColor.IsEmpty)
+                seriesBackSecondColor = DarkenColor(series.Points[pointIndex].Color, 10);
+            Color seriesBackColor = series.Points[pointIndex].Color;
             GraphicsPath path = new GraphicsPath();
             path.AddPolygon(GetColumnOutline(r));
             LinearGradientBrush br = new LinearGradientBrush(r, LightenColor(seriesBackSecondColor, 15), DarkenColor(seriesBackSecondColor, 5), LinearGradientMode.Vertical);
-            if (isNagetive)
+            if (isNegative)
             {
                 Matrix g = new Matrix(r, new PointF[3] { new PointF(r.X, r.Y), new PointF(r.X + r.Width, r.Y), new PointF(r.X, r.Y + r.Height) });
                 g.RotateAt(180, new PointF(r.X + r.Width / 2, r.Y + r.Height / 2));
@@ -237,7 +237,7 @@ namespace Dundas.Extensions
             // column.
             if (r.Width > 7)
             {
-                if (!isNagetive)
+                if (!isNegative)
                 {
                     // The inset is based on width only: for a 20-wide column the inner shape
                     // starts 3 pixels in from the left, right and top, making it 14 wide and 3
@@ -255,7 +255,7 @@ namespace Dundas.Extensions
                 gg = r;
             }
             bd.AddPolygon(GetColumnOutline(gg));
-            if (isNagetive)
+            if (isNegative)
             {
                 Matrix gh = new Matrix(gg, new PointF[3] { new PointF(gg.X, gg.Y), new PointF(gg.X + gg.Width, gg.Y), new PointF(gg.X, gg.Y + gg.Height) });
                 // The inner shape rotates about the outer column's centre, not its own, so it
@@ -279,32 +279,32 @@ namespace Dundas.Extensions
         /// <summary>
         /// Picks between the two column painters based on the series style attribute.
         /// </summary>
-        void DrawStyledColumn(ChartGraphics c, RectangleF r, Series s3, int pointIndex, Chart chart)
+        void DrawStyledColumn(ChartGraphics c, RectangleF r, Series series, int pointIndex, Chart chart)
         {
-            if (s3[StringDecoder.Decode("ᒬᓘᓖᓒᓌᒫᓘᓘᓔᒼᓝᓢᓕᓎ")] == StringDecoder.Decode("ᒶᓒᓡᓎᓍ"))
+            if (series[StringDecoder.Decode("ᒬᓘᓖᓒᓌᒫᓘᓘᓔᒼᓝᓢᓕᓎ")] == StringDecoder.Decode("ᒶᓒᓡᓎᓍ"))
             {
                 // The mixed style picks one of the two painters per point at random; with the
                 // fixed seed the sequence repeats on each paint.
                 if (random.Next(100) % 2 == 1)
                 {
-                    DrawColumnShape(c, r, s3, pointIndex, chart);
+                    DrawColumnShape(c, r, series, pointIndex, chart);
                 }
                 else
                 {
-                    DrawCloudColumn(c, r, s3, pointIndex, chart);
+                    DrawCloudColumn(c, r, series, pointIndex, chart);
                 }
             }
             else
             {
                 // Any style value other than the two recognised ones falls through to the data
                 // point painter.
-                if (s3[StringDecoder.Decode("ᒬᓘᓖᓒᓌᒫᓘᓘᓔᒼᓝᓢᓕᓎ")] == StringDecoder.Decode("ᒼᓝᓢᓕᓎᒚ"))
+                if (series[StringDecoder.Decode("ᒬᓘᓖᓒᓌᒫᓘᓘᓔᒼᓝᓢᓕᓎ")] == StringDecoder.Decode("ᒼᓝᓢᓕᓎᒚ"))
                 {
-                    DrawColumnShape(c, r, s3, pointIndex, chart);
+                    DrawColumnShape(c, r, series, pointIndex, chart);
                 }
                 else
                 {
-                    DrawCloudColumn(c, r, s3, pointIndex, chart);
+                    DrawCloudColumn(c, r, series, pointIndex, chart);
                 }
             }
         }
