@@ -223,16 +223,16 @@ namespace Dundas.Extensions
             Color seriesBackColor = series.Points[pointIndex].Color;
             GraphicsPath path = new GraphicsPath();
             path.AddPolygon(GetColumnOutline(r));
-            LinearGradientBrush br = new LinearGradientBrush(r, LightenColor(seriesBackSecondColor, 15), DarkenColor(seriesBackSecondColor, 5), LinearGradientMode.Vertical);
+            LinearGradientBrush outerBrush = new LinearGradientBrush(r, LightenColor(seriesBackSecondColor, 15), DarkenColor(seriesBackSecondColor, 5), LinearGradientMode.Vertical);
             if (isNegative)
             {
-                Matrix g = new Matrix(r, new PointF[3] { new PointF(r.X, r.Y), new PointF(r.X + r.Width, r.Y), new PointF(r.X, r.Y + r.Height) });
-                g.RotateAt(180, new PointF(r.X + r.Width / 2, r.Y + r.Height / 2));
-                path.Transform(g);
-                g.Dispose();
+                Matrix matrix = new Matrix(r, new PointF[3] { new PointF(r.X, r.Y), new PointF(r.X + r.Width, r.Y), new PointF(r.X, r.Y + r.Height) });
+                matrix.RotateAt(180, new PointF(r.X + r.Width / 2, r.Y + r.Height / 2));
+                path.Transform(matrix);
+                matrix.Dispose();
             }
-            GraphicsPath bd = new GraphicsPath();
-            RectangleF gg = RectangleF.Empty;
+            GraphicsPath innerPath = new GraphicsPath();
+            RectangleF innerRect = RectangleF.Empty;
             // Columns 7 pixels wide or narrower get no inset; the inner shape covers the whole
             // column.
             if (r.Width > 7)
@@ -243,37 +243,37 @@ namespace Dundas.Extensions
                     // starts 3 pixels in from the left, right and top, making it 14 wide and 3
                     // shorter. For negative columns the top inset is left off because the shape is
                     // rotated afterwards and the gap ends up at the far end.
-                    gg = new RectangleF(r.X + r.Width * 0.15f, r.Y + r.Width * 0.15f, r.Width - r.Width * 0.3f, r.Height - r.Width * 0.15f);
+                    innerRect = new RectangleF(r.X + r.Width * 0.15f, r.Y + r.Width * 0.15f, r.Width - r.Width * 0.3f, r.Height - r.Width * 0.15f);
                 }
                 else
                 {
-                    gg = new RectangleF(r.X + r.Width * 0.15f, r.Y, r.Width - r.Width * 0.3f, r.Height - r.Width * 0.15f);
+                    innerRect = new RectangleF(r.X + r.Width * 0.15f, r.Y, r.Width - r.Width * 0.3f, r.Height - r.Width * 0.15f);
                 }
             }
             else
             {
-                gg = r;
+                innerRect = r;
             }
-            bd.AddPolygon(GetColumnOutline(gg));
+            innerPath.AddPolygon(GetColumnOutline(innerRect));
             if (isNegative)
             {
-                Matrix gh = new Matrix(gg, new PointF[3] { new PointF(gg.X, gg.Y), new PointF(gg.X + gg.Width, gg.Y), new PointF(gg.X, gg.Y + gg.Height) });
+                Matrix innerMatrix = new Matrix(innerRect, new PointF[3] { new PointF(innerRect.X, innerRect.Y), new PointF(innerRect.X + innerRect.Width, innerRect.Y), new PointF(innerRect.X, innerRect.Y + innerRect.Height) });
                 // The inner shape rotates about the outer column's centre, not its own, so it
                 // stays aligned inside the flipped outer shape.
-                gh.RotateAt(180, new PointF(r.X + r.Width / 2, r.Y + r.Height / 2));
-                bd.Transform(gh);
-                gh.Dispose();
+                innerMatrix.RotateAt(180, new PointF(r.X + r.Width / 2, r.Y + r.Height / 2));
+                innerPath.Transform(innerMatrix);
+                innerMatrix.Dispose();
             }
             // A fully transparent colour skips its fill, so either layer can be turned off by
             // setting that colour to transparent.
             if (seriesBackSecondColor != Color.Transparent)
-                c.FillPath(br, path);
+                c.FillPath(outerBrush, path);
             if (seriesBackColor != Color.Transparent)
                 using (LinearGradientBrush innerBrush = new LinearGradientBrush(r, AdjustColorContrast(seriesBackColor, 40), LightenColor(seriesBackColor, 40), LinearGradientMode.Vertical))
-                    c.FillPath(innerBrush, bd);
-            bd.Dispose();
+                    c.FillPath(innerBrush, innerPath);
+            innerPath.Dispose();
             path.Dispose();
-            br.Dispose();
+            outerBrush.Dispose();
         }
 
         /// <summary>
