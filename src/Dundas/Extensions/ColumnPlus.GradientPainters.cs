@@ -91,7 +91,7 @@ namespace Dundas.Extensions
         /// </summary>
         private void PaintCylinderColumn(ChartGraphics graph, RectangleF rectangle, Series series, int pointIndex, Chart chart)
         {
-            if (Convert.ToBoolean(rectangle.Height < 0f))
+            if (rectangle.Height < 0f)
             {
                 rectangle.Height = Math.Abs(rectangle.Height);
                 rectangle.Y -= rectangle.Height;
@@ -106,13 +106,11 @@ namespace Dundas.Extensions
             Color column = series.Points[pointIndex].Color;
             Color backSecondary = series.Points[pointIndex].BackGradientEndColor;
             Color innerColor = column;
-            bool flag = backSecondary.IsEmpty;
-            if (flag)
+            if (backSecondary.IsEmpty)
             {
                 // A sum of R, G and B above 400 counts as a light colour and is lightened further;
                 // darker colours get a contrast shade instead.
-                bool flag2 = Convert.ToBoolean(Convert.ToInt32(innerColor.R) + Convert.ToInt32(innerColor.G) + Convert.ToInt32(innerColor.B) > 400);
-                if (flag2)
+                if (innerColor.R + innerColor.G + innerColor.B > 400)
                 {
                     innerColor = LightenColor(innerColor, 100);
                 }
@@ -121,8 +119,7 @@ namespace Dundas.Extensions
                     innerColor = AdjustColorContrast(column, 50);
                     // If the contrast step left the colour unchanged, lightening is used so the
                     // highlight still differs from the body.
-                    bool flag3 = Convert.ToBoolean(innerColor.ToArgb() == column.ToArgb());
-                    if (flag3)
+                    if (innerColor.ToArgb() == column.ToArgb())
                     {
                         innerColor = LightenColor(innerColor, 50);
                     }
@@ -142,15 +139,14 @@ namespace Dundas.Extensions
             GraphicsPath graphicsPath = new GraphicsPath();
             graphicsPath.AddArc(rect, 90f, 180f);
             PathGradientBrush pathGradientBrush = new PathGradientBrush(graphicsPath);
-            PathGradientBrush arcBrush = pathGradientBrush;
-            arcBrush.CenterColor = innerColor;
-            arcBrush.SurroundColors = new Color[]
+            pathGradientBrush.CenterColor = innerColor;
+            pathGradientBrush.SurroundColors = new Color[]
             {
                 column
             };
             // The gradient centre sits at the right edge, halfway up, so the arc brightens toward
             // the middle of the column.
-            arcBrush.CenterPoint = new PointF(rectangle.X + rectangle.Width, rectangle.Y + rectangle.Height / 2f);
+            pathGradientBrush.CenterPoint = new PointF(rectangle.X + rectangle.Width, rectangle.Y + rectangle.Height / 2f);
             graph.FillPath(pathGradientBrush, graphicsPath);
             pathGradientBrush.Dispose();
             graphicsPath.Dispose();
@@ -264,16 +260,15 @@ namespace Dundas.Extensions
         private void PaintThreeToneColumn(ChartGraphics graph, RectangleF rectangle, Series series, int pointIndex, Chart chart)
         {
             bool negativeColumn = false;
-            if (Convert.ToBoolean(rectangle.Height < 0f))
+            if (rectangle.Height < 0f)
             {
                 rectangle.Height = Math.Abs(rectangle.Height);
                 rectangle.Y -= rectangle.Height;
                 negativeColumn = true;
             }
             Color backColor = series.Points[pointIndex].Color;
-            PointF[] array = GetColumnOutline(rectangle);
             GraphicsPath graphicsPath = new GraphicsPath();
-            graphicsPath.AddPolygon(array);
+            graphicsPath.AddPolygon(GetColumnOutline(rectangle));
             if (negativeColumn)
             {
                 Matrix matrix = new Matrix(rectangle, new PointF[]
@@ -316,8 +311,8 @@ namespace Dundas.Extensions
         /// </summary>
         private void PaintRoundedTopColumn(ChartGraphics graph, RectangleF rectangle, Series series, int pointIndex, Chart chart)
         {
-            bool flag = Convert.ToBoolean(rectangle.Height < 0f);
-            if (flag)
+            bool negativeColumn = rectangle.Height < 0f;
+            if (negativeColumn)
             {
                 rectangle.Height = Math.Abs(rectangle.Height);
                 rectangle.Y -= rectangle.Height;
@@ -327,7 +322,7 @@ namespace Dundas.Extensions
             GraphicsPath graphicsPath, graphicsPath1;
 
             innerColor = series.Points[pointIndex].BackGradientEndColor;
-            if (Convert.ToBoolean(series.Points[pointIndex].BackGradientEndColor == Color.Empty))
+            if (series.Points[pointIndex].BackGradientEndColor == Color.Empty)
             {
                 // With no end colour, the highlight fades from white.
                 innerColor = Color.White;
@@ -337,7 +332,7 @@ namespace Dundas.Extensions
             graphicsPath = new GraphicsPath();
             graphicsPath.AddPolygon(GetColumnOutline(position));
             LinearGradientBrush linearGradientBrush = new LinearGradientBrush(position, AdjustColorContrast(column, 5), column, 90f);
-            if (flag)
+            if (negativeColumn)
             {
                 Matrix matrix = new Matrix(rectangle, new PointF[]
                 {
@@ -383,7 +378,7 @@ namespace Dundas.Extensions
                 new PointF(left, top + 124.813f)
             };
             graphicsPath1.AddPolygon(pointFs);
-            if (flag)
+            if (negativeColumn)
             {
                 Matrix matrix = new Matrix(rectangle, new PointF[]
                 {
@@ -397,13 +392,12 @@ namespace Dundas.Extensions
                 matrix.Dispose();
             }
             PathGradientBrush pathGradientBrush = new PathGradientBrush(graphicsPath1);
-            PathGradientBrush highlightBrush = pathGradientBrush;
-            highlightBrush.SurroundColors = new Color[]
+            pathGradientBrush.SurroundColors = new Color[]
             {
                 AdjustColorContrast(column, 5)
             };
-            highlightBrush.CenterColor = innerColor;
-            if (flag)
+            pathGradientBrush.CenterColor = innerColor;
+            if (negativeColumn)
             {
                 // For a flipped column the highlight centre moves to the opposite corner,
                 // following the rotated path.
@@ -418,7 +412,7 @@ namespace Dundas.Extensions
             pathGradientBrush.SetSigmaBellShape(0.5f);
             if (series.Points[pointIndex].Color != Color.Transparent)
             {
-                if (flag)
+                if (negativeColumn)
                 {
                     // Clip widths differ by orientation: the flipped highlight is trimmed from 25
                     // percent across, the upright one at 90.5 percent of the width.
@@ -445,14 +439,13 @@ namespace Dundas.Extensions
         /// </summary>
         private void PaintCenterGlowMarker(ChartGraphics graph, RectangleF rectangle, Series series, int pointIndex, Chart chart)
         {
-            bool flag = Convert.ToBoolean(rectangle.Height < 0f);
-            if (flag)
+            if (rectangle.Height < 0f)
             {
                 rectangle.Height = Math.Abs(rectangle.Height);
                 rectangle.Y -= rectangle.Height;
             }
             Color innerColor, column;
-            double num, num2;
+            double centerX, centerY;
             RectangleF chartArea;
             GraphicsPath graphicsPath;
             PathGradientBrush pathGradientBrush;
@@ -464,16 +457,16 @@ namespace Dundas.Extensions
                 innerColor = Color.White;
             }
             column = series.Points[pointIndex].Color;
-            num = 0.0;
-            num2 = 0.0;
+            centerX = 0.0;
+            centerY = 0.0;
             // Missing attributes leave the centre at 0 on that axis.
             if (series.Points[pointIndex][StringDecoder.Decode("ᒵᓒᓐᓑᓝᒼᓘᓞᓛᓌᓎᒹᓘᓜᓒᓝᓒᓘᓗᓂ")] != null)
             {
-                num2 = Convert.ToDouble(series.Points[pointIndex][StringDecoder.Decode("ᒵᓒᓐᓑᓝᒼᓘᓞᓛᓌᓎᒹᓘᓜᓒᓝᓒᓘᓗᓂ")]);
+                centerY = Convert.ToDouble(series.Points[pointIndex][StringDecoder.Decode("ᒵᓒᓐᓑᓝᒼᓘᓞᓛᓌᓎᒹᓘᓜᓒᓝᓒᓘᓗᓂ")]);
             }
             if (series.Points[pointIndex][StringDecoder.Decode("ᒵᓒᓐᓑᓝᒼᓘᓞᓛᓌᓎᒹᓘᓜᓒᓝᓒᓘᓗᓁ")] != null)
             {
-                num = Convert.ToDouble(series.Points[pointIndex][StringDecoder.Decode("ᒵᓒᓐᓑᓝᒼᓘᓞᓛᓌᓎᒹᓘᓜᓒᓝᓒᓘᓗᓁ")]);
+                centerX = Convert.ToDouble(series.Points[pointIndex][StringDecoder.Decode("ᒵᓒᓐᓑᓝᒼᓘᓞᓛᓌᓎᒹᓘᓜᓒᓝᓒᓘᓗᓁ")]);
             }
             chartArea = GetChartArea(chart.ChartAreas[series.ChartArea], graph);
             graphicsPath = new GraphicsPath();
@@ -481,16 +474,15 @@ namespace Dundas.Extensions
             pathGradientBrush = new PathGradientBrush(graphicsPath);
             // The centre values are axis values; they are turned into relative chart positions and
             // then into absolute pixels before use.
-            num2 = (float)graph.GetPositionFromAxis(chart.ChartAreas[series.ChartArea].Name, AxisName.Y, num2);
-            num = (float)graph.GetPositionFromAxis(chart.ChartAreas[series.ChartArea].Name, AxisName.X, num);
-            centerPoint = new PointF((float)num, (float)num2);
+            centerY = (float)graph.GetPositionFromAxis(chart.ChartAreas[series.ChartArea].Name, AxisName.Y, centerY);
+            centerX = (float)graph.GetPositionFromAxis(chart.ChartAreas[series.ChartArea].Name, AxisName.X, centerX);
+            centerPoint = new PointF((float)centerX, (float)centerY);
             centerPoint = graph.GetAbsolutePoint(centerPoint);
             pathGradientBrush.CenterPoint = centerPoint;
             pathGradientBrush.CenterColor = innerColor;
-            PathGradientBrush glowBrush = pathGradientBrush;
             // The surround colour is forced to full opacity regardless of the point colour's
             // alpha.
-            glowBrush.SurroundColors = new Color[]
+            pathGradientBrush.SurroundColors = new Color[]
             {
                 Color.FromArgb(255, (int)column.R, (int)column.G, (int)column.B)
             };
@@ -498,13 +490,13 @@ namespace Dundas.Extensions
             graph.SetClip(rectangle);
             graph.FillPath(pathGradientBrush, graphicsPath);
             graph.ResetClip();
-            bool flag3 = false;
+            bool showCenter = false;
             // When this attribute is true, a 2-pixel black square marks the glow centre.
             if (series.Points[pointIndex][StringDecoder.Decode("ᒼᓑᓘᓠᒵᓒᓐᓑᓝᒼᓘᓞᓛᓌᓎ")] != null)
             {
-                flag3 = Convert.ToBoolean(series.Points[pointIndex][StringDecoder.Decode("ᒼᓑᓘᓠᒵᓒᓐᓑᓝᒼᓘᓞᓛᓌᓎ")]);
+                showCenter = Convert.ToBoolean(series.Points[pointIndex][StringDecoder.Decode("ᒼᓑᓘᓠᒵᓒᓐᓑᓝᒼᓘᓞᓛᓌᓎ")]);
             }
-            if (flag3)
+            if (showCenter)
             {
                 graph.DrawRectangle(Pens.Black, centerPoint.X, centerPoint.Y, 2f, 2f);
             }
@@ -518,8 +510,7 @@ namespace Dundas.Extensions
         /// </summary>
         private void PaintRadialHighlight(ChartGraphics graph, RectangleF rectangle, Series series, int pointIndex, Chart chart)
         {
-            bool flag = Convert.ToBoolean(rectangle.Height < 0f);
-            if (flag)
+            if (rectangle.Height < 0f)
             {
                 rectangle.Height = Math.Abs(rectangle.Height);
                 rectangle.Y -= rectangle.Height;
@@ -554,8 +545,7 @@ namespace Dundas.Extensions
             // Alpha 100 on both the centre and surround colours keeps the underlying diagonal fill
             // visible through the glow.
             pathGradientBrush.CenterColor = Color.FromArgb(100, 255, 255, 255);
-            PathGradientBrush intensity = pathGradientBrush;
-            intensity.SurroundColors = new Color[]
+            pathGradientBrush.SurroundColors = new Color[]
             {
                 Color.FromArgb(100, (int)column.R, (int)column.G, (int)column.B)
             };
