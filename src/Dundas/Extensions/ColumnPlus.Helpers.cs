@@ -120,7 +120,7 @@ namespace Dundas.Extensions
 				rect.Y -= rect.Height;
 			}
 
-			RectangleF normilizedrect;							
+			RectangleF roundedRect;							
 			RectangleF shadow = RectangleF.Empty;
 
             GraphicsPath dPath = new GraphicsPath();
@@ -134,7 +134,7 @@ namespace Dundas.Extensions
 				return;
 			}
 
-			normilizedrect = RoundToPixels(rect);
+			roundedRect = RoundToPixels(rect);
 
 			// An opaque shadow colour is given half the alpha of the point's colour, so a point
 			// with alpha 200 gets a shadow with alpha 100; a colour that already has transparency
@@ -148,18 +148,18 @@ namespace Dundas.Extensions
 				// Positive columns cast the shadow down and right, flipped ones up and left; the
 				// extra one pixel on each side pairs with the +2 size so the shadow surrounds the
 				// rounded rectangle.
-				shadow.X = normilizedrect.X + ser.ShadowOffset - 1;
-				shadow.Y = normilizedrect.Y + ser.ShadowOffset - 1;
+				shadow.X = roundedRect.X + ser.ShadowOffset - 1;
+				shadow.Y = roundedRect.Y + ser.ShadowOffset - 1;
 			}
 			else
 			{
-				shadow.X = normilizedrect.X - ser.ShadowOffset - 1;
-				shadow.Y = normilizedrect.Y - ser.ShadowOffset - 1;
+				shadow.X = roundedRect.X - ser.ShadowOffset - 1;
+				shadow.Y = roundedRect.Y - ser.ShadowOffset - 1;
 			}
 
 		
-			shadow.Width = normilizedrect.Width + 2;
-			shadow.Height = normilizedrect.Height + 2;
+			shadow.Width = roundedRect.Width + 2;
+			shadow.Height = roundedRect.Height + 2;
 
 			if (ser[StringDecoder.Decode("ᒭᓛᓊᓠᓒᓗᓐᒼᓝᓢᓕᓎ")] == StringDecoder.Decode("ᒰᓕᓎᓊᓖ") ||
 				ser[StringDecoder.Decode("ᒭᓛᓊᓠᓒᓗᓐᒼᓝᓢᓕᓎ")] == StringDecoder.Decode("ᒯᓘᓐ") ||
@@ -201,24 +201,24 @@ namespace Dundas.Extensions
 		}
 
 		/// <summary>
-		/// Returns the absolute rectangle of point i in series s, with the slot split into use
-		/// equal parts and this series placed by its index among series of the same type in its
-		/// chart area.
+		/// Returns the absolute rectangle of point i in series s, with the slot split into
+		/// columnsPerSlot equal parts and this series placed by its index among series of the same
+		/// type in its chart area.
 		/// </summary>
-		private RectangleF GetColumnPosition(int i, int s, int use, Dundas.Charting.WinControl.ChartGraphics graph, Dundas.Charting.WinControl.Chart chartObj)
+		private RectangleF GetColumnPosition(int i, int s, int columnsPerSlot, Dundas.Charting.WinControl.ChartGraphics graph, Dundas.Charting.WinControl.Chart chartObj)
 		{
 			Dundas.Charting.WinControl.AxisName x, y;
-			bool fl1 = false;
-			bool fl2 = false;
+			bool secondaryX = false;
+			bool secondaryY = false;
 
 			if (chartObj.Series[s].XAxisType == Dundas.Charting.WinControl.AxisType.Secondary)
-				fl1 = true;
+				secondaryX = true;
 
 			if (chartObj.Series[s].YAxisType == Dundas.Charting.WinControl.AxisType.Secondary)
-				fl2 = true;
+				secondaryY = true;
 
-			x = fl1 ? Dundas.Charting.WinControl.AxisName.X2 : Dundas.Charting.WinControl.AxisName.X;
-			y = fl2 ? Dundas.Charting.WinControl.AxisName.Y2 : Dundas.Charting.WinControl.AxisName.Y;
+			x = secondaryX ? Dundas.Charting.WinControl.AxisName.X2 : Dundas.Charting.WinControl.AxisName.X;
+			y = secondaryY ? Dundas.Charting.WinControl.AxisName.Y2 : Dundas.Charting.WinControl.AxisName.Y;
 
 			
 			float wide;
@@ -234,7 +234,7 @@ namespace Dundas.Extensions
 			double xPos;
 			// Indexed points sit at positions 1, 2, 3 and so on, so point i is placed at i + 1.
 			if (isIndexedSeries)
-				xPos = (int)(i + 1);
+				xPos = i + 1;
 			else
 				xPos = chartObj.Series[s].Points[i].XValue;
 
@@ -264,21 +264,21 @@ namespace Dundas.Extensions
 
 			//Here we're calculating absolute positions of graph
 			PointF startPos = new PointF(xpos, ypos);
-			PointF empt1 = new PointF(posInd1, 0);
-			PointF empt2 = new PointF(posInd2, 0);
+			PointF slotStart = new PointF(posInd1, 0);
+			PointF slotEnd = new PointF(posInd2, 0);
 			PointF startPosInAbs = new PointF(0, ystart);
 		
 			startPosInAbs = graph.GetAbsolutePoint(startPosInAbs);
 			startPos = graph.GetAbsolutePoint(startPos);
-			empt1	 = graph.GetAbsolutePoint(empt1);
-			empt2	 = graph.GetAbsolutePoint(empt2);
+			slotStart	 = graph.GetAbsolutePoint(slotStart);
+			slotEnd	 = graph.GetAbsolutePoint(slotEnd);
 
 			// Here we calculate maxWidthOf our column
 			float maxWidthInOwnCoords;
 
 			if (isIndexedSeries)
 			{
-				maxWidthInOwnCoords = (empt2.X - empt1.X) * wide;
+				maxWidthInOwnCoords = (slotEnd.X - slotStart.X) * wide;
 			}
 			else
 			{
@@ -293,40 +293,37 @@ namespace Dundas.Extensions
 
 				// The value range is taken from the series' own X axis (primary or secondary) in its
 				// chart area.
-				double ch = chartObj.ChartAreas[chartObj.Series[s].ChartArea].Axes[ax].Maximum - chartObj.ChartAreas[chartObj.Series[s].ChartArea].Axes[ax].Minimum;
-				Dundas.Charting.WinControl.Axis axisO = chartObj.ChartAreas[chartObj.Series[s].ChartArea].Axes[ax];
+				double range = chartObj.ChartAreas[chartObj.Series[s].ChartArea].Axes[ax].Maximum - chartObj.ChartAreas[chartObj.Series[s].ChartArea].Axes[ax].Minimum;
+				Dundas.Charting.WinControl.Axis axis = chartObj.ChartAreas[chartObj.Series[s].ChartArea].Axes[ax];
 
 				// The interval is the axis range divided by the point count; for example a range
 				// of 100 over 20 points gives 5. When rounding gives 0, the axis label interval is
 				// used instead.
-				double will = Math.Round(ch / chartObj.Series[s].Points.Count, 0);
+				double interval = Math.Round(range / chartObj.Series[s].Points.Count, 0);
 
-				if (will == 0)
+				if (interval == 0)
 				{
-					will = axisO.LabelStyle.Interval;
+					interval = axis.LabelStyle.Interval;
 				}
 
-				object[] param = new object[] { graph, axisO, will, wide };
+				object[] param = new object[] { graph, axis, interval, wide };
 
-				object ma = meth.Invoke(chartObj.Series[s], param);
-				maxWidthInOwnCoords = (float)(double)ma;
+				maxWidthInOwnCoords = (float)(double)meth.Invoke(chartObj.Series[s], param);
 				maxWidthInOwnCoords = graph.GetAbsolutePoint(new PointF(maxWidthInOwnCoords, 0)).X;
 			}
 
-			int seriesNumber = GetSeriesCountForChartarea(chartObj.ChartAreas[chartObj.Series[s].ChartArea], chartObj.Series);
-
-			float p = 0;
+			float columnOffset = 0;
 			// An optional column offset attribute shifts every column of the series horizontally
 			// by that many absolute units.
 			if (chartObj.Series[s][StringDecoder.Decode("ᒬᓘᓕᓞᓖᓗᒸᓏᓏᓜᓎᓝ")] != null)
-				p = Convert.ToSingle(chartObj.Series[s][StringDecoder.Decode("ᒬᓘᓕᓞᓖᓗᒸᓏᓏᓜᓎᓝ")]);
+				columnOffset = Convert.ToSingle(chartObj.Series[s][StringDecoder.Decode("ᒬᓘᓕᓞᓖᓗᒸᓏᓏᓜᓎᓝ")]);
 
-			// For a width of 60 with use 3 and series number 1, the column starts at centre minus
-			// 30 plus 20, and is 20 wide.
+			// For a width of 60 with 3 columns per slot and series number 1, the column starts at
+			// centre minus 30 plus 20, and is 20 wide.
 			return new RectangleF(){
-				X = (float)startPos.X - maxWidthInOwnCoords / 2 + maxWidthInOwnCoords / use * MemberCurrentSeriesNumber + p,
+				X = startPos.X - maxWidthInOwnCoords / 2 + maxWidthInOwnCoords / columnsPerSlot * MemberCurrentSeriesNumber + columnOffset,
 				Y = startPos.Y, 
-				Width = maxWidthInOwnCoords / use, 
+				Width = maxWidthInOwnCoords / columnsPerSlot, 
 				Height = startPosInAbs.Y - startPos.Y};
 		}
 
@@ -509,28 +506,27 @@ namespace Dundas.Extensions
 		}
 		
 		private void GetRectangleEdges(Dundas.Charting.WinControl.ChartGraphics graph, RectangleF rect, 
-			out float[] density) {
+			out float[] edges) {
 			// The order is left, top, bottom, right, not the usual left, top, right, bottom.
-			density = new float[4];
-			density[0] = rect.X;
-			density[1] = rect.Y;
-			density[2] = rect.Y + rect.Height;
-			density[3] = rect.X + rect.Width;
+			edges = new float[4];
+			edges[0] = rect.X;
+			edges[1] = rect.Y;
+			edges[2] = rect.Y + rect.Height;
+			edges[3] = rect.X + rect.Width;
 		}
 
-		private int CountSeriesOfType(Dundas.Charting.WinControl.SeriesCollection series, Dundas.Charting.WinControl.Series current, string ChartArea)
+		private int CountSeriesOfType(Dundas.Charting.WinControl.SeriesCollection series, Dundas.Charting.WinControl.Series current, string chartType)
 		{
 
-			int SeriesPouzArea = 0;
+			int count = 0;
 			foreach(Dundas.Charting.WinControl.Series s in series)
 			{
-				// The ChartArea parameter is compared with the chart type, not the area name.
-				if (s.ChartType == ChartArea && s.ChartArea == current.ChartArea)
+				if (s.ChartType == chartType && s.ChartArea == current.ChartArea)
 				{
-					SeriesPouzArea++;
+					count++;
 				}
 			}
-			return SeriesPouzArea;
+			return count;
 		}
 
 		
@@ -553,7 +549,6 @@ namespace Dundas.Extensions
 		/// </summary>
 		public int GetSeriesChartAreaNumber(Dundas.Charting.WinControl.Chart chart, int seriesNumber)
 		{
-			string a = chart.Series[seriesNumber].ChartArea;
 			int k = 0;
 			foreach (Dundas.Charting.WinControl.Series ser in chart.Series)
 			{
@@ -571,31 +566,31 @@ namespace Dundas.Extensions
 		public RectangleF GetChartArea(Dundas.Charting.WinControl.ChartArea area, Dundas.Charting.WinControl.ChartGraphics graph)
 		{
 
-            float areaRigh;
-            float arealF;
+            float areaRight;
+            float areaLeft;
 
 			// When zoomed, the visible view limits are used so the clip follows the visible range
 			// rather than the full axis.
 			if (area.AxisX.View.IsZoomed)
 			{
-				areaRigh = (float)graph.GetPositionFromAxis(
+				areaRight = (float)graph.GetPositionFromAxis(
 					area.Name,
                     Dundas.Charting.WinControl.AxisName.X,
 					area.AxisX.View.GetViewMaximum());
 	
-				arealF = (float)graph.GetPositionFromAxis(
+				areaLeft = (float)graph.GetPositionFromAxis(
 					area.Name,
                     Dundas.Charting.WinControl.AxisName.X,
 					area.AxisX.View.GetViewMinimum());
 			}
 			else
 			{
-				areaRigh = (float)graph.GetPositionFromAxis(
+				areaRight = (float)graph.GetPositionFromAxis(
 					area.Name,
                     Dundas.Charting.WinControl.AxisName.X,
 					area.AxisX.Maximum);
 	
-				arealF = (float)graph.GetPositionFromAxis(
+				areaLeft = (float)graph.GetPositionFromAxis(
 					area.Name,
                     Dundas.Charting.WinControl.AxisName.X,
 					area.AxisX.Minimum);
@@ -632,17 +627,17 @@ namespace Dundas.Extensions
 			// swap to keep width and height positive.
 			if (area.AxisX.Reverse && !area.AxisY.Reverse)
 			{
-				return graph.GetAbsoluteRectangle(new RectangleF(areaRigh, areaHi, arealF - areaRigh, areaLo - areaHi));
+				return graph.GetAbsoluteRectangle(new RectangleF(areaRight, areaHi, areaLeft - areaRight, areaLo - areaHi));
 			}
 			if (area.AxisX.Reverse && area.AxisY.Reverse)
 			{
-				return graph.GetAbsoluteRectangle(new RectangleF(areaRigh, areaLo, arealF - areaRigh, areaHi - areaLo));
+				return graph.GetAbsoluteRectangle(new RectangleF(areaRight, areaLo, areaLeft - areaRight, areaHi - areaLo));
 			}
 			if (!area.AxisX.Reverse && area.AxisY.Reverse)
 			{
-				return graph.GetAbsoluteRectangle(new RectangleF(arealF, areaLo, areaRigh - arealF, areaHi - areaLo));
+				return graph.GetAbsoluteRectangle(new RectangleF(areaLeft, areaLo, areaRight - areaLeft, areaHi - areaLo));
 			}
-			return graph.GetAbsoluteRectangle(new RectangleF(arealF, areaHi, areaRigh - arealF , areaLo - areaHi));
+			return graph.GetAbsoluteRectangle(new RectangleF(areaLeft, areaHi, areaRight - areaLeft , areaLo - areaHi));
 		}
 
 		public bool isIndexed(Dundas.Charting.WinControl.Series ser)
