@@ -1204,14 +1204,14 @@ namespace Dundas.Extensions
             // matching corners there. As an example, source bounds 40 wide and a column 20 wide
             // give an x scale of 0.5. Any source point halfway across then lands halfway across
             // the column.
-            PointF[] dest = {
+            PointF[] cloudCorners = {
                                 new PointF(rect.X, rect.Y),
                                 new PointF(rect.X + rect.Width, rect.Y),
                                 new PointF(rect.X, rect.Y + rect.Height)};
             // The matrix stretches the design's own bounding box onto the column's rectangle. The
             // hard-coded coordinates only matter relative to each other. Their absolute position
             // and size are removed by this mapping.
-            Matrix matrix = new Matrix(oldRect, dest);
+            Matrix matrix = new Matrix(oldRect, cloudCorners);
             // Transform rewrites the path's points in place. After this the matrix is no longer
             // needed.
             cloudPath.Transform(matrix);
@@ -1221,13 +1221,13 @@ namespace Dundas.Extensions
             // therefore fill the column rectangle completely, even though their raw coordinate
             // ranges differ.
             oldRect = shadowPath.GetBounds();
-            PointF[] dest2 = {
+            PointF[] shadowCorners = {
                                 new PointF(rect.X, rect.Y),
                                 new PointF(rect.X + rect.Width, rect.Y),
                                 new PointF(rect.X, rect.Y + rect.Height)};
             // The backdrop gets the same corner mapping as the cloud. With the same mapping for
             // both, the two shapes line up on the column's edges.
-            matrix = new Matrix(oldRect, dest2);
+            matrix = new Matrix(oldRect, shadowCorners);
             shadowPath.Transform(matrix);
             matrix.Dispose();
 
@@ -1247,8 +1247,7 @@ namespace Dundas.Extensions
             }
 
             // The cloud colour comes from the point's BackGradientEndColor.
-            Brush cloudBrush = new SolidBrush(ser.Points[pointIndex].BackGradientEndColor);
-            cloudBrush.Dispose();
+            Brush cloudBrush;
             // Color.Empty means no colour was set. In that case the cloud is filled with black.
             if(ser.Points[pointIndex].BackGradientEndColor != Color.Empty)
             {

@@ -1288,7 +1288,7 @@ namespace Dundas.Extensions {
       // The fill is mapped by its own bounds, independently of the outline. Where its design
       // coordinates sit relative to the outline's has no effect. Only barRect and the corner
       // offsets below place it within the bar.
-      RectangleF bounds2 = pathBkFill.GetBounds();
+      RectangleF fillBounds = pathBkFill.GetBounds();
       // The fill is mapped onto a slanted parallelogram rather than onto barRect itself. Its
       // top-left corner drops 4 units and its top-right corner pulls in 2 units. The fourth corner
       // follows as top-right plus (bottom-left minus top-left). For barRect (100, 50, 20, 200) the
@@ -1297,7 +1297,7 @@ namespace Dundas.Extensions {
       // With a width of 2 or less, or a height of 4 or less, these offsets reach past the bar and
       // the fill collapses or comes out mirrored.
       matrix = new System.Drawing.Drawing2D.Matrix(
-                                                  bounds2,
+                                                  fillBounds,
                                                   new PointF[3] {new PointF(barRect.X, barRect.Y+4),
                                                   new PointF(barRect.X-2+barRect.Width, barRect.Y), new PointF(barRect.X, barRect.Y+barRect.Height)});
       pathBkFill.Transform(matrix);

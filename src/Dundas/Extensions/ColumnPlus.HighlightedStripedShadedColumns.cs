@@ -10,7 +10,7 @@ namespace Dundas.Extensions
     public partial class ColumnPlus : IChartType
     {
         // Draw gradient column with highlight
-        private void DrawHighlightedColumn(ChartGraphics graph, RectangleF                      rect, Series series, int pointIndex, Chart chart)
+        private void DrawHighlightedColumn(ChartGraphics graph, RectangleF rect, Series series, int pointIndex, Chart chart)
         {
 
             // Create path for column
@@ -141,7 +141,7 @@ namespace Dundas.Extensions
 
 
         // Draw striped column
-        private void DrawStripedColumn(ChartGraphics graph, RectangleF                      rect, Series series, int pointIndex, Chart chart)
+        private void DrawStripedColumn(ChartGraphics graph, RectangleF rect, Series series, int pointIndex, Chart chart)
         {
 
             // Striped column path
@@ -344,7 +344,7 @@ namespace Dundas.Extensions
 
 
         // Draw shaded column
-        private void DrawShadedColumn(ChartGraphics graph, RectangleF                      rect, Series series, int pointIndex, Chart chart)
+        private void DrawShadedColumn(ChartGraphics graph, RectangleF rect, Series series, int pointIndex, Chart chart)
         {
 
             // Column path

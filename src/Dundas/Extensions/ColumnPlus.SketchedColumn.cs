@@ -69,13 +69,13 @@ namespace Dundas.Extensions
       // The three destination points are the column's top-left, top-right and bottom-left corners.
       // The Matrix constructor maps the source rectangle's matching corners onto them, and the
       // fourth corner follows.
-      System.Drawing.PointF controlPoint1 = new System.Drawing.PointF(columnArea.X, columnArea.Y);
-      System.Drawing.PointF controlPoint2 = new System.Drawing.PointF(columnArea.X + columnArea.Width, columnArea.Y);
-      System.Drawing.PointF controlPoint3 = new System.Drawing.PointF(columnArea.X, columnArea.Y + columnArea.Height);
+      System.Drawing.PointF topLeft = new System.Drawing.PointF(columnArea.X, columnArea.Y);
+      System.Drawing.PointF topRight = new System.Drawing.PointF(columnArea.X + columnArea.Width, columnArea.Y);
+      System.Drawing.PointF bottomLeft = new System.Drawing.PointF(columnArea.X, columnArea.Y + columnArea.Height);
       // The mapping scales x and y independently, so the sketch is stretched to the column's exact
       // aspect ratio. Example: bounds about 43 by 289 mapped onto a 20 by 100 column scale x by
       // about 0.47 and y by about 0.35.
-      System.Drawing.PointF[] dest = new PointF[]{controlPoint1, controlPoint2, controlPoint3};
+      System.Drawing.PointF[] dest = new PointF[]{topLeft, topRight, bottomLeft};
       // For a column with zero width or height the destination is degenerate, and the whole path
       // collapses onto a line.
       pathToColumnMatrix = new System.Drawing.Drawing2D.Matrix(pathBounds, dest);
@@ -211,7 +211,7 @@ namespace Dundas.Extensions
       pathBounds = path.GetBounds();
       // A fresh array holding the same three corner points is built, so this path maps onto the
       // same column rectangle as the outline.
-      dest = new PointF[]{controlPoint1, controlPoint2, controlPoint3};
+      dest = new PointF[]{topLeft, topRight, bottomLeft};
       pathToColumnMatrix = new System.Drawing.Drawing2D.Matrix(pathBounds, dest);
       path.Transform(pathToColumnMatrix);
       pathToColumnMatrix.Dispose();
@@ -332,7 +332,7 @@ namespace Dundas.Extensions
       path.CloseFigure();
       // This path has the same figures as the highlight path, so the scaling matches it.
       pathBounds = path.GetBounds();
-      dest = new PointF[]{controlPoint1, controlPoint2, controlPoint3};
+      dest = new PointF[]{topLeft, topRight, bottomLeft};
       pathToColumnMatrix = new System.Drawing.Drawing2D.Matrix(pathBounds, dest);
       path.Transform(pathToColumnMatrix);
       pathToColumnMatrix.Dispose();
