@@ -180,9 +180,9 @@ namespace Dundas.Extensions
             GraphicsPath graphicsPath = new GraphicsPath();
             graphicsPath.AddPolygon(GetColumnOutline(rectangle));
             Matrix matrix;
-            GraphicsPath graphicsPath2;
-            LinearGradientBrush linearGradientBrush2;
-            Matrix matrix2;
+            GraphicsPath bandPath;
+            LinearGradientBrush bandBrush;
+            Matrix bandMatrix;
             if (negativeColumn == true)
             {
                  // Each part is flipped about the centre of the whole column, not its own bounds,
@@ -203,52 +203,52 @@ namespace Dundas.Extensions
             {
                 graph.FillPath(linearGradientBrush, graphicsPath);
             }
-            graphicsPath2 = new GraphicsPath();
+            bandPath = new GraphicsPath();
             // Band geometry is fixed in pixels: 3 high at 15 from the top, matching the cap height
             // below.
-            graphicsPath2.AddRectangle(new RectangleF(rectangle.X, rectangle.Y + 15f, rectangle.Width, 3f));
-            linearGradientBrush2 = new LinearGradientBrush(new RectangleF(rectangle.X, rectangle.Y + 15f, rectangle.Width, 3f), backPrimary, DarkenColor(backPrimary, 40), 0f);
+            bandPath.AddRectangle(new RectangleF(rectangle.X, rectangle.Y + 15f, rectangle.Width, 3f));
+            bandBrush = new LinearGradientBrush(new RectangleF(rectangle.X, rectangle.Y + 15f, rectangle.Width, 3f), backPrimary, DarkenColor(backPrimary, 40), 0f);
             if (negativeColumn == true)
             {
-                matrix2 = new Matrix(rectangle, new PointF[3]
+                bandMatrix = new Matrix(rectangle, new PointF[3]
                 {
                     new PointF(rectangle.X, rectangle.Y),
                     new PointF(rectangle.X + rectangle.Width, rectangle.Y),
                     new  PointF(rectangle.X, rectangle.Y + rectangle.Height)
                 });
-                matrix2.RotateAt(180f, new PointF(rectangle.X + rectangle.Width / 2f, rectangle.Y + rectangle.Height / 2f));
-                graphicsPath2.Transform(matrix2);
-                matrix2.Dispose();
+                bandMatrix.RotateAt(180f, new PointF(rectangle.X + rectangle.Width / 2f, rectangle.Y + rectangle.Height / 2f));
+                bandPath.Transform(bandMatrix);
+                bandMatrix.Dispose();
             }
            if (series.Points[pointIndex].Color != Color.Transparent)
             {
-                graph.FillPath(linearGradientBrush2, graphicsPath2);
+                graph.FillPath(bandBrush, bandPath);
             }
             RectangleF r = new RectangleF(rectangle.X, rectangle.Y, rectangle.Width, 15f);
-            GraphicsPath graphicsPath3 = new GraphicsPath();
-            graphicsPath3.AddPolygon(GetColumnOutline(r));
+            GraphicsPath capPath = new GraphicsPath();
+            capPath.AddPolygon(GetColumnOutline(r));
             // The 90 degree angle shades the cap top to bottom.
-            LinearGradientBrush linearGradientBrush3 = new LinearGradientBrush(r, backSecondary, AdjustColorContrast(backSecondary, 20), 90f);
+            LinearGradientBrush capBrush = new LinearGradientBrush(r, backSecondary, AdjustColorContrast(backSecondary, 20), 90f);
             if (negativeColumn == true)
             {
-                Matrix matrix3 = new Matrix(rectangle, new PointF[3]
+                Matrix capMatrix = new Matrix(rectangle, new PointF[3]
                 {
                     new PointF(rectangle.X, rectangle.Y),
                     new PointF(rectangle.X + rectangle.Width, rectangle.Y),
                     new  PointF(rectangle.X, rectangle.Y + rectangle.Height)
                 });
-                matrix3.RotateAt(180f, new PointF(rectangle.X + rectangle.Width / 2f, rectangle.Y + rectangle.Height / 2f));
-                graphicsPath3.Transform(matrix3);
-                matrix3.Dispose();
+                capMatrix.RotateAt(180f, new PointF(rectangle.X + rectangle.Width / 2f, rectangle.Y + rectangle.Height / 2f));
+                capPath.Transform(capMatrix);
+                capMatrix.Dispose();
             }
             if (series.Points[pointIndex].BackGradientEndColor != Color.Transparent)
             {
-                graph.FillPath(linearGradientBrush3, graphicsPath3);
+                graph.FillPath(capBrush, capPath);
             }
-            linearGradientBrush3.Dispose();
-            graphicsPath3.Dispose();
-            graphicsPath2.Dispose();
-            linearGradientBrush2.Dispose();
+            capBrush.Dispose();
+            capPath.Dispose();
+            bandPath.Dispose();
+            bandBrush.Dispose();
             linearGradientBrush.Dispose();
             graphicsPath.Dispose();
         }
@@ -319,7 +319,7 @@ namespace Dundas.Extensions
             }
             Color innerColor, column;
             PointF[] pointFs;
-            GraphicsPath graphicsPath, graphicsPath1;
+            GraphicsPath graphicsPath, highlightPath;
 
             innerColor = series.Points[pointIndex].BackGradientEndColor;
             if (series.Points[pointIndex].BackGradientEndColor == Color.Empty)
@@ -348,7 +348,7 @@ namespace Dundas.Extensions
             {
                 graph.FillPath(linearGradientBrush, graphicsPath);
             }
-            graphicsPath1 = new GraphicsPath();
+            highlightPath = new GraphicsPath();
             int offsetX = 1;
             int offsetY = 1;
             float left = position.X + offsetX;
@@ -377,7 +377,7 @@ namespace Dundas.Extensions
                 new PointF(left + 3.209f, top + 18.062f),
                 new PointF(left, top + 124.813f)
             };
-            graphicsPath1.AddPolygon(pointFs);
+            highlightPath.AddPolygon(pointFs);
             if (negativeColumn)
             {
                 Matrix matrix = new Matrix(rectangle, new PointF[]
@@ -388,10 +388,10 @@ namespace Dundas.Extensions
                 });
 
                 matrix.RotateAt(180f, new PointF(rectangle.X + rectangle.Width / 2f, rectangle.Y + rectangle.Height / 2f));
-                graphicsPath1.Transform(matrix);
+                highlightPath.Transform(matrix);
                 matrix.Dispose();
             }
-            PathGradientBrush pathGradientBrush = new PathGradientBrush(graphicsPath1);
+            PathGradientBrush pathGradientBrush = new PathGradientBrush(highlightPath);
             pathGradientBrush.SurroundColors = new Color[]
             {
                 AdjustColorContrast(column, 5)
@@ -417,18 +417,18 @@ namespace Dundas.Extensions
                     // Clip widths differ by orientation: the flipped highlight is trimmed from 25
                     // percent across, the upright one at 90.5 percent of the width.
                     graph.SetClip(RectangleF.Intersect(new RectangleF(position.X + position.Width * 0.25f, position.Y, position.Width * 0.9f, position.Height), GetChartArea(chart.ChartAreas[series.ChartArea], graph)));
-                    graph.FillPath(pathGradientBrush, graphicsPath1);
+                    graph.FillPath(pathGradientBrush, highlightPath);
                     graph.ResetClip();
                 }
                 else
                 {
                     graph.SetClip(RectangleF.Intersect(new RectangleF(position.X, position.Y, position.Width * 0.905f, position.Height), GetChartArea(chart.ChartAreas[series.ChartArea], graph)));
-                    graph.FillPath(pathGradientBrush, graphicsPath1);
+                    graph.FillPath(pathGradientBrush, highlightPath);
                     graph.ResetClip();
                 }
             }
             graphicsPath.Dispose();
-            graphicsPath1.Dispose();
+            highlightPath.Dispose();
             pathGradientBrush.Dispose();
             linearGradientBrush.Dispose();
         }
@@ -519,7 +519,7 @@ namespace Dundas.Extensions
             GraphicsPath graphicsPath;
             RectangleF chartArea;
             LinearGradientBrush linearGradientBrush;
-            GraphicsPath graphicsPath2;
+            GraphicsPath areaPath;
             PathGradientBrush pathGradientBrush;
 
             innerColor = series.Points[pointIndex].BackGradientEndColor;
@@ -538,9 +538,9 @@ namespace Dundas.Extensions
             graph.SetClip(rectangle);
             graph.FillRectangle(linearGradientBrush, chartArea);
             graph.ResetClip();
-            graphicsPath2 = new GraphicsPath();
-            graphicsPath2.AddRectangle(chartArea);
-            pathGradientBrush = new PathGradientBrush(graphicsPath2);
+            areaPath = new GraphicsPath();
+            areaPath.AddRectangle(chartArea);
+            pathGradientBrush = new PathGradientBrush(areaPath);
             pathGradientBrush.CenterPoint = new PointF(chartArea.X, chartArea.Y);
             // Alpha 100 on both the centre and surround colours keeps the underlying diagonal fill
             // visible through the glow.
@@ -554,7 +554,7 @@ namespace Dundas.Extensions
             graph.ResetClip();
             pathGradientBrush.Dispose();
             graphicsPath.Dispose();
-            graphicsPath2.Dispose();
+            areaPath.Dispose();
             linearGradientBrush.Dispose();
         }
         #endregion

@@ -40,11 +40,6 @@ namespace Dundas.Extensions
             }
             Color pointColor = series.Points[point].Color;
 
-            Color seriesEnd = series.BackGradientEndColor;
-            if (seriesEnd.IsEmpty) {
-              seriesEnd = series.BackGradientEndColor;
-            }
-
             // Number of gradient layers painted over this column, taken from random with 10 and 20
             // as its limits. It is drawn again on every call, so a repaint of the same point does
             // not repeat its earlier layer count or colours.
