@@ -78,15 +78,15 @@ namespace Dundas.Extensions
 						// The matrix maps the rectangle onto its own corners, giving an identity
 						// transform, so the 180 degree rotation about the centre turns the shaped
 						// top to face downward for negative columns.
-						Matrix s = new Matrix(rect, 
+						Matrix matrix = new Matrix(rect, 
                             new PointF[] { new PointF(rect.X, rect.Y), 
                                            new PointF(rect.X + rect.Width, rect.Y), 
                                            new PointF(rect.X, rect.Y + rect.Height),});
 
-						s.RotateAt(180, new PointF(rect.X + rect.Width / 2, rect.Y + rect.Height / 2));
+						matrix.RotateAt(180, new PointF(rect.X + rect.Width / 2, rect.Y + rect.Height / 2));
 
-						dPath.Transform(s);
-						s.Dispose();
+						dPath.Transform(matrix);
+						matrix.Dispose();
 					}
 
 					graph.DrawPath(drawingPen, dPath);
@@ -177,15 +177,15 @@ namespace Dundas.Extensions
 				{
 					// The rotation centre comes from the unrounded column rectangle, not the
 					// shadow, so after the flip the shadow is mirrored about the column's centre.
-					Matrix s = new Matrix(rect, 
+					Matrix matrix = new Matrix(rect, 
                         new PointF[] { new PointF(rect.X, rect.Y), 
                                        new PointF(rect.X + rect.Width, rect.Y), 
                                        new PointF(rect.X, rect.Y + rect.Height)});
 
-					s.RotateAt(180, new PointF(rect.X + rect.Width / 2, rect.Y + rect.Height / 2));
+					matrix.RotateAt(180, new PointF(rect.X + rect.Width / 2, rect.Y + rect.Height / 2));
 				
-					dPath.Transform(s);
-					s.Dispose();
+					dPath.Transform(matrix);
+					matrix.Dispose();
 				}
 
 				graph.FillPath(shadowBrush, dPath);
