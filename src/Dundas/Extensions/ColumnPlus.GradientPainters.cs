@@ -484,7 +484,7 @@ namespace Dundas.Extensions
             // alpha.
             pathGradientBrush.SurroundColors = new Color[]
             {
-                Color.FromArgb(255, (int)column.R, (int)column.G, (int)column.B)
+                Color.FromArgb(255, column.R, column.G, column.B)
             };
             // The clip limits the chart-wide gradient to this column's rectangle.
             graph.SetClip(rectangle);
@@ -547,7 +547,7 @@ namespace Dundas.Extensions
             pathGradientBrush.CenterColor = Color.FromArgb(100, 255, 255, 255);
             pathGradientBrush.SurroundColors = new Color[]
             {
-                Color.FromArgb(100, (int)column.R, (int)column.G, (int)column.B)
+                Color.FromArgb(100, column.R, column.G, column.B)
             };
             graph.SetClip(rectangle);
             graph.FillPath(pathGradientBrush, graphicsPath);
