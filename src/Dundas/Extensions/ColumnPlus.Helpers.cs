@@ -231,19 +231,19 @@ namespace Dundas.Extensions
 			else								   
 				wide = Convert.ToSingle(chartObj.Series[s][StringDecoder.Decode("ᒹᓘᓒᓗᓝᓀᓒᓍᓝᓑ")]);
 
-			double xPos;
+			double xValue;
 			// Indexed points sit at positions 1, 2, 3 and so on, so point i is placed at i + 1.
 			if (isIndexedSeries)
-				xPos = i + 1;
+				xValue = i + 1;
 			else
-				xPos = chartObj.Series[s].Points[i].XValue;
+				xValue = chartObj.Series[s].Points[i].XValue;
 
-			double yPos = chartObj.Series[s].Points[i].YValues[0];
-			double yStart = 0.0;
+			double yValue = chartObj.Series[s].Points[i].YValues[0];
+			double yStartValue = 0.0;
 	
-			float ypos = (float)graph.GetPositionFromAxis(chartObj.Series[s].ChartArea, y,  yPos);
-			float xpos = (float)graph.GetPositionFromAxis(chartObj.Series[s].ChartArea, x, xPos);
-			float ystart = (float)graph.GetPositionFromAxis(chartObj.Series[s].ChartArea, y, yStart);
+			float ypos = (float)graph.GetPositionFromAxis(chartObj.Series[s].ChartArea, y,  yValue);
+			float xpos = (float)graph.GetPositionFromAxis(chartObj.Series[s].ChartArea, x, xValue);
+			float ystart = (float)graph.GetPositionFromAxis(chartObj.Series[s].ChartArea, y, yStartValue);
 
 			
 			int MemberCurrentSeriesNumber = GetSeriesChartAreaNumber(chartObj, s);
