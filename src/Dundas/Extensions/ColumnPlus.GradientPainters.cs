@@ -91,7 +91,7 @@ namespace Dundas.Extensions
         /// </summary>
         private void PaintCylinderColumn(ChartGraphics graph, RectangleF rectangle, Series series, int pointIndex, Chart chart)
         {
-            if (Convert.ToBoolean(rectangle.Height < 0f))
+            if (rectangle.Height < 0f)
             {
                 rectangle.Height = Math.Abs(rectangle.Height);
                 rectangle.Y -= rectangle.Height;
@@ -106,13 +106,11 @@ namespace Dundas.Extensions
             Color column = series.Points[pointIndex].Color;
             Color backSecondary = series.Points[pointIndex].BackGradientEndColor;
             Color innerColor = column;
-            bool flag = backSecondary.IsEmpty;
-            if (flag)
+            if (backSecondary.IsEmpty)
             {
                 // A sum of R, G and B above 400 counts as a light colour and is lightened further;
                 // darker colours get a contrast shade instead.
-                bool flag2 = Convert.ToBoolean(Convert.ToInt32(innerColor.R) + Convert.ToInt32(innerColor.G) + Convert.ToInt32(innerColor.B) > 400);
-                if (flag2)
+                if (innerColor.R + innerColor.G + innerColor.B > 400)
                 {
                     innerColor = LightenColor(innerColor, 100);
                 }
@@ -121,8 +119,7 @@ namespace Dundas.Extensions
                     innerColor = AdjustColorContrast(column, 50);
                     // If the contrast step left the colour unchanged, lightening is used so the
                     // highlight still differs from the body.
-                    bool flag3 = Convert.ToBoolean(innerColor.ToArgb() == column.ToArgb());
-                    if (flag3)
+                    if (innerColor.ToArgb() == column.ToArgb())
                     {
                         innerColor = LightenColor(innerColor, 50);
                     }
@@ -142,15 +139,14 @@ namespace Dundas.Extensions
             GraphicsPath graphicsPath = new GraphicsPath();
             graphicsPath.AddArc(rect, 90f, 180f);
             PathGradientBrush pathGradientBrush = new PathGradientBrush(graphicsPath);
-            PathGradientBrush arcBrush = pathGradientBrush;
-            arcBrush.CenterColor = innerColor;
-            arcBrush.SurroundColors = new Color[]
+            pathGradientBrush.CenterColor = innerColor;
+            pathGradientBrush.SurroundColors = new Color[]
             {
                 column
             };
             // The gradient centre sits at the right edge, halfway up, so the arc brightens toward
             // the middle of the column.
-            arcBrush.CenterPoint = new PointF(rectangle.X + rectangle.Width, rectangle.Y + rectangle.Height / 2f);
+            pathGradientBrush.CenterPoint = new PointF(rectangle.X + rectangle.Width, rectangle.Y + rectangle.Height / 2f);
             graph.FillPath(pathGradientBrush, graphicsPath);
             pathGradientBrush.Dispose();
             graphicsPath.Dispose();
@@ -184,9 +180,9 @@ namespace Dundas.Extensions
             GraphicsPath graphicsPath = new GraphicsPath();
             graphicsPath.AddPolygon(GetColumnOutline(rectangle));
             Matrix matrix;
-            GraphicsPath graphicsPath2;
-            LinearGradientBrush linearGradientBrush2;
-            Matrix matrix2;
+            GraphicsPath bandPath;
+            LinearGradientBrush bandBrush;
+            Matrix bandMatrix;
             if (negativeColumn == true)
             {
                  // Each part is flipped about the centre of the whole column, not its own bounds,
@@ -207,52 +203,52 @@ namespace Dundas.Extensions
             {
                 graph.FillPath(linearGradientBrush, graphicsPath);
             }
-            graphicsPath2 = new GraphicsPath();
+            bandPath = new GraphicsPath();
             // Band geometry is fixed in pixels: 3 high at 15 from the top, matching the cap height
             // below.
-            graphicsPath2.AddRectangle(new RectangleF(rectangle.X, rectangle.Y + 15f, rectangle.Width, 3f));
-            linearGradientBrush2 = new LinearGradientBrush(new RectangleF(rectangle.X, rectangle.Y + 15f, rectangle.Width, 3f), backPrimary, DarkenColor(backPrimary, 40), 0f);
+            bandPath.AddRectangle(new RectangleF(rectangle.X, rectangle.Y + 15f, rectangle.Width, 3f));
+            bandBrush = new LinearGradientBrush(new RectangleF(rectangle.X, rectangle.Y + 15f, rectangle.Width, 3f), backPrimary, DarkenColor(backPrimary, 40), 0f);
             if (negativeColumn == true)
             {
-                matrix2 = new Matrix(rectangle, new PointF[3]
+                bandMatrix = new Matrix(rectangle, new PointF[3]
                 {
                     new PointF(rectangle.X, rectangle.Y),
                     new PointF(rectangle.X + rectangle.Width, rectangle.Y),
                     new  PointF(rectangle.X, rectangle.Y + rectangle.Height)
                 });
-                matrix2.RotateAt(180f, new PointF(rectangle.X + rectangle.Width / 2f, rectangle.Y + rectangle.Height / 2f));
-                graphicsPath2.Transform(matrix2);
-                matrix2.Dispose();
+                bandMatrix.RotateAt(180f, new PointF(rectangle.X + rectangle.Width / 2f, rectangle.Y + rectangle.Height / 2f));
+                bandPath.Transform(bandMatrix);
+                bandMatrix.Dispose();
             }
            if (series.Points[pointIndex].Color != Color.Transparent)
             {
-                graph.FillPath(linearGradientBrush2, graphicsPath2);
+                graph.FillPath(bandBrush, bandPath);
             }
             RectangleF r = new RectangleF(rectangle.X, rectangle.Y, rectangle.Width, 15f);
-            GraphicsPath graphicsPath3 = new GraphicsPath();
-            graphicsPath3.AddPolygon(GetColumnOutline(r));
+            GraphicsPath capPath = new GraphicsPath();
+            capPath.AddPolygon(GetColumnOutline(r));
             // The 90 degree angle shades the cap top to bottom.
-            LinearGradientBrush linearGradientBrush3 = new LinearGradientBrush(r, backSecondary, AdjustColorContrast(backSecondary, 20), 90f);
+            LinearGradientBrush capBrush = new LinearGradientBrush(r, backSecondary, AdjustColorContrast(backSecondary, 20), 90f);
             if (negativeColumn == true)
             {
-                Matrix matrix3 = new Matrix(rectangle, new PointF[3]
+                Matrix capMatrix = new Matrix(rectangle, new PointF[3]
                 {
                     new PointF(rectangle.X, rectangle.Y),
                     new PointF(rectangle.X + rectangle.Width, rectangle.Y),
                     new  PointF(rectangle.X, rectangle.Y + rectangle.Height)
                 });
-                matrix3.RotateAt(180f, new PointF(rectangle.X + rectangle.Width / 2f, rectangle.Y + rectangle.Height / 2f));
-                graphicsPath3.Transform(matrix3);
-                matrix3.Dispose();
+                capMatrix.RotateAt(180f, new PointF(rectangle.X + rectangle.Width / 2f, rectangle.Y + rectangle.Height / 2f));
+                capPath.Transform(capMatrix);
+                capMatrix.Dispose();
             }
             if (series.Points[pointIndex].BackGradientEndColor != Color.Transparent)
             {
-                graph.FillPath(linearGradientBrush3, graphicsPath3);
+                graph.FillPath(capBrush, capPath);
             }
-            linearGradientBrush3.Dispose();
-            graphicsPath3.Dispose();
-            graphicsPath2.Dispose();
-            linearGradientBrush2.Dispose();
+            capBrush.Dispose();
+            capPath.Dispose();
+            bandPath.Dispose();
+            bandBrush.Dispose();
             linearGradientBrush.Dispose();
             graphicsPath.Dispose();
         }
@@ -264,16 +260,15 @@ namespace Dundas.Extensions
         private void PaintThreeToneColumn(ChartGraphics graph, RectangleF rectangle, Series series, int pointIndex, Chart chart)
         {
             bool negativeColumn = false;
-            if (Convert.ToBoolean(rectangle.Height < 0f))
+            if (rectangle.Height < 0f)
             {
                 rectangle.Height = Math.Abs(rectangle.Height);
                 rectangle.Y -= rectangle.Height;
                 negativeColumn = true;
             }
             Color backColor = series.Points[pointIndex].Color;
-            PointF[] array = GetColumnOutline(rectangle);
             GraphicsPath graphicsPath = new GraphicsPath();
-            graphicsPath.AddPolygon(array);
+            graphicsPath.AddPolygon(GetColumnOutline(rectangle));
             if (negativeColumn)
             {
                 Matrix matrix = new Matrix(rectangle, new PointF[]
@@ -316,18 +311,18 @@ namespace Dundas.Extensions
         /// </summary>
         private void PaintRoundedTopColumn(ChartGraphics graph, RectangleF rectangle, Series series, int pointIndex, Chart chart)
         {
-            bool flag = Convert.ToBoolean(rectangle.Height < 0f);
-            if (flag)
+            bool negativeColumn = rectangle.Height < 0f;
+            if (negativeColumn)
             {
                 rectangle.Height = Math.Abs(rectangle.Height);
                 rectangle.Y -= rectangle.Height;
             }
             Color innerColor, column;
             PointF[] pointFs;
-            GraphicsPath graphicsPath, graphicsPath1;
+            GraphicsPath graphicsPath, highlightPath;
 
             innerColor = series.Points[pointIndex].BackGradientEndColor;
-            if (Convert.ToBoolean(series.Points[pointIndex].BackGradientEndColor == Color.Empty))
+            if (series.Points[pointIndex].BackGradientEndColor == Color.Empty)
             {
                 // With no end colour, the highlight fades from white.
                 innerColor = Color.White;
@@ -337,7 +332,7 @@ namespace Dundas.Extensions
             graphicsPath = new GraphicsPath();
             graphicsPath.AddPolygon(GetColumnOutline(position));
             LinearGradientBrush linearGradientBrush = new LinearGradientBrush(position, AdjustColorContrast(column, 5), column, 90f);
-            if (flag)
+            if (negativeColumn)
             {
                 Matrix matrix = new Matrix(rectangle, new PointF[]
                 {
@@ -353,7 +348,7 @@ namespace Dundas.Extensions
             {
                 graph.FillPath(linearGradientBrush, graphicsPath);
             }
-            graphicsPath1 = new GraphicsPath();
+            highlightPath = new GraphicsPath();
             int offsetX = 1;
             int offsetY = 1;
             float left = position.X + offsetX;
@@ -382,8 +377,8 @@ namespace Dundas.Extensions
                 new PointF(left + 3.209f, top + 18.062f),
                 new PointF(left, top + 124.813f)
             };
-            graphicsPath1.AddPolygon(pointFs);
-            if (flag)
+            highlightPath.AddPolygon(pointFs);
+            if (negativeColumn)
             {
                 Matrix matrix = new Matrix(rectangle, new PointF[]
                 {
@@ -393,17 +388,16 @@ namespace Dundas.Extensions
                 });
 
                 matrix.RotateAt(180f, new PointF(rectangle.X + rectangle.Width / 2f, rectangle.Y + rectangle.Height / 2f));
-                graphicsPath1.Transform(matrix);
+                highlightPath.Transform(matrix);
                 matrix.Dispose();
             }
-            PathGradientBrush pathGradientBrush = new PathGradientBrush(graphicsPath1);
-            PathGradientBrush highlightBrush = pathGradientBrush;
-            highlightBrush.SurroundColors = new Color[]
+            PathGradientBrush pathGradientBrush = new PathGradientBrush(highlightPath);
+            pathGradientBrush.SurroundColors = new Color[]
             {
                 AdjustColorContrast(column, 5)
             };
-            highlightBrush.CenterColor = innerColor;
-            if (flag)
+            pathGradientBrush.CenterColor = innerColor;
+            if (negativeColumn)
             {
                 // For a flipped column the highlight centre moves to the opposite corner,
                 // following the rotated path.
@@ -418,23 +412,23 @@ namespace Dundas.Extensions
             pathGradientBrush.SetSigmaBellShape(0.5f);
             if (series.Points[pointIndex].Color != Color.Transparent)
             {
-                if (flag)
+                if (negativeColumn)
                 {
                     // Clip widths differ by orientation: the flipped highlight is trimmed from 25
                     // percent across, the upright one at 90.5 percent of the width.
                     graph.SetClip(RectangleF.Intersect(new RectangleF(position.X + position.Width * 0.25f, position.Y, position.Width * 0.9f, position.Height), GetChartArea(chart.ChartAreas[series.ChartArea], graph)));
-                    graph.FillPath(pathGradientBrush, graphicsPath1);
+                    graph.FillPath(pathGradientBrush, highlightPath);
                     graph.ResetClip();
                 }
                 else
                 {
                     graph.SetClip(RectangleF.Intersect(new RectangleF(position.X, position.Y, position.Width * 0.905f, position.Height), GetChartArea(chart.ChartAreas[series.ChartArea], graph)));
-                    graph.FillPath(pathGradientBrush, graphicsPath1);
+                    graph.FillPath(pathGradientBrush, highlightPath);
                     graph.ResetClip();
                 }
             }
             graphicsPath.Dispose();
-            graphicsPath1.Dispose();
+            highlightPath.Dispose();
             pathGradientBrush.Dispose();
             linearGradientBrush.Dispose();
         }
@@ -445,14 +439,13 @@ namespace Dundas.Extensions
         /// </summary>
         private void PaintCenterGlowMarker(ChartGraphics graph, RectangleF rectangle, Series series, int pointIndex, Chart chart)
         {
-            bool flag = Convert.ToBoolean(rectangle.Height < 0f);
-            if (flag)
+            if (rectangle.Height < 0f)
             {
                 rectangle.Height = Math.Abs(rectangle.Height);
                 rectangle.Y -= rectangle.Height;
             }
             Color innerColor, column;
-            double num, num2;
+            double centerX, centerY;
             RectangleF chartArea;
             GraphicsPath graphicsPath;
             PathGradientBrush pathGradientBrush;
@@ -464,16 +457,16 @@ namespace Dundas.Extensions
                 innerColor = Color.White;
             }
             column = series.Points[pointIndex].Color;
-            num = 0.0;
-            num2 = 0.0;
+            centerX = 0.0;
+            centerY = 0.0;
             // Missing attributes leave the centre at 0 on that axis.
             if (series.Points[pointIndex][StringDecoder.Decode("ᒵᓒᓐᓑᓝᒼᓘᓞᓛᓌᓎᒹᓘᓜᓒᓝᓒᓘᓗᓂ")] != null)
             {
-                num2 = Convert.ToDouble(series.Points[pointIndex][StringDecoder.Decode("ᒵᓒᓐᓑᓝᒼᓘᓞᓛᓌᓎᒹᓘᓜᓒᓝᓒᓘᓗᓂ")]);
+                centerY = Convert.ToDouble(series.Points[pointIndex][StringDecoder.Decode("ᒵᓒᓐᓑᓝᒼᓘᓞᓛᓌᓎᒹᓘᓜᓒᓝᓒᓘᓗᓂ")]);
             }
             if (series.Points[pointIndex][StringDecoder.Decode("ᒵᓒᓐᓑᓝᒼᓘᓞᓛᓌᓎᒹᓘᓜᓒᓝᓒᓘᓗᓁ")] != null)
             {
-                num = Convert.ToDouble(series.Points[pointIndex][StringDecoder.Decode("ᒵᓒᓐᓑᓝᒼᓘᓞᓛᓌᓎᒹᓘᓜᓒᓝᓒᓘᓗᓁ")]);
+                centerX = Convert.ToDouble(series.Points[pointIndex][StringDecoder.Decode("ᒵᓒᓐᓑᓝᒼᓘᓞᓛᓌᓎᒹᓘᓜᓒᓝᓒᓘᓗᓁ")]);
             }
             chartArea = GetChartArea(chart.ChartAreas[series.ChartArea], graph);
             graphicsPath = new GraphicsPath();
@@ -481,30 +474,29 @@ namespace Dundas.Extensions
             pathGradientBrush = new PathGradientBrush(graphicsPath);
             // The centre values are axis values; they are turned into relative chart positions and
             // then into absolute pixels before use.
-            num2 = (float)graph.GetPositionFromAxis(chart.ChartAreas[series.ChartArea].Name, AxisName.Y, num2);
-            num = (float)graph.GetPositionFromAxis(chart.ChartAreas[series.ChartArea].Name, AxisName.X, num);
-            centerPoint = new PointF((float)num, (float)num2);
+            centerY = (float)graph.GetPositionFromAxis(chart.ChartAreas[series.ChartArea].Name, AxisName.Y, centerY);
+            centerX = (float)graph.GetPositionFromAxis(chart.ChartAreas[series.ChartArea].Name, AxisName.X, centerX);
+            centerPoint = new PointF((float)centerX, (float)centerY);
             centerPoint = graph.GetAbsolutePoint(centerPoint);
             pathGradientBrush.CenterPoint = centerPoint;
             pathGradientBrush.CenterColor = innerColor;
-            PathGradientBrush glowBrush = pathGradientBrush;
             // The surround colour is forced to full opacity regardless of the point colour's
             // alpha.
-            glowBrush.SurroundColors = new Color[]
+            pathGradientBrush.SurroundColors = new Color[]
             {
-                Color.FromArgb(255, (int)column.R, (int)column.G, (int)column.B)
+                Color.FromArgb(255, column.R, column.G, column.B)
             };
             // The clip limits the chart-wide gradient to this column's rectangle.
             graph.SetClip(rectangle);
             graph.FillPath(pathGradientBrush, graphicsPath);
             graph.ResetClip();
-            bool flag3 = false;
+            bool showCenter = false;
             // When this attribute is true, a 2-pixel black square marks the glow centre.
             if (series.Points[pointIndex][StringDecoder.Decode("ᒼᓑᓘᓠᒵᓒᓐᓑᓝᒼᓘᓞᓛᓌᓎ")] != null)
             {
-                flag3 = Convert.ToBoolean(series.Points[pointIndex][StringDecoder.Decode("ᒼᓑᓘᓠᒵᓒᓐᓑᓝᒼᓘᓞᓛᓌᓎ")]);
+                showCenter = Convert.ToBoolean(series.Points[pointIndex][StringDecoder.Decode("ᒼᓑᓘᓠᒵᓒᓐᓑᓝᒼᓘᓞᓛᓌᓎ")]);
             }
-            if (flag3)
+            if (showCenter)
             {
                 graph.DrawRectangle(Pens.Black, centerPoint.X, centerPoint.Y, 2f, 2f);
             }
@@ -518,8 +510,7 @@ namespace Dundas.Extensions
         /// </summary>
         private void PaintRadialHighlight(ChartGraphics graph, RectangleF rectangle, Series series, int pointIndex, Chart chart)
         {
-            bool flag = Convert.ToBoolean(rectangle.Height < 0f);
-            if (flag)
+            if (rectangle.Height < 0f)
             {
                 rectangle.Height = Math.Abs(rectangle.Height);
                 rectangle.Y -= rectangle.Height;
@@ -528,7 +519,7 @@ namespace Dundas.Extensions
             GraphicsPath graphicsPath;
             RectangleF chartArea;
             LinearGradientBrush linearGradientBrush;
-            GraphicsPath graphicsPath2;
+            GraphicsPath areaPath;
             PathGradientBrush pathGradientBrush;
 
             innerColor = series.Points[pointIndex].BackGradientEndColor;
@@ -547,24 +538,23 @@ namespace Dundas.Extensions
             graph.SetClip(rectangle);
             graph.FillRectangle(linearGradientBrush, chartArea);
             graph.ResetClip();
-            graphicsPath2 = new GraphicsPath();
-            graphicsPath2.AddRectangle(chartArea);
-            pathGradientBrush = new PathGradientBrush(graphicsPath2);
+            areaPath = new GraphicsPath();
+            areaPath.AddRectangle(chartArea);
+            pathGradientBrush = new PathGradientBrush(areaPath);
             pathGradientBrush.CenterPoint = new PointF(chartArea.X, chartArea.Y);
             // Alpha 100 on both the centre and surround colours keeps the underlying diagonal fill
             // visible through the glow.
             pathGradientBrush.CenterColor = Color.FromArgb(100, 255, 255, 255);
-            PathGradientBrush intensity = pathGradientBrush;
-            intensity.SurroundColors = new Color[]
+            pathGradientBrush.SurroundColors = new Color[]
             {
-                Color.FromArgb(100, (int)column.R, (int)column.G, (int)column.B)
+                Color.FromArgb(100, column.R, column.G, column.B)
             };
             graph.SetClip(rectangle);
             graph.FillPath(pathGradientBrush, graphicsPath);
             graph.ResetClip();
             pathGradientBrush.Dispose();
             graphicsPath.Dispose();
-            graphicsPath2.Dispose();
+            areaPath.Dispose();
             linearGradientBrush.Dispose();
         }
         #endregion

@@ -20,7 +20,7 @@ namespace Dundas.Extensions
         /// which is read on entry. A negative pos height marks a hanging column: it is normalised
         /// first, then drawn turned by 180 degrees.
         /// </summary>
-        private void PaintGradientColumn2(ChartGraphics graph, RectangleF pos, Series series, int point, Chart chart)
+        private void PaintRandomGradientColumn(ChartGraphics graph, RectangleF pos, Series series, int point, Chart chart)
         {
             // The sign is recorded before pos is rewritten, because after normalisation the height
             // alone no longer shows which way the column points. A zero height is not treated as
@@ -39,11 +39,6 @@ namespace Dundas.Extensions
                 pos.Y -= pos.Height;
             }
             Color pointColor = series.Points[point].Color;
-
-            Color seriesEnd = series.BackGradientEndColor;
-            if (seriesEnd.IsEmpty) {
-              seriesEnd = series.BackGradientEndColor;
-            }
 
             // Number of gradient layers painted over this column, taken from random with 10 and 20
             // as its limits. It is drawn again on every call, so a repaint of the same point does
